@@ -22,7 +22,7 @@ public class AES {
 		byte[] keyArray = Encoding.UTF8.GetBytes(key);
 		RijndaelManaged rDel = new RijndaelManaged();
 		rDel.Key = keyArray;
-		rDel.Mode = CipherMode.CBC;
+		rDel.Mode = CipherMode.ECB;
 		rDel.Padding = PaddingMode.PKCS7;
 
 		ICryptoTransform cTransform = rDel.CreateEncryptor();
@@ -51,7 +51,7 @@ public class AES {
 		byte[] keyArray = Encoding.UTF8.GetBytes(key);
 		RijndaelManaged rDel = new RijndaelManaged();
 		rDel.Key = keyArray;
-		rDel.Mode = CipherMode.CBC;
+		rDel.Mode = CipherMode.ECB;
 		rDel.Padding = PaddingMode.PKCS7;
 
 		ICryptoTransform cTransform = rDel.CreateDecryptor();

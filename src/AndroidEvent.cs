@@ -54,7 +54,8 @@ public class AndroidEvent : MonoBehaviour
         天天夺宝,
         大话骰,
         爱思助手,
-        lannetra
+        lannetra,
+        兑兑网游
     }
 
     public string UniqueSerial = string.Empty;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameMsgClass;
 
 /// <summary>
 /// Bind or unbind a phone number by SMS code; the mode follows str_BindingPhone, where "0" or empty

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMsgClass;
 
 /// <summary>
 /// Shown after a binding succeeds; the OK button may go on to open sign-in.

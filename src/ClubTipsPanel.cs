@@ -1,5 +1,4 @@
-using GameClassLibrary;
-using UIElement_Phone;
+using static UIElement_Phone;
 using UnityEngine;
 
 /// <summary>
@@ -54,7 +53,7 @@ public class ClubTipsPanel : MonoBehaviour
         ClubTipsUI.ClubTipsPanel.SetActive(true);
         // desc is read as a ClubPanel.ClubTipsEnum value and shown as that value's description
         // text.
-        ClubTipsUI.Lb_ClubTips.text = EnumUtility.GetDescription(typeof(ClubPanel.ClubTipsEnum), desc);
+        ClubTipsUI.Lb_ClubTips.text = ClubPanel.EnumUtility.GetDescription(typeof(ClubPanel.ClubTipsEnum), desc);
     }
 
     public void ShowClubTipsPanel(string str)

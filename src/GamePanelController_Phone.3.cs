@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using UIElement_Phone;
-using MessageInfoClass;
+using static UIElement_Phone;
 using LitJson;
 
 public partial class GamePanelController_Phone : MonoBehaviour,IEventListener {

@@ -4,14 +4,8 @@ using UnityEngine;
 public partial class GamePanelController_Phone : MonoBehaviour,IEventListener  {
 
     // 控制界面显示的变量
-    private List<GameObject> groupBallanceList;
-    private string str_SlotScore;
 
-    public UIElement_Phone.GameElement GameUI;
-    public GlobalClass.GameClass gameClass;
     //界面中被用到的物件列表
-    private List<GameObject> pieceList;
-    private List<GameObject> aniList;
 
     // 新手引导结束
     private System.Collections.IEnumerator NewbieOver()

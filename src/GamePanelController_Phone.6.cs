@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UIElement_Phone;
-using GlobalClass;
+using static UIElement_Phone;
+using static GlobalClass;
 using Client.UIScript;
 
 

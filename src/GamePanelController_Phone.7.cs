@@ -3,10 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using LuaFramework;
-using GlobalClass;
-using UIElement_Phone;
+using static GlobalClass;
+using static UIElement_Phone;
 using System.Xml.Serialization;
-using AssemblySQL;
 
 public partial class GamePanelController_Phone : MonoBehaviour ,IEventListener{
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UIElement_Phone;
+using static UIElement_Phone;
 
 public partial class GamePanelController_Phone : MonoBehaviour, IEventListener {
     /*********************************主UI副面板账单功能*******************************************/

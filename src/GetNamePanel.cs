@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
-using UIElement_LoginSence;
+using static UIElement_LoginSence;
 
 
 public class GetNamePanel : MonoBehaviour,IEventListener {

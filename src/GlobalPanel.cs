@@ -457,7 +457,7 @@ public class GlobalPanel : MonoBehaviour
             debug.Log("Message == " + message);
             if (code == "200")//200：成功；60002：取消登陆；60003：注销登陆；60004：异常登陆错误
             {
-                LoginEvent.LoginGame(message, EncryptClass.md5EncryptClass.Md5Hash (message), GlobalClass.GameInfoForConfig.UniqueSerial);
+                LoginEvent.LoginGame(message, ToMD5.Encrypt(message), GlobalClass.GameInfoForConfig.UniqueSerial);
             }
             else
             {
@@ -503,7 +503,7 @@ public class GlobalPanel : MonoBehaviour
 			string accountid = data ["AccountId"].ToString ();
             if (code == "200")
             {
-                LoginEvent.LoginGame(username, EncryptClass.md5EncryptClass.Md5Hash(openid + AES.EncryptBase64(keystr, valuestr)), GlobalClass.GameInfoForConfig.UniqueSerial);
+                LoginEvent.LoginGame(username, ToMD5.Encrypt(openid + AES.EncryptBase64(keystr, valuestr)), GlobalClass.GameInfoForConfig.UniqueSerial);
 			
 				if(isautologin3rd)
 				{
@@ -548,7 +548,7 @@ public class GlobalPanel : MonoBehaviour
 			debug.Log("LoginMidasGameMessage == " + message);
 			if (code == "200")//200：成功；60002：取消登陆；60003：注销登陆；60004：异常登陆错误
 			{
-				LoginEvent.LoginGame(message, EncryptClass.md5EncryptClass.Md5Hash(message), GlobalClass.GameInfoForConfig.UniqueSerial);
+				LoginEvent.LoginGame(message, ToMD5.Encrypt(message), GlobalClass.GameInfoForConfig.UniqueSerial);
 			}
 			else
 			{

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using UIElement_LoginSence;
+using static UIElement_LoginSence;
 using System.Collections.Generic;
 using LitJson;
 
@@ -17,9 +17,9 @@ public class LoginEvent : MonoBehaviour {
 		GlobalClass.ServerInfo.isOpen360Web_Addiction = false;
 		GlobalClass.GlobalPanel.isCreatAnonymousPanel = false;
 
-		if (GlobalPanel.PanelList.Count != 0)
+		if (AndroidEvent.PanelList.Count != 0)
 		{
-			foreach (GameObject rob in GlobalPanel.PanelList)
+			foreach (GameObject rob in AndroidEvent.PanelList)
 			{
 				rob.SetActive(false);
 			}

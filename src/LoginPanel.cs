@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
-using UIElement_LoginSence;
+using static UIElement_LoginSence;
 
 public class LoginPanel : MonoBehaviour {
 	

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using DiceGame;
 
-public class Panel_BankDeposit : UIPanel
+public class Panel_BankDeposit : Client.UIScript.UIPanel
 {
     public class UIInfo
     {

@@ -4,7 +4,7 @@ using UnityEngine;
 using System.Text;
 using DiceGame;
 
-public class Panel_BankDrawMoney : UIPanel
+public class Panel_BankDrawMoney : Client.UIScript.UIPanel
 {
     public class UIInfo
     {

@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// Lists the club's donation and collection log that the server returns for MESSAGE_1029.
 /// </summary>
-internal class Panel_DoleLog : UIPanel
+internal class Panel_DoleLog : Client.UIScript.UIPanel
 {
     #region UI info
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Anti-addiction notice with button layouts that can be configured.
 /// </summary>
-internal class Panel_FangChenMi : UIPanel
+internal class Panel_FangChenMi : Client.UIScript.UIPanel
 {
     #region UI info
 

@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// Real-name ID check. The server reply sets the binding and age flags in HallClass.
 /// </summary>
-internal class Panel_IDAuthenticat : UIPanel
+internal class Panel_IDAuthenticat : Client.UIScript.UIPanel
 {
     #region UI info
 

@@ -1,10 +1,7 @@
 using System;
 using UnityEngine;
-
-using SocketProtocol;
 using LitJson;
 using Client.UIScript;
-using ErrorCode;
 
 /// <summary>
 /// Purchase dialog for speakers or luck cards. The quantity runs from 1 to maxNum, which is the

@@ -6,7 +6,7 @@ using DiceGame;
 /// <summary>
 /// Plain system message popup.
 /// </summary>
-internal class Panel_SysMsg : UIPanel
+internal class Panel_SysMsg : Client.UIScript.UIPanel
 {
     public class UIInfo
     {

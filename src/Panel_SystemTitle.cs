@@ -5,7 +5,7 @@ using UnityEngine;
 /// System notice dialog. It works like Panel_FangChenMi, but all of its button text children are
 /// named "Label".
 /// </summary>
-internal class Panel_SystemTitle : UIPanel
+internal class Panel_SystemTitle : Client.UIScript.UIPanel
 {
     #region UI info
 

@@ -1,7 +1,6 @@
 using DiceGame;
-using GameClassLibrary;
 using UnityEngine;
-using UIElement_Phone;
+using static UIElement_Phone;
 
 /// <summary>
 /// Panel for collecting club contributions. It shows the collection count that is waiting and the

@@ -1,7 +1,6 @@
 using DiceGame;
-using GameClassLibrary;
 using UnityEngine;
-using UIElement_Phone;
+using static UIElement_Phone;
 
 /// <summary>
 /// Confirmation dialog. What its confirm button does depends on the label text or on

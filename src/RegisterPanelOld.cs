@@ -1,7 +1,7 @@
 using UnityEngine;
 using GameUtility;
-using GlobalPanel;
-using UIElement_LoginSence;
+using static GlobalPanel;
+using static UIElement_LoginSence;
 using System;
 using LitJson;
 

@@ -195,6 +195,14 @@ class SecurityCenterPanel
     /// </summary>
     public void RegisterListen()
     {
+        EventMgr.Instance.AddListener(this, "BindingPhoneMsg");
+        EventMgr.Instance.AddListener(this, "BindingIDMsg");
+        EventMgr.Instance.AddListener(this, 1023.ToString());
+        EventMgr.Instance.AddListener(this, 1024.ToString());
+        EventMgr.Instance.AddListener(this, 1025.ToString());
+        EventMgr.Instance.AddListener(this, 1026.ToString());
+        EventMgr.Instance.AddListener(this, 1027.ToString());
+        EventMgr.Instance.AddListener(this, 1030.ToString());
     }
 
     /// <summary>

@@ -36,7 +36,7 @@ public class StatisticalAnalysis : MonoBehaviour
 	public void Awake(){
 		AndroidEvent and = FindObjectOfType (typeof(AndroidEvent)) as AndroidEvent;
 		if (and != null) {
-			_url = and.servername == serverName.official ? _officialUrl : _testlUrl;
+			_url = and.servername == AndroidEvent.ServerName.bsfb11 ? _officialUrl : _testlUrl;
 		}
 		DontDestroyOnLoad (this.gameObject);
 	}

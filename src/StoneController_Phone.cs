@@ -1312,7 +1312,7 @@ public class StoneController_Phone : MonoBehaviour,IEventListener {
 				_contentID[2] = "ArenaScore";
 				_contentID[3] = "ArenaPassword";
 				
-				_content[0] = "1234";
+				_content[0] = StoneUI.Input_ArenaName.value;
 				_content[1] = GlobalClass.StoneClass.int_GestureChoice.ToString();
 				_content[2] = StoneUI.Input_Count.value;
 				_content[3] = StoneUI.Input_Arena_ArenaPassword.value;

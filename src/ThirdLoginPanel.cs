@@ -1,6 +1,6 @@
 using System;
 using LitJson;
-using UIElement_LoginSence;
+using static UIElement_LoginSence;
 using UnityEngine;
 
 /// <summary>

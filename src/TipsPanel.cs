@@ -277,6 +277,15 @@ public class TipsPanel : MonoBehaviour
     }
 
     /// <summary>
+    /// ButtonState values of SetTipsPanel by name.
+    /// </summary>
+    public static class TipsStyle
+    {
+        public const int Style_0 = 0;
+        public const int Style_2 = 2;
+    }
+
+    /// <summary>
     /// Each description is "simplified%traditional". Values without an explicit number follow the
     /// previous one, e.g. ID1002 = 1002 and ID3002 = 3002.
     /// </summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GameUtility;
-using UIElement_Phone;
+using static UIElement_Phone;
 using System;
 using SocketClass;
 

@@ -1,10 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UIElement_Phone;
+using static UIElement_Phone;
 using GameUtility;
 
-using GlobalClass;
+using static GlobalClass;
 using System.IO;
 
 public class quickRegister : MonoBehaviour

@@ -1,9 +1,9 @@
 using UnityEngine;
 
-using Client.UIScript;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Bid picker. The player first picks a dice count (2–10), then a face value (1–6) that is
     /// valid for that count; the chosen pair is sent as one concatenated string.

@@ -3,7 +3,6 @@ using Client.UIScript;
 using System;
 using System.Collections.Generic;
 using LitJson;
-using Uitilitys;
 
 
 namespace DiceGame

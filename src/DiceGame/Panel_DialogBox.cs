@@ -1,9 +1,9 @@
-using Client.UIScript;
 using UnityEngine;
 
 
 namespace DiceGame
 {
+    using Client.UIScript;
 	//信息提示透明预制物体
 	public class Panel_DialogBox : UIPanel
 	{
@@ -211,6 +211,14 @@ namespace DiceGame
 			}
 		}
 		#region UI参数
+		//按钮个数,同SetTipsPanel的ButtonState
+		public enum NumBtn
+		{
+			None,
+			OK,
+			OK_Cancel,
+		}
+
 		private struct Button
 		{
 			public const string Btn_Cancle = "Btn_Cancle";//左边取消按钮

@@ -1,9 +1,9 @@
 using UnityEngine;
-using Client.UIScript;
 using System;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Scripted tutorial for the dice room. Progress lives in
     /// GlobalClass.DiceGameClass.NewGuid_MainPanel, and every step method reads or sets that shared
@@ -806,7 +806,7 @@ namespace DiceGame
 
             // The win score appears 1.5 s after the dice start moving, which leaves time for the
             // tweens to finish.
-            TimerMgr.Instance.AddTimer(1.5f, ShowWinOrLoseScore);
+            TimerMgr.Instance.AddTimer(1.5f, ShowWinOrLoseScore, null);
             #endregion
         }
 

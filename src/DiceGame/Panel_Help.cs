@@ -1,9 +1,9 @@
 using UnityEngine;
 
-using Client.UIScript;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     public class Panel_Help : UIPanel
     {
         private Panel_Help.UIInfo uiInfo = new Panel_Help.UIInfo();

@@ -2,10 +2,10 @@ using UnityEngine;
 using System;
 using LitJson;
 using Client;
-using Client.UIScript;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Friend-invite panel: lists players who can be invited into the current room, sends single
     /// and guild invitations, and keeps the refuse-invites toggle in step with the server.

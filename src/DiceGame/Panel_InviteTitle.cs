@@ -1,9 +1,9 @@
 using UnityEngine;
 using LitJson;
 using Client;
-using Client.UIScript;
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Incoming-invite dialog: shows who sent the invite, the room number and the mode, and lets
     /// the player join, decline, copy the room number or switch invites off.

@@ -1,7 +1,6 @@
 using LitJson;
 using UnityEngine;
 using Client.UIScript;
-using Client.AppDebug;
 
 namespace DiceGame
 {

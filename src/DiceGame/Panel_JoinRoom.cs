@@ -2,7 +2,6 @@ using System;
 using Client.UIScript;
 using LitJson;
 using UnityEngine;
-using Client.AppDebug;
 
 namespace DiceGame
 {

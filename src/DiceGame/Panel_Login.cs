@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using Client.UIScript;
 using LitJson;
-using Client.AppDebug;
 
 namespace DiceGame
 {

@@ -1,12 +1,11 @@
 using UnityEngine;
-using Client.UIScript;
 using System.Linq;
 using SocketClass;
-using Debugger;
 using LitJson;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Stake-entry panel. The typed value lives only in the PassWord label text, so every key
     /// press, the clear and the max toggle all read and rewrite that text.

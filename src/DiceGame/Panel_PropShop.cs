@@ -1,11 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debugger;
-using Client.UIScript;
 using DiceGame;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     public class Panel_PropShop : UIPanel
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Client.UIScript;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,6 +7,7 @@ using SocketClass;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// 房间列表界面
     /// 对战列表

@@ -1,12 +1,11 @@
 using System;
 using UnityEngine;
-using Client.UIScript;
 using SocketClass;
 using LitJson;
-using Game.Lottery;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Match-history panel. It sends request 422 on Show and builds one row per record from the
     /// reply.

@@ -1,12 +1,11 @@
 using UnityEngine;
 
-using Client.UIScript;
 
 using LitJson;
-using SocketMogoProtoBuf.Public;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Shows the room code so the owner can copy it and invite an opponent; hiding it through the
     /// close button also tells the server this user is leaving the room.

@@ -1,13 +1,11 @@
-using Client.UIScript;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using Client.Common;
 using LitJson;
-using Client.DataCenter;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Owner-side room settings panel. On show it asks the server for the room's current settings
     /// (415), sends edits with 416 and kicks with 417; replies come back through HandleEvent.

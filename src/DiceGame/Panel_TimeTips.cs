@@ -1,8 +1,8 @@
-using Client.UIScript;
 using UnityEngine;
 
 namespace DiceGame
 {
+    using Client.UIScript;
     /// <summary>
     /// Countdown overlay with a fill ring that counts down once per second, calls back at zero and
     /// hides itself.

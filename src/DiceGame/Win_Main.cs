@@ -1,5 +1,4 @@
 using UnityEngine;
-using DiceGame.Client.Game;
 using Client.UIScript;
 
 namespace DiceGame

@@ -1,27 +1,16 @@
-namespace Client.UIScript
-{
 using System;
 using System.Collections.Generic;
-using Client.Utils;
 
-using GlobalClass;
+using static GlobalClass;
 using UnityEngine;
+using Client.UIScript;
 
 public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEventListener
 {
-    public UIElement_Phone.TipsElement TipsUI;
-    public UIElement_Phone.RanklistElement RanklistUI;
-
-    public GameClass gameClass;
 
 
-    private List<GameObject> Go_RanklistInfoList_CFPH;//creat Ranklist_UIInfo GO
-    private List<GameObject> Go_RanklistInfoList_JRXYX;
-    private List<GameObject> Go_RanklistInfoList_ZRXYX;
-    private List<GameObject> Go_RanklistInfoList_LJJ;
-    private List<GameObject> Go_RanklistInfoList_GDJ;
 
-    public static List<GameObject> Btn_MyLikeOrUnLikeList;
+
 
 
     //CreatRanklistInfo
@@ -417,5 +406,4 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
             }
 		});
     }
-}
 }

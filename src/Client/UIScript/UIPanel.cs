@@ -8,7 +8,7 @@ namespace Client.UIScript
 	/// drawing depth and then calls Start, so subclasses are already set up when the constructor
 	/// returns.
 	/// </summary>
-	public abstract class UIPanel:IView
+	public abstract class UIPanel:IView, IEventListener
 	{
         private UIBaseWindow _window;
         private int depth;
@@ -31,6 +31,77 @@ namespace Client.UIScript
             SetPanelDepth();
             Start();
 		}
+
+        public enum TipPanelMode
+        {
+            Default,
+            OnlyOne,
+        }
+
+        public enum TipPanelType
+        {
+            None,
+            Tips,
+        }
+
+        /// <summary>
+        /// The panel's object, loaded from its prefab.
+        /// </summary>
+        public GameObject View { get; set; }
+
+        /// <summary>
+        /// The folder the panel's prefab was loaded from.
+        /// </summary>
+        public string UIPath { get; set; }
+
+        public bool IsShow
+        {
+            get { return View != null && View.activeSelf; }
+        }
+
+        /// <summary>
+        /// Called once the view is loaded: the panel starts listening for its events.
+        /// </summary>
+        protected void Start()
+        {
+            RegisterListen();
+        }
+
+        public virtual void Show()
+        {
+            View.SetActive(true);
+        }
+
+        public virtual void Hide()
+        {
+            View.SetActive(false);
+        }
+
+        /// <summary>
+        /// Stops listening and destroys the view; the window calls it when the panel goes.
+        /// </summary>
+        public virtual void Destroy()
+        {
+            RemoveListen();
+            GameObject.Destroy(View);
+        }
+
+        protected virtual void RegisterListen()
+        {
+        }
+
+        protected virtual void RemoveListen()
+        {
+        }
+
+        public virtual bool HandleEvent(string eventName, object eventData1 = null, object eventData2 = null, object eventData3 = null)
+        {
+            return false;
+        }
+
+        public virtual void OnMessage(IMessage message)
+        {
+        }
 
 		public UIBaseWindow Window{get{return _window;}}
 

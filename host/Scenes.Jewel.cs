@@ -1,0 +1,81 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The jewel game (3_BSFB, GamePanelController_Phone on UI Root with VedioPanel and the puzzle
+/// check sGame), its bonus stage (4_LZTB, SearchPanelController_Phone) and the jewel prefabs,
+/// which carry Piece. GlobalPanel also holds the props shop and the shop notice.
+/// </summary>
+public static partial class Scenes
+{
+    static partial void Jewel()
+    {
+        Action awake = scenes[Const.SenceName.Awake];
+        scenes[Const.SenceName.Awake] = () =>
+        {
+            awake();
+            Make("GlobalPanel/PropsPanel", typeof(PropsPanel));
+            Make("GlobalPanel/TipsPanel4Shop", typeof(TipsPanel4Shop));
+        };
+        scenes["3_BSFB"] = () =>
+        {
+            Make("UI Root");
+            Make("UI Root/UICamera");
+            foreach (string panel in new[] { "ExitPanel", "GamePanel", "HelpPanel", "SettingPanel", "TipsPanel", "ClearingPanel", "InfoPanel",
+                "LoudSpeakerPanel", "SlotHelpPanel", "TaskTipPanel", "TaskPanel", "RanklistPanel", "UpLoadingPanel", "ExitSurePanel",
+                "Go_groupBallance", "Go_NewBie", "Go_vGame" })
+                Make("UI Root/" + panel);
+            // The count slider calls ControllerCount on change (set in the inspector).
+            Make("UI Root/GamePanel/Slider_Count").GetComponent<UISlider>().onChange
+                .Add(new EventDelegate(() => GamePanelController_Phone.gamepanelcontroller.ControllerCount()));
+            Make("UI Root/VedioPanel", typeof(VedioPanel));
+            Make("UI Root/vGame");
+            GameObject all = Make("UI Root/vGame/AllObj");
+            UITexture[] grids = new UITexture[9];
+            for (int i = 0; i < 9; i++) grids[i] = Make("UI Root/vGame/AllObj/" + i).GetComponent<UITexture>();
+            Scripted("UI Root/vGame", typeof(sGame), c =>
+            {
+                sGame g = (sGame)c;
+                g.AllObj = all;
+                g.grids = grids;
+                g.Tips = all.transform.Find("Tips").GetComponent<UILabel>();
+                g.picComps = new UISprite[0];
+                g.Testurl = "";
+            });
+            foreach (bool win in new[] { true, false })
+                Scripted("UI Root/vGame/AllObj/" + (win ? "AnimWin" : "AnimFail"), typeof(sGameAnim), c =>
+                {
+                    ((sGameAnim)c).Sgame = sGame.Instance;
+                    ((sGameAnim)c).IsWin = win;
+                });
+            Scripted("UI Root", typeof(GamePanelController_Phone), null);
+        };
+        scenes["4_LZTB"] = () =>
+        {
+            Make("UI Root");
+            Make("UI Root/UICamera");
+            foreach (string o in new[] { "ClearingPanel", "SearchPanel", "TipsPanel", "BtnBeginPanel", "fireball", "longzhu", "Jewel_Objs",
+                "Cube0", "Cube1", "Cube2", "Cube3", "Cube4" })
+                Make("UI Root/" + o);
+            for (int i = 0; i < 5; i++) Make("UI Root/Jewel_Objs/Jewel" + i, typeof(Piece));
+            Scripted("UI Root", typeof(SearchPanelController_Phone), null);
+        };
+        foreach (string jewel in new[] { "jewel1_White", "jewel1_Green", "jewel1_Black", "jewel1_Agate", "jewel1_Amber", "jewel2_emerald",
+            "jewel2_CatEye", "jewel2_Amethyst", "jewel2_Jade", "jewel2_Pearl", "jewel3_Ruby", "jewel3_Green", "jewel3_Topaz",
+            "jewel3_Sapphire", "jewel3_Diamond", "digger" })
+            prefabs[jewel] = new[] { typeof(Piece) };
+    }
+
+    /// <summary>
+    /// Adds a script to an existing scene object with its inspector values set before it wakes.
+    /// </summary>
+    static void Scripted(string path, Type script, Action<Component> inspector)
+    {
+        GameObject go = GameObject.Find(path) ?? Make(path);
+        bool active = go.activeSelf;
+        go.SetActive(false);
+        Component c = go.AddComponent(script);
+        if (inspector != null) inspector(c);
+        go.SetActive(active);
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Drawing depths of the UI layers.
+/// </summary>
+public enum UiType
+{
+    AnnPanel = 100,
+}

@@ -1,0 +1,127 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The hall (2_Hall) and its panels, driven as a player does.
+/// </summary>
+public class HallTests
+{
+    static Host Enter(out GameServer.Account a)
+    {
+        Host host = Play.Boot();
+        a = host.Server.Register("hally", "Hally", GameServer.Server.Md5("secret1"));
+        host.Do("type LoginPanel/Input_Account hally", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+        host.Until(() => Application.loadedLevelName == "2_Hall" && HallPanelController_Phone.hallpanelcontroller != null, 10);
+        host.Wait(0.5f);
+        return host;
+    }
+
+    [Fact]
+    public void J17_HallShowsThePlayerAndLeadsToTheGames()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            a.Points = 4321;
+            host.Do("click Btn_Binding", "click BindingPanel/Btn_Close");
+            host.Wait(0.5f);
+            Assert.Contains("HallPanel/Label_Nickname: label \"Hally\"", host.Show());
+            Assert.Contains("HallPanel/Label_UserID: label \"" + a.Id + "\"", host.Show());
+            host.Do("click HallPanel/Btn_Stone");
+            Assert.Equal("5_Stone", Application.loadedLevelName);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J18_SecurityCentreSetsAndOpensThePasscode()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/Btn_Setting", "click Btn_GameSecurity_Binding", "click Btn_Sure_CodeSetting");
+            Assert.Equal("安全口令不能为空", TipsPanel.TipsUI.Label_Tips.text);
+            host.Do("type Input_CodeFirst_CodeSetting abc123", "type Input_CodeSecond_CodeSetting abc123", "click Btn_Sure_CodeSetting", "wait 0.5");
+            Assert.True(a.CodeBound);
+            Assert.Equal(GameServer.Server.Md5("abc123"), host.Server.Hall(a).Passcode, true);
+            host.Do("type Input_Code_CodeOpen wrong1", "click Btn_Sure_CodeOpen", "wait 0.5");
+            Assert.Equal("安全口令错误", TipsPanel.TipsUI.Label_Tips.text);
+            host.Do("type Input_Code_CodeOpen abc123", "click Btn_Sure_CodeOpen", "wait 0.5");
+            Assert.True(a.CodeOpen && GlobalClass.HallClass.bCodeProtect_Open);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J19_BindAndUnbindPhone()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            long before = a.Points;
+            host.Do("click HallPanel/Btn_Binding", "click BindingPanel/Btn_Sure");
+            Assert.Equal("手机号和验证码不能为空", HallPanelController_Phone.TipsUI.Label_Tips.text);
+            host.Do("type BindingPanel/Input_PhoneNum 13800138000", "click BindingPanel/Btn_GetCode", "wait 0.5");
+            Assert.False(host.Find("BindingPanel/Btn_GetCode").GetComponent<UIButton>().isEnabled);
+            host.Do("type BindingPanel/Input_SecurityCode " + host.Server.LastCode("13800138000"), "click BindingPanel/Btn_Sure", "wait 0.5");
+            Assert.Equal("13800138000", a.Phone);
+            Assert.Equal(before + host.Server.BindBonus, a.Points);
+            Assert.Equal("13800138000", GlobalClass.HallClass.str_BindingPhone);
+            host.Wait(3.5f);
+            host.Do("click HallPanel/Btn_Binding", "click BindingPanel/Btn_GetCode", "wait 0.5");
+            host.Do("type BindingPanel/Input_SecurityCode " + host.Server.LastCode("13800138000"), "click BindingPanel/Btn_Sure", "wait 0.5");
+            Assert.Equal("", a.Phone);
+            Assert.Equal("0", GlobalClass.HallClass.str_BindingPhone);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J20_RealNameCheckSetsTheAge()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/Btn_Setting", "click Btn_IDSecurity_Binding", "click Btn_IDauthenticat_OK");
+            Assert.Contains("姓名或身份证号码不能为空", host.Shown("Label_Content"));
+            host.Do("type Lb_showNameLabel 张三", "type Lb_showNumberLabel 110101199003074514", "click Btn_IDauthenticat_OK", "wait 0.5");
+            Assert.True(a.IdentBound && GlobalClass.HallClass.bIDSecurity_Binding && GlobalClass.HallClass.bAgeLegal);
+            Assert.Contains("认证成功!", host.Shown("Label_Content"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J21_NicknameChange()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            GlobalClass.HallClass.isShowNick = true;
+            host.Server.Register("other", "Taken", GameServer.Server.Md5("x"));
+            host.Do("click HallPanel/Btn_Setting", "click SecurityCenterPanel/Btn_Close");
+            Singleton<EventMgr>.Instance.SendEvent(((int)EventSendID.Event_NameClick).ToString());
+            host.Do("type Lb_showNameLabel Taken", "click Btn_Ok", "wait 0.5");
+            Assert.Equal("昵称已被使用", TipsPanel.TipsUI.Label_Tips.text);
+            host.Do("click Btn_Roll", "wait 0.5", "click Btn_Ok", "wait 0.5");
+            Assert.NotEqual("Hally", a.Nick);
+            Assert.Contains("HallPanel/Label_Nickname: label \"" + a.Nick + "\"", host.Show());
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J22_BulletinAndActivity()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            long before = a.Points;
+            host.Do("click HallPanel/Btn_Activity_Bulletin", "wait 0.5", "click Activity/Btn_ReceiveActivity", "wait 0.5");
+            Assert.Equal(before + host.Server.Activities[0].Reward, a.Points);
+            host.Do("click Bulletin/Button", "wait 0.5");
+            Assert.Contains("label \"" + host.Server.Bulletins[0].Text + "\"", host.Shown("Label_Go_BulletinInfo"));
+        }
+        finally { host.Stop(); }
+    }
+}
