@@ -42,6 +42,8 @@ public class Host
     public void Start(string serial = "1-100-1", string serverName = "bsfb11")
     {
         Engine.Reset();
+        // A new start in the same process (the tests) begins without the last run's global panels.
+        AndroidEvent.PanelList.Clear();
         HttpClient.DefaultProxy = new WebProxy(proxyAddress);
         Directory.CreateDirectory(dataFolder);
         Engine.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");

@@ -17,6 +17,13 @@ public static partial class Scenes
             if (hall != null) hall();
             Make("ClubPanel", typeof(ClubPanel));
             ClubGrants();
+            // The tabs are one toggle group, the info tab on; the row templates carry their scripts.
+            foreach (UIToggle tab in new[] { ClubPanel.ClubUI.Tg_ClubInfo, ClubPanel.ClubUI.Tg_ClubMember, ClubPanel.ClubUI.Tg_ApplicantionInfo }) tab.group = 8;
+            ClubPanel.ClubUI.Tg_ClubInfo.value = true;
+            ClubPanel.ClubUI.ClubJoinInfo.AddComponent<Btn_ApplicantionInfo>();
+            ClubPanel.ClubUI.ClubMemberInfo.transform.Find("Btn_Modify").gameObject.AddComponent<Btn_ClubMemberInfo>();
+            ClubPanel.ClubUI.PostionSettingInfo.transform.Find("Tg_PositionSetting").gameObject.AddComponent<Tg_PositionSetting>();
+            ClubPanel.ClubUI.UIP_JurisdictionControl.onChange.Add(new EventDelegate(ClubPanel.clubPanel.ChangeVerifyType));
             ChatPanel();
         };
         scenes.TryGetValue("DiceGame", out dice);
@@ -30,6 +37,7 @@ public static partial class Scenes
     static void ClubGrants()
     {
         Make("ClubDolePanel", typeof(ClubDolePanel));
+        ClubDolePanel.ClubDoleUI.JurisdictionInfo.AddComponent<JurisdictionInfo>();
         Make("ReceiveClubPanel", typeof(ReceiveClubPanel));
         Make("ReceiveClubNewPanel", typeof(ReceiveClubNewPanel));
         Make("ClubTipsPanel", typeof(ClubTipsPanel));

@@ -20,7 +20,7 @@ public static partial class Scenes
 }
 
 /// <summary>
-/// Makes a prefab's children, by the prefab's name, when it is instantiated.
+/// Makes a prefab's children (PATH or PATH=label text), by the prefab's name, when it is instantiated.
 /// </summary>
 public class DiceGameParts : MonoBehaviour
 {
@@ -43,7 +43,10 @@ public class DiceGameParts : MonoBehaviour
         ["Panel_RoomSetting"] = new[] { "OK", "CloseBtn", "Btn_Help", "ModifyRoomBtn", "KickOpponent" },
         ["Panel_PointSetting"] = new[] { "KeyBoard/Sprite/Label", "CloseBtn", "AllInBtn/Label", "ClearBtn" },
         ["Panel_CallDice"] = new[] { "NumBtn/1/Label", "NumBtn/1/shade", "NumBtn/2/Label", "NumBtn/2/shade", "NumBtn/3/Label", "NumBtn/3/shade",
-            "NumBtn/4/Label", "NumBtn/4/shade", "NumBtn/5/Label", "NumBtn/5/shade", "DicePoint/1", "DicePoint/2", "DicePoint/3", "DicePoint/4", "DicePoint/5", "DicePoint/6" },
+            "NumBtn/4/Label", "NumBtn/4/shade", "NumBtn/5/Label", "NumBtn/5/shade", "DicePoint/1/Label=1", "DicePoint/2/Label=2", "DicePoint/3/Label=3",
+            "DicePoint/4/Label=4", "DicePoint/5/Label=5", "DicePoint/6/Label=6" },
+        ["Panel_Guid"] = new[] { "Btn_NewBieSkip", "InviteBtn", "Owner/Result/1", "Owner/Result/2", "Owner/Result/3", "Owner/Result/4", "Owner/Result/5",
+            "Opponent/Result/1", "Opponent/Result/2", "Opponent/Result/3", "Opponent/Result/4", "Opponent/Result/5" },
         ["Panel_PropShop"] = new[] { "Toggle_GameScore", "Toggle_GameVIP", "Toggle_GameProps", "Toggle_MyProps", "Btn_CloseProps" },
         ["Panel_BankDeposit"] = new[] { "DrawToggle", "AllMoneyBtn", "OKBtn", "Input", "CloseBtn" },
         ["Panel_BankDrawMoney"] = new[] { "OKBtn", "ModifyPassWordBtn", "AllMoneyBtn", "HelpBtn", "DepositToggle", "CloseBtn", "InputPoints/Num" },
@@ -54,6 +57,11 @@ public class DiceGameParts : MonoBehaviour
 
     void Awake()
     {
-        foreach (string path in Paths[name.Replace("(Clone)", "")]) transform.Find(path);
+        foreach (string part in Paths[name.Replace("(Clone)", "")])
+        {
+            string[] pathText = part.Split('=');
+            Transform child = transform.Find(pathText[0]);
+            if (pathText.Length > 1) child.GetComponent<UILabel>().text = pathText[1];
+        }
     }
 }

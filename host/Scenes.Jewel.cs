@@ -25,6 +25,9 @@ public static partial class Scenes
                 "LoudSpeakerPanel", "SlotHelpPanel", "TaskTipPanel", "TaskPanel", "RanklistPanel", "UpLoadingPanel", "ExitSurePanel",
                 "Go_groupBallance", "Go_NewBie", "Go_vGame" })
                 Make("UI Root/" + panel);
+            Make("UI Root/HelpPanel/Bg_Help0");
+            Make("UI Root/HelpPanel/Bg_Help0/Bg_Help0");
+            Make("UI Root/HelpPanel/Bg_Help0/Bg_Help0/Label");
             // The count slider calls ControllerCount on change (set in the inspector).
             Make("UI Root/GamePanel/Slider_Count").GetComponent<UISlider>().onChange
                 .Add(new EventDelegate(() => GamePanelController_Phone.gamepanelcontroller.ControllerCount()));

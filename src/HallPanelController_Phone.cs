@@ -67,9 +67,9 @@ public class HallPanelController_Phone : MonoBehaviour
 
     void Start()
     {
-        foreach (Transform panel in transform)
+        foreach (GameObject panel in new[] { TipsUI.TipsPanel, TaskUI.Go_SignInPanel, TaskUI.Go_Activity_Bulletin_Panel, TaskUI.Go_Bulletin_Info, HallUI.SecurityCenterPanel })
         {
-            if (panel.gameObject != HallUI.Go_HallPanel) panel.gameObject.SetActive(false);
+            panel.SetActive(false);
         }
         ShowUserInfo();
         JsonEvent.SendJsonMsg(SocketJsonClass.EventCommand.getUserInfo);

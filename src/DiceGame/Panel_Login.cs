@@ -215,7 +215,7 @@ namespace DiceGame
 			UnityEngine.Debug.Log("Quit Game");
 			// When no room number is set, an empty string is sent.
 			string roomNum = string.IsNullOrEmpty(GlobalClass.DiceGameClass.RoomNum) ? string.Empty : GlobalClass.DiceGameClass.RoomNum;
-			JsonEvent.getInstance().SendJsonMsg("rid", roomNum, "userid", GlobalClass.UserInfo.str_UserID, (int)CMD.QuitGame);
+			JsonEvent.getInstance().SendJsonMsg("rid", "userid", roomNum, GlobalClass.UserInfo.str_UserID, (int)CMD.QuitGame);
 		}
 		void QuitGameMsg(JsonData jsonData)
 		{

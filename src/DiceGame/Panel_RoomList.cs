@@ -163,7 +163,7 @@ namespace DiceGame
                 // The fallback to an empty string ensures the rid field is always a string and
                 // never null.
                 string roomNumber = string.IsNullOrEmpty(GlobalClass.DiceGameClass.RoomNum) ? string.Empty : GlobalClass.DiceGameClass.RoomNum;
-                JsonEvent.getInstance().SendJsonMsg("rid", roomNumber, "userid",
+                JsonEvent.getInstance().SendJsonMsg("rid", "userid", roomNumber,
                    (GlobalClass.UserInfo.str_UserID), (int)DiceGameEnum.SocketID.BACK_TO_HALL2);
 
                 return false;
@@ -777,7 +777,7 @@ namespace DiceGame
         {
             Panel_DialogBox dialogePanel = Window.GetUIPanel<Panel_DialogBox>(SkinConfig.getInstance().GetDiceGameSkinPath() + "Common/");
             string roomNumber = string.IsNullOrEmpty(GlobalClass.DiceGameClass.RoomNum) ? string.Empty : GlobalClass.DiceGameClass.RoomNum;
-            JsonEvent.getInstance().SendJsonMsg("rid", roomNumber, "userid",
+            JsonEvent.getInstance().SendJsonMsg("rid", "userid", roomNumber,
                (GlobalClass.UserInfo.str_UserID), (int)DiceGameEnum.SocketID.BACK_TO_HALL2);
         }
         private void ClearBtnHandler()

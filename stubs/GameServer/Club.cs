@@ -29,16 +29,16 @@ namespace GameServer
     public partial class Server
     {
         public readonly List<Club> Clubs = new List<Club>();
-        public long ClubCost = 100000;
+        public long ClubCost = 5000;
         public int ClubMaxLevel = 10, ClubMaxSetTimes = 30, ClubSetTimesLevel = 6;
         static readonly string[] PosNames = { "会长", "副会长", "精英", "会员" };
-        static readonly long[] PosDonate = { 50000, 20000, 10000, 5000 };
+        static readonly long[] PosDonate = { 5000, 3000, 2000, 1000 };
         public long ClubEachGet = 5000;
         int applyIds;
 
         public Club ClubOf(Account a) => a == null ? null : Clubs.Find(c => c.Members.Any(m => m.A == a));
         static int PosMax(Club c, int pos) => pos == 1 ? 1 : pos == 2 ? 2 : pos == 3 ? 2 + c.Level : c.MaxNum;
-        static long UpgradeCost(int level) => 100000L * level;
+        static long UpgradeCost(int level) => 20000L * level;
         static long DoleLimit(int level) => 500000L * level;
 
         static int Left(Club c, ClubMember m)

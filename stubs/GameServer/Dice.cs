@@ -1,5 +1,5 @@
 // Stand-in of the game server's dice game (messages 401-425, 5105-5108): lobby, rooms, seats, dice, bids, open and settle, room settings, invites, match log; plus the shop lists 150/160.
-// A player of the stand-in's own, DiceBot, keeps one public room open and joins a room when invited; it is always ready,
+// A player of the stand-in's own, DiceBot, keeps one public room open and joins any room it is invited to; it is always ready,
 // opens with its most common face and raises the count by one while the count is at most one more than its own dice of that face, else opens.
 using System;
 using System.Collections.Generic;
@@ -98,7 +98,7 @@ namespace GameServer
             if (r == null) return "4001";
             if (r.O == a) return "4007";
             if (r.C != null) return "4002";
-            if (RoomOf(a) != null) return "4006";
+            if (a != DiceBot && RoomOf(a) != null) return "4006";
             if (needPwd && r.Pwd != "" && !string.Equals(r.Pwd, md5, StringComparison.OrdinalIgnoreCase)) return "4003";
             if (Usable(a, DiceProtect) < r.Bet) return "4004";
             r.C = a; r.CS = s; r.CReady = a == DiceBot;
@@ -332,7 +332,7 @@ namespace GameServer
             {
                 var list = new JsonData(); list.SetJsonType(JsonType.Array);
                 var free = new[] { DiceBot }.Concat(diceLobby.Where(x => Sessions.Contains(x) && x.Account != null && x != s).Select(x => x.Account)).Distinct();
-                foreach (var a in free) { var row = new JsonData(); row.Add(a.Id.ToString()); row.Add(a.Nick); row.Add(RoomOf(a) == null ? "1" : "0"); list.Add(row); }
+                foreach (var a in free) { var row = new JsonData(); row.Add(a.Id.ToString()); row.Add(a.Nick); row.Add(a == DiceBot || RoomOf(a) == null ? "1" : "0"); list.Add(row); }
                 DiceReply(s, 5105, null, new JsonData { ["result"] = list });
             };
             Handlers[5106] = (s, q) =>

@@ -44,7 +44,7 @@ namespace GameServer
             return card;
         }
 
-        int FiveLast => fiveRecords[fiveRecords.Count - 1];
+        public int FiveLast => fiveRecords[fiveRecords.Count - 1];
         string FiveTimer => (fiveBet ? fiveLeft : 0) + "," + (fiveBet ? FiveDrawSeconds : fiveLeft) + "," + (FiveLast >> 4) + "," + (FiveLast & 15);
         string FiveInning => fiveRecords.Count + "," + string.Join(",", Enumerable.Range(0, 5).Select(suit => fiveRecords.Count(c => c >> 4 == suit)));
         string FiveTotals => string.Join(";", Enumerable.Range(0, 5).Select(suit => suit + "," + fiveStakes.Values.Sum(v => v[suit])));

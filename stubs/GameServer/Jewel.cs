@@ -255,6 +255,7 @@ namespace GameServer
             var turns = new List<string>();
             var groups = new List<string>();
             long win = 0;
+            int best = 0;
             while (true)
             {
                 var seen = new bool[n, n];
@@ -287,6 +288,7 @@ namespace GameServer
                     int type = cols[g[0].x][g[0].y];
                     long score = (long)stake * (type % 10) * (g.Count - 3) / 4;
                     win += score;
+                    best = Math.Max(best, g.Count);
                     groups.Add(type + "," + g.Count + "," + line + "," + score);
                 }
                 turns.Add(string.Join("#", found.Select(g => string.Join(";", g.Select(p => p.y + "," + p.x)))));
@@ -296,14 +298,15 @@ namespace GameServer
             if (j.LuckyOn) { win *= 2; j.LuckyOn = false; }
             string slot = "0";
             j.Slot += stake / 10;
-            if (groups.Count >= 3 && j.Slot > 0) { slot = "1," + j.Slot; win += j.Slot; j.Slot = 0; }
+            // the jackpot: a stake of 100 or more and a group of 16/20/24 on level 1/2/3
+            if (stake >= 100 && best >= 16 + 4 * level && j.Slot > 0) { slot = "1," + j.Slot; win += j.Slot; j.Slot = 0; }
             long lastTotal = (demo ? 100 : a.Points) - stake, lastToday = j.Today, lastSlot = j.Slot - stake / 10;
             string dig = "0";
-            if (digger && j.Bricks[level] == 0)
+            if (digger && j.Bricks[level] == 0 && level < 2) j.Level++;
+            else if (digger && j.Bricks[level] == 0)
             {
                 j.Dragon = new long[] { 2, 5, 10, 20, 50 }.Select(m => lastToday + win + m * stake).ToArray();
                 dig = "1;" + string.Join(",", j.Dragon);
-                if (level < 2) j.Level++;
             }
             if (!demo) { a.Points = lastTotal + win; j.Today += win; }
             else j.Today += win;

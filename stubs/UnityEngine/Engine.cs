@@ -229,6 +229,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var root = CloneTree(src, map);
             root.name = src.name + "(Clone)";
+            root.placeholder = src.IsPlaceholder;
             bool act = root.active;
             root.active = false;
             if (at != null) { root.transform.position = at.Value.pos; root.transform.rotation = at.Value.rot; }

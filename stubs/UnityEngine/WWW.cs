@@ -12,7 +12,6 @@ namespace UnityEngine
 {
     public sealed class WWW : IDisposable
     {
-        static readonly HttpClient http = new HttpClient();
         volatile bool done;
         public string url { get; }
         public byte[] bytes { get; private set; } = new byte[0];
@@ -37,6 +36,7 @@ namespace UnityEngine
                         if (File.Exists(path)) bytes = File.ReadAllBytes(path); else error = "Couldn't open file " + path;
                         return;
                     }
+                    using var http = new HttpClient();
                     HttpResponseMessage r;
                     if (post == null) r = await http.GetAsync(url);
                     else

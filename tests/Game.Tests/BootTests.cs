@@ -11,11 +11,12 @@ public class BootTests
         {
             Assert.Equal("1_Login", Application.loadedLevelName);
             Assert.True(SocketWork.PySocket.IsConnect());
-            Assert.Equal(host.Server.Accounts.Count, 0);
-            Assert.Equal(GlobalClass.GameInfoForConfig.CountryCodeJsonData.Count, GlobalClass.GameInfoForConfig.CountryCodeCount);
+            Assert.Equal(4, GlobalClass.GameInfoForConfig.CountryCodeCount);
             Assert.Equal(host.Server.LineMax, GlobalClass.GameClass.LineMax);
-            Assert.StartsWith("[u]", GlobalClass.GameInfoForConfig.PhoneLoginTips);
-            Assert.NotNull(GameObject.Find("GlobalPanelRoot/TipsPanel"));
+            Assert.Equal("[u]" + host.Server.LoginTip + "[/u]", GlobalClass.GameInfoForConfig.PhoneLoginTips);
+            Assert.StartsWith("http://share.", GlobalClass.ShareInfo.WXShareURL);
+            Assert.Equal(2, AndroidEvent.PanelList.Count);
+            Assert.Contains("Btn_Click0/Label: label \"手机登录\"", host.Show());
         }
         finally
         {

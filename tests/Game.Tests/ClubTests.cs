@@ -1,30 +1,179 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
+/// <summary>
+/// The club, its grants and the chat (J41-J43), played by two accounts one after the other on one
+/// server stand-in.
+/// </summary>
 public class ClubTests
 {
-    readonly ITestOutputHelper log;
-    public ClubTests(ITestOutputHelper log) { this.log = log; }
+    static Host Enter(GameServer.Server server, string name)
+    {
+        Host host = new Host("127.0.0.1:" + server.TcpPort, "http://127.0.0.1:" + server.HttpPort,
+            Path.Combine(Path.GetTempPath(), "club-tests-" + Guid.NewGuid().ToString("N")));
+        host.Start();
+        if (server.Find(name) == null) server.Register(name, char.ToUpper(name[0]) + name.Substring(1), GameServer.Server.Md5("secret1"));
+        host.Do("click Btn_Click1", "type Input_Account " + name, "type Input_Password secret1", "click Btn_Login");
+        host.Until(() => Application.loadedLevelName == "2_Hall", 10);
+        host.Do("wait 1");
+        // The minimum points kept on hand, which nothing in the first commit fills.
+        GlobalClass.HallClass.str_Hall_IntLevel = new[] { "1", "1", "100", "0", "0", "0", "5", "5" };
+        return host;
+    }
+
+    static void Play(GameServer.Server server, string name, Action<Host> steps)
+    {
+        Host host = Enter(server, name);
+        try { steps(host); }
+        finally { host.Stop(); }
+    }
+
+    /// <summary>A club of alice with bob as a member, made on the server.</summary>
+    static GameServer.Server ClubOfTwo()
+    {
+        var server = new GameServer.Server();
+        server.Start();
+        var club = new GameServer.Club { Id = 10001, Name = "龙腾" };
+        club.Members.Add(new GameServer.ClubMember { A = server.Register("alice", "Alice", GameServer.Server.Md5("secret1")), Pos = 1 });
+        club.Members.Add(new GameServer.ClubMember { A = server.Register("bob", "Bob", GameServer.Server.Md5("secret1")), Pos = 4 });
+        server.Clubs.Add(club);
+        return server;
+    }
 
     [Fact]
-    public void Explore()
+    public void J41_CreateApplyAndApprove()
     {
-        Host host = Play.Boot();
+        var server = new GameServer.Server();
+        server.Start();
         try
         {
-            host.Server.Register("alice", "Alice", GameServer.Server.Md5("secret1"));
-            host.Do("click Btn_Click1", "type Input_Account alice", "type Input_Password secret1", "click Btn_Login");
-            host.Until(() => Application.loadedLevelName == "2_Hall", 10);
-            host.Do("wait 1");
-            log.WriteLine(host.Show());
-            log.WriteLine(host.Do("click Btn_Club", "wait 1", "show"));
-            log.WriteLine(host.Do("click Btn_CreatClub", "type Input_ClubName 123", "click Btn_CreatMyClub", "wait 1", "show"));
-            log.WriteLine(host.Do("click Btn_CloseClubTips", "type Input_ClubName 龙腾", "click Btn_CreatMyClub", "wait 1", "show"));
-            log.WriteLine(host.Do("click Btn_CloseClubTips", "wait 1", "show"));
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Btn_CreatClub", "type Input_ClubName 123", "click Btn_CreatMyClub", "wait 0.5");
+                Assert.Equal("公会名称不能为纯数字", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                h.Do("click Btn_CloseClubTips", "type Input_ClubName 龙腾", "click Btn_CreatMyClub", "wait 1", "click Btn_CloseClubTips", "wait 1");
+                Assert.Contains("Lb_MyClubName: label \"龙腾\"", h.Shown("ClubInfoPanel"));
+            });
+            Play(server, "bob", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Btn_SearchClub", "type Input_ClubID 10001", "click Btn_Search", "wait 1");
+                Assert.Equal("龙腾(1/20)", ClubPanel.ClubUI.Lb_ClubName.text);
+                h.Do("click Btn_JoinClub", "wait 1");
+                Assert.Equal("已发送申请,等待会长审核", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+            });
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Tg_ApplicantionInfo", "wait 1");
+                Assert.Contains("label \"Bob\"", h.Shown("ClubJoinInfo(Clone)"));
+                h.Do("click ClubJoinInfo(Clone)/Btn_Yes", "wait 1");
+                Assert.Equal("处理成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                Assert.Equal("2/20", ClubPanel.ClubUI.Lb_MyClubMemberCount.text);
+            });
+            Assert.Equal(2, server.Clubs.Single().Members.Count);
+            Assert.Equal(server.StartPoints - server.ClubCost, server.Find("alice").Points);
         }
-        finally { host.Stop(); }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J42_OwnerDonatesMemberCollectsLogShowsBoth()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Btn_ClubDole", "wait 0.5", "click Btn_Contribution", "click ReceiveClubPanel/Btn_Receive_Contribution", "wait 1");
+                Assert.Equal("捐赠成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                Assert.Equal("5000", ClubDolePanel.ClubDoleUI.Lb_ClubDole.text);
+            });
+            Play(server, "bob", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Btn_ClubDole", "wait 0.5", "click Btn_Receive", "wait 0.2");
+                Assert.Equal("4", ReceiveClubNewPanel.ReceiveClubUI.Lb_times_Contribution.text);
+                h.Do("click ReceiveClubNewPanel/Btn_Receive_Contribution", "wait 1");
+                Assert.Equal("领取成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                Assert.Equal("3", ClubDolePanel.ClubDoleUI.Lb_ReceiveDoleTimes.text);
+                h.Do("click Btn_CloseClubTips", "click Btn_Receive", "click ReceiveClubNewPanel/Btn_Receive_Contribution", "wait 1");
+                Assert.Equal("救济金不够领取", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                h.Do("click Btn_CloseClubTips", "click Btn_Log", "wait 1");
+                string log = h.Shown("Panel_DoleLog");
+                Assert.Contains("Bob领取了5000点", log);
+                Assert.Contains("Alice捐赠了5000点", log);
+            });
+            Assert.Equal(server.StartPoints + 5000, server.Find("bob").Points);
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J43_ClubChatSeenByTheOtherMember()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "bob", h =>
+            {
+                h.Do("click Btn_OpenChat", "wait 1", "click Btn_Send");
+                Assert.Equal("请输入聊天内容", TipsPanel.TipsUI.Label_Tips.text);
+                h.Do("wait 1", "click PageClub", "type InputChar 大家好", "click Btn_Send", "wait 1");
+                Assert.Contains("ChatText: label \"大家好\"", h.Shown("PanelChat2"));
+                h.Do("type InputChar 再说一句", "click Btn_Send", "wait 0.5");
+                Assert.Equal("公会聊天冷却中", TipsPanel.TipsUI.Label_Tips.text);
+            });
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_OpenChat", "wait 1", "click PageClub", "wait 1");
+                string lines = h.Shown("PanelChat2");
+                Assert.Contains("Name: label \"Bob\"", lines);
+                Assert.Contains("ChatText: label \"大家好\"", lines);
+                Assert.DoesNotContain("再说一句", lines);
+            });
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J43_WorldChatCostsALoudspeaker()
+    {
+        var server = ClubOfTwo();
+        server.Speakers[server.Find("alice")] = 1;
+        try
+        {
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_OpenChat", "wait 1", "click PageWorld", "type InputChar hello", "click Btn_Send", "wait 1.5");
+                Assert.Contains("ChatText: label \"hello\"", h.Shown("PanelChat1"));
+                Assert.Equal("[每次消耗1个喇叭，剩余0]", ClubChatInput().defaultText);
+            });
+            Assert.Equal(0, server.SpeakersOf(server.Find("alice")));
+        }
+        finally { server.Stop(); }
+    }
+
+    static UIInput ClubChatInput() => GameObject.Find("ChatPanel/ChatCont/PanelInput/textSend/InputChar").GetComponent<UIInput>();
+
+    [Fact]
+    public void ClubTipsShowTheirTextInTraditionalChinese()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "bob", h =>
+            {
+                GlobalClass.GameInfoForConfig.LanguageType = "繁体中文";
+                try
+                {
+                    h.Do("click Btn_Club", "wait 1", "click Btn_ClubSignOut", "click Btn_SignOutClub", "wait 1");
+                    Assert.Equal("成功离开公会", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                }
+                finally { GlobalClass.GameInfoForConfig.LanguageType = "简体中文"; }
+            });
+            Assert.Single(server.Clubs.Single().Members);
+        }
+        finally { server.Stop(); }
     }
 }

@@ -1,24 +1,17 @@
 using System;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 /// <summary>
-/// The dice game (J34-J40) and the bank (J44), driven from the hall as a player does.
+/// The dice game (J34-J40) and the bank (J44), entered from the hall as a player does.
 /// </summary>
 public class DiceTests
 {
-    readonly ITestOutputHelper log;
-    public DiceTests(ITestOutputHelper log) { this.log = log; }
-
-    static Host EnterDice(string name = "dana")
+    static Host EnterDice(out GameServer.Account account)
     {
         Host host = Play.Boot();
-        host.Server.Register(name, "Dana", GameServer.Server.Md5("secret1"));
-        foreach (string c in new[] { "type LoginPanel/Input_Account " + name, "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login" })
-            Console.Error.WriteLine(c + " -> " + host.Command(c));
-        host.Wait(2);
-        Console.Error.WriteLine(host.Show());
+        account = host.Server.Register("dana", "Dana", GameServer.Server.Md5("secret1"));
+        host.Do("click ThirdLoginPanel/Btn_Click1", "type LoginPanel/Input_Account dana", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
         host.Do("wait 1", "click Btn_Dice");
         Assert.True(host.Until(() => Application.loadedLevelName == "DiceGame", 10));
@@ -27,12 +20,46 @@ public class DiceTests
     }
 
     [Fact]
-    public void Explore()
+    public void J34_J36_CreateRoomPlayAgainstTheInvitedBotAndReadTheLog()
     {
-        Host host = EnterDice();
+        Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            log.WriteLine(host.Show());
+            Assert.Contains("骰子机器人的房间", host.Shown("Panel_RoomList/Table"));
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName a b!", "click Panel_CreateRoom/OK", "wait 0.5");
+            Assert.Contains("房间名字只能是中文、字母和数字", host.Shown("Panel_DialogBox"));
+            host.Do("type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK", "wait 0.5", "click Panel_Guid/Btn_NewBieSkip");
+            Assert.Contains("label \"Room1\"", host.Shown("Panel_Main/RoomName"));
+            host.Do("click Panel_Main/InviteFriendBtn", "wait 0.5", "click Panel_InviteFriends/Table/0/InviteBtn", "wait 0.5");
+            Assert.Contains("骰子机器人", host.Shown("Panel_Main/Opponent/Name/Label"));
+            host.Do("click Panel_Main/ReadyBtn", "wait 0.5", "click Panel_Main/CallBtn", "click Panel_CallDice/NumBtn/2", "click Panel_CallDice/DicePoint/6", "wait 0.5");
+            if (!host.Show().Contains("Panel_Main/Win:")) host.Do("click Panel_Main/OpenBtn", "wait 0.5");
+            Assert.Contains("Panel_Main/Win: label \"共", host.Show());
+            GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O == dana);
+            Assert.Equal(10000 + 1000000, dana.Points + host.Server.DiceBot.Points);
+            Assert.Equal(Math.Abs(dana.Points - 10000), room.Bet);
+            host.Do("click Panel_Main/LogBtn", "wait 0.5");
+            Assert.Contains(dana.Points > 10000 ? "您击败了骰子机器人,获得100点" : "骰子机器人击败了您,损失100点", host.Shown("Panel_RoomLog/Table/1"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J44_WithdrawRefusesAWrongPasswordAndMovesThePoints()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Server.BankOf(dana).Points = 5000;
+            host.Do("click Panel_Login/Btn_MyBank", "wait 0.5", "click Panel_BankDrawMoney/InputPoints",
+                "click KeyBoard/2", "click KeyBoard/11", "click KeyBoard/11", "click KeyBoard/11", "click KeyBoard/12",
+                "type Panel_BankDrawMoney/InputPassWord wrong", "click Panel_BankDrawMoney/OKBtn", "click Panel_DialogBox/Btn_OK", "wait 0.3");
+            Assert.Contains("密码错误1次", host.Shown("Panel_DialogBox"));
+            Assert.Equal(10000, dana.Points);
+            host.Do("type Panel_BankDrawMoney/InputPassWord secret1", "click Panel_BankDrawMoney/OKBtn", "click Panel_DialogBox/Btn_OK", "wait 0.3");
+            Assert.Contains("label \"3,000\"", host.Shown("Panel_BankDrawMoney/ProtectPoints"));
+            Assert.Contains("label \"12,000\"", host.Shown("Panel_BankDrawMoney/UsedPoints"));
+            Assert.Equal(12000, dana.Points);
         }
         finally { host.Stop(); }
     }

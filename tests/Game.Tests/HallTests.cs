@@ -10,7 +10,7 @@ public class HallTests
     {
         Host host = Play.Boot();
         a = host.Server.Register("hally", "Hally", GameServer.Server.Md5("secret1"));
-        host.Do("type LoginPanel/Input_Account hally", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+        host.Do("click Btn_Click1", "type Input_Account hally", "type Input_Password secret1", "click Btn_Login");
         host.Until(() => Application.loadedLevelName == "2_Hall" && HallPanelController_Phone.hallpanelcontroller != null, 10);
         host.Wait(0.5f);
         return host;

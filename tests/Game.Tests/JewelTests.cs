@@ -1,40 +1,64 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 /// <summary>
-/// The jewel game (3_BSFB) and its bonus stage (4_LZTB), driven from the login as a player does.
+/// The jewel game (3_BSFB), driven from the login and the hall as a player does.
 /// </summary>
 public class JewelTests
 {
-    readonly ITestOutputHelper log;
-    public JewelTests(ITestOutputHelper log) { this.log = log; }
-
-    static Host EnterGame(out GameServer.Account a)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
+        a.Logins = 1;
+        host.Server.JewelOf(a).Lucky = lucky;
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
-        host.Until(() => Application.loadedLevelName == "2_Hall", 10);
+        Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
         host.Do("wait 1", "click Btn_Start");
-        host.Until(() => Application.loadedLevelName == "3_BSFB", 10);
+        Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
         host.Do("wait 1.5");
         return host;
     }
 
     [Fact]
-    public void Explore()
+    public void J24_RoundStakeIsLinesTimesCountAndPointsFollowTheServer()
     {
-        var lines = new System.Collections.Generic.List<string>();
-        Engine.Log = (t, m) => { lock (lines) lines.Add(t + ": " + m); };
         Host host = EnterGame(out var a);
         try
         {
-            log.WriteLine(host.Show());
-            lock (lines) log.WriteLine(string.Join("\n", lines.Where(l => !l.StartsWith("Log")).TakeLast(60)));
+            host.Do("click Btn_Addline", "click Btn_Addline", "click Btn_Addcount", "click Btn_MakeSure", "wait 12");
+            var sent = host.Server.Received.Last(r => r.Id == 102).Fields;
+            Assert.Equal("3", sent["Line"]);
+            Assert.Equal("20", sent["Count"]);
+            long won = host.Server.JewelOf(a).Today;
+            Assert.Equal(10000 - 60 + won, a.Points);
+            Assert.Contains("Label_TotalScore: label \"" + a.Points + "\"", host.Shown("GamePanel"));
+            Assert.Contains("Label_TodayScore: label \"" + won + "\"", host.Shown("GamePanel"));
         }
         finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J26_LuckyCardIsSpentOnTheServerAndTheCountShowsIt()
+    {
+        Host host = EnterGame(out var a, lucky: 1);
+        try
+        {
+            Assert.Contains("Label_LuckyAmount: label \"1\"", host.Shown("GamePanel"));
+            host.Do("click Btn_Lucky", "click Btn_LuckySure", "wait 1");
+            Assert.Equal(0, host.Server.JewelOf(a).Lucky);
+            Assert.True(host.Server.JewelOf(a).LuckyOn);
+            Assert.Contains("Label_LuckyAmount: label \"0\"", host.Shown("GamePanel"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void SaveDateReadsBackWhatItWrote()
+    {
+        PlayerPrefs.DeleteAll();
+        SaveDate.SetString("jadeMyVedioKey", "120534&98765");
+        Assert.Equal("120534&98765", SaveDate.GetString("jadeMyVedioKey"));
     }
 }
