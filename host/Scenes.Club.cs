@@ -24,6 +24,10 @@ public static partial class Scenes
             ClubPanel.ClubUI.ClubMemberInfo.transform.Find("Btn_Modify").gameObject.AddComponent<Btn_ClubMemberInfo>();
             ClubPanel.ClubUI.PostionSettingInfo.transform.Find("Tg_PositionSetting").gameObject.AddComponent<Tg_PositionSetting>();
             ClubPanel.ClubUI.UIP_JurisdictionControl.onChange.Add(new EventDelegate(ClubPanel.clubPanel.ChangeVerifyType));
+            // The member search runs as its fields change.
+            ClubPanel.ClubUI.UIP_SearchMemberControl.onChange.Add(new EventDelegate(ClubPanel.clubPanel.SearchMember));
+            ClubPanel.ClubUI.Input_ID_Search.onChange.Add(new EventDelegate(ClubPanel.clubPanel.SearchMember));
+            ClubPanel.ClubUI.Input_NickName_Search.onChange.Add(new EventDelegate(ClubPanel.clubPanel.SearchMember));
             ChatPanel();
         };
         scenes.TryGetValue("DiceGame", out dice);

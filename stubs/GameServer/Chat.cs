@@ -73,10 +73,14 @@ namespace GameServer
 
         partial void AddChat()
         {
-            Handlers[5000] = (s, q) => ChatReply(s, 5000, null, new JsonData
+            Handlers[5000] = (s, q) =>
             {
-                ["worldCost"] = WorldCost, ["guildCost"] = ClubChatCost, ["worldMinInterval"] = WorldInterval, ["guildMinInterval"] = ClubInterval
-            });
+                ChatReply(s, 5000, null, new JsonData
+                {
+                    ["worldCost"] = WorldCost, ["guildCost"] = ClubChatCost, ["worldMinInterval"] = WorldInterval, ["guildMinInterval"] = ClubInterval
+                });
+                s.Send(5053, new JsonData { ["code"] = 5053, ["loudNum"] = SpeakersOf(s.Account) }.ToJson());
+            };
             Handlers[5201] = (s, q) => ChatReply(s, 5201, null, Lines(worldChat, q.F("num")));
             Handlers[5101] = (s, q) =>
             {

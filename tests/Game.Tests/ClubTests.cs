@@ -70,6 +70,7 @@ public class ClubTests
                 Assert.Contains("label \"Bob\"", h.Shown("ClubJoinInfo(Clone)"));
                 h.Do("click ClubJoinInfo(Clone)/Btn_Yes", "wait 1");
                 Assert.Equal("处理成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                h.Do("click Btn_CloseClubTips", "wait 1");
                 Assert.Equal("2/20", ClubPanel.ClubUI.Lb_MyClubMemberCount.text);
             });
             Assert.Equal(2, server.Clubs.Single().Members.Count);
@@ -121,8 +122,10 @@ public class ClubTests
                 Assert.Equal("请输入聊天内容", TipsPanel.TipsUI.Label_Tips.text);
                 h.Do("wait 1", "click PageClub", "type InputChar 大家好", "click Btn_Send", "wait 1");
                 Assert.Contains("ChatText: label \"大家好\"", h.Shown("PanelChat2"));
+                // Within the cooldown the send button counts down and sends nothing.
                 h.Do("type InputChar 再说一句", "click Btn_Send", "wait 0.5");
-                Assert.Equal("公会聊天冷却中", TipsPanel.TipsUI.Label_Tips.text);
+                Assert.True(int.Parse(GameObject.Find("ChatPanel/ChatCont/PanelInput/textSend/Btn_Send/Label").GetComponent<UILabel>().text) > 0);
+                Assert.Single(server.Received, r => r.Id == 5102);
             });
             Play(server, "alice", h =>
             {

@@ -1,0 +1,161 @@
+using UnityEngine;
+using Xunit;
+
+public class LoginTests
+{
+    /// <summary>
+    /// Registers a new player by phone from the login-method screen; the code comes from the stand-in.
+    /// </summary>
+    public static void RegisterByPhone(Host host, string phone, string password)
+    {
+        host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register",
+            "type Input_PhoneNum_Register " + phone, "click Btn_GetCode_Register", "wait 0.5");
+        host.Do("type Input_RegCode_Register " + host.Server.LastCode(phone),
+            "type Input_PSW_Register " + password, "type Input_PSWSure_Register " + password,
+            "click Btn_Sure_Register", "wait 2");
+    }
+
+    private static string Tip(Host host)
+    {
+        return host.Shown("TipsPanel(Clone)/Label_Tips");
+    }
+
+    [Fact]
+    public void J9_J10_AccountLoginRemembersTheAccountAndRefusesEmptyFields()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Server.Register("bob", "Bobby", GameServer.Server.Md5("pw1234"));
+            Assert.Contains("Btn_Click1/Label: label \"账号登录\"", host.Show());
+            host.Do("click Btn_Click1", "type LoginPanel/Input_Account bob", "click LoginPanel/Btn_Login");
+            Assert.Contains("账号或密码不能为空", Tip(host));
+            host.Do("type LoginPanel/Input_Password wrong1", "click LoginPanel/Btn_Login", "wait 0.5");
+            Assert.Contains("密码错误", Tip(host));
+            host.Do("click Toggle_Account", "type LoginPanel/Input_Password pw1234", "click LoginPanel/Btn_Login", "wait 1");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.Equal("Bobby", GlobalClass.UserInfo.str_UserNickname);
+            Assert.Equal("bob", PlayerPrefs.GetString("account"));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J11_PhoneLoginThenAutoLoginWithTheSavedKeys()
+    {
+        Host host = Play.Boot();
+        Host again = null;
+        try
+        {
+            host.Server.Register("13900002222", null, GameServer.Server.Md5("abc123"), "13900002222");
+            host.Do("click Btn_Click0", "type PhoneLoginPanel/Input_PhoneNum 13900002222",
+                "type PhoneLoginPanel/Input_RegCode abc123", "click Btn_Login_Phone", "wait 1");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.Equal("1", PlayerPrefs.GetString("needAutoLogin"));
+            SocketWork.PySocket.CloseSocket(DisType.Disconnect);
+
+            again = new Host("127.0.0.1:" + host.Server.TcpPort, "http://127.0.0.1:" + host.Server.HttpPort, UnityEngine.Engine.PersistentRoot);
+            again.Start();
+            again.Do("click Btn_Click0", "wait 2");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.Equal(host.Server.Find("13900002222").Id.ToString(), GlobalClass.UserInfo.str_UserID);
+        }
+        finally
+        {
+            host.Stop();
+            if (again != null) again.Stop();
+        }
+    }
+
+    [Fact]
+    public void J12_PhoneRegistrationChecksThePasswordRulesAndLogsIn()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register", "type Input_PhoneNum_Register 13800001111",
+                "type Input_RegCode_Register 1", "type Input_PSW_Register abcdef", "type Input_PSWSure_Register abcdeg",
+                "click Btn_Sure_Register");
+            Assert.Contains("两次输入密码不同", Tip(host));
+            host.Do("type Input_PSWSure_Register abcdef", "click Btn_Sure_Register");
+            Assert.Contains("密码必须包含字母和数字!", Tip(host));
+            host.Do("click Btn_Close_Register", "click PhoneLoginPanel/Btn_Other_Phone");
+
+            RegisterByPhone(host, "13800001111", "abc123");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            GameServer.Account account = host.Server.Find("13800001111");
+            Assert.Equal(account.Id.ToString(), GlobalClass.UserInfo.str_UserID);
+            Assert.Equal(GameServer.Server.Md5("abc123"), account.Pwd);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J13_FindPasswordWithTheSmsCode()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Server.Register("13700003333", null, GameServer.Server.Md5("old111"), "13700003333");
+            host.Do("click Btn_Click0", "click Btn_CodeFind_Phone", "type Input_PhoneNum_CodeFind 13700003333",
+                "click Btn_GetCode_CodeFind", "wait 0.5");
+            host.Do("type Input_RegCode_CodeFind " + host.Server.LastCode("13700003333"),
+                "type Input_PSW_CodeFind new222", "type Input_PSWSure_CodeFind new222", "click Btn_Sure_CodeFind", "wait 0.5");
+            Assert.Contains("修改密码成功!", Tip(host));
+            Assert.Equal(GameServer.Server.Md5("new222"), host.Server.Find("13700003333").Pwd);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J14_OldRegistrationFormRegistersOnTheWebService()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Do("click Btn_Click1", "click LoginPanel/Btn_Register", "type RegisterPanelOld/Input_Account carol",
+                "type RegisterPanelOld/Input_Nickname Caro", "type RegisterPanelOld/Input_LoginPassword pw9999",
+                "type RegisterPanelOld/Input_ConfirmPassword pw9998", "click RegisterPanelOld/Btn_RegisterComplete");
+            Assert.Contains("两次输入密码不同", Tip(host));
+            host.Do("type RegisterPanelOld/Input_ConfirmPassword pw9999", "click RegisterPanelOld/Btn_RegisterComplete", "wait 1");
+            Assert.Equal("Caro", host.Server.Find("carol").Nick);
+            Assert.Contains("注册成功", Tip(host));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J15_J16_GuestLoginGoesThroughThirdLoginIntoTheHall()
+    {
+        int buttonType = GlobalClass.GameInfoForConfig.ButtonType, loginWay = GlobalClass.GameInfoForConfig.LoginWay;
+        // An edition whose login screen has the guest button: slot 1 takes setting 2.
+        GlobalClass.GameInfoForConfig.ButtonType = 0x000201;
+        GlobalClass.GameInfoForConfig.LoginWay = 3;
+        Host host = Play.Boot();
+        try
+        {
+            Assert.Contains("Btn_Click1/Label: label \"游客登录\"", host.Show());
+            host.Do("click Btn_Click1", "click Btn_AnonymousSure", "wait 1");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.Equal(host.Server.Accounts[0].Id.ToString(), GlobalClass.UserInfo.str_UserID);
+        }
+        finally
+        {
+            GlobalClass.GameInfoForConfig.ButtonType = buttonType;
+            GlobalClass.GameInfoForConfig.LoginWay = loginWay;
+            host.Stop();
+        }
+    }
+}
