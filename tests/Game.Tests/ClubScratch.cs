@@ -41,7 +41,7 @@ public class ClubScratch
         log.WriteLine(h.Shown("ClubUpgradePanel"));
         h.Do("click Btn_UpgradeClub", "click ReceiveClubPanel/Btn_Receive_Contribution", "wait 1");
         log.WriteLine("tip " + ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text + " level " + club.Level);
-        h.Do("click Btn_CloseClubTips", "click Tg_ClubMember", "wait 0.5", "type Input_NickName_Search Bo", "click Btn_SearchMember", "wait 0.5");
+        h.Do("click Btn_CloseClubTips", "click Tg_ClubMember", "wait 0.5", "click Btn_OpenSearchMember", "type Input_NickName_Search Bo", "click Btn_SearchMember", "wait 0.5");
         log.WriteLine(h.Shown("MyClubPanel"));
         h.Do("click 1000/Btn_Modify", "wait 0.2", "click Btn_MemberSignOut", "click Btn_MemberSignOutTips", "wait 1");
         log.WriteLine("tip " + ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text + " members " + club.Members.Count + " clubid " + GlobalClass.ClubClass.ClubID);

@@ -158,4 +158,27 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J3_DroppedConnectionShowsTheDialogAndReconnectsFromLogin()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Server.Register("dan", "Dan", GameServer.Server.Md5("pw1234"));
+            host.Do("click Btn_Click1", "type LoginPanel/Input_Account dan", "type LoginPanel/Input_Password pw1234",
+                "click LoginPanel/Btn_Login", "wait 1");
+            Assert.Equal("2_Hall", Application.loadedLevelName);
+            SocketWork.PySocket.CloseSocket(DisType.Exception);
+            host.Wait(0.5f);
+            Assert.Contains("您已断线，需要重新登录!", host.Show());
+            host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
+            Assert.Equal("1_Login", Application.loadedLevelName);
+            Assert.True(host.Until(() => SocketWork.PySocket.IsConnect(), 5));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
