@@ -38,6 +38,7 @@ namespace GameServer
         {
             void On(int id, Action<Session, Account, Dictionary<string, string>> fn) => Handlers[id] = (s, q) => { if (s.Account != null) fn(s, s.Account, q); };
             void Text(Session s, int id, params object[] f) => s.Send(id, id + "%" + s.Account.Id + "%" + string.Join("%", f));
+            void Bind(Session s, int id, string status, string msg) => s.Send(id, status + "%" + msg);
 
             On(113, (s, a, q) =>
             {
@@ -62,38 +63,38 @@ namespace GameServer
                 if (b.Id != null) Text(s, 179, b.Id, b.Text);
             });
 
-            // Binding: a code request answers 195 when the code is sent, or its own id with status 1 and the reason.
+            // Binding replies are "status%message" (0 = done): a code request answers 195 when the code is sent, or its own id with status 1 and the reason.
             On(191, (s, a, q) =>
             {
                 string p = q.F("PhoneNumber");
                 string err = a.Phone != "" ? "此账号已经绑定过手机" : !IsPhone(p) ? "手机号码格式不正确" : ByPhone(p) != null ? "该手机号已绑定其他账号" : null;
-                if (err != null) { Text(s, 191, "1", err); return; }
+                if (err != null) { Bind(s, 191, "1", err); return; }
                 Hall(a).PendingPhone = p;
                 codes[p] = rnd.Next(100000, 1000000).ToString();
-                Text(s, 195, "0", "验证码已发送，请注意查收");
+                Bind(s, 195, "0", "验证码已发送，请注意查收");
             });
             On(192, (s, a, q) =>
             {
                 var h = Hall(a);
-                if (h.PendingPhone == "" || !UseCode(h.PendingPhone, q.F("CheckCode"))) { Text(s, 192, "1", "验证码错误"); return; }
+                if (h.PendingPhone == "" || !UseCode(h.PendingPhone, q.F("CheckCode"))) { Bind(s, 192, "1", "验证码错误"); return; }
                 a.Phone = h.PendingPhone;
                 h.PendingPhone = "";
                 if (!h.EverBound) a.Points += BindBonus;
-                Text(s, 192, "0", h.EverBound ? "绑定成功" : "绑定成功，获得" + BindBonus + "点数");
+                Bind(s, 192, "0", h.EverBound ? "绑定成功" : "绑定成功，获得" + BindBonus + "点数");
                 h.EverBound = true;
             });
             On(193, (s, a, q) =>
             {
                 string err = a.Phone == "" ? "此账号未绑定手机" : q.F("PhoneNumber") != a.Phone ? "手机号码与绑定的不一致" : null;
-                if (err != null) { Text(s, 193, "1", err); return; }
+                if (err != null) { Bind(s, 193, "1", err); return; }
                 codes[a.Phone] = rnd.Next(100000, 1000000).ToString();
-                Text(s, 195, "0", "验证码已发送，请注意查收");
+                Bind(s, 195, "0", "验证码已发送，请注意查收");
             });
             On(194, (s, a, q) =>
             {
-                if (a.Phone == "" || !UseCode(a.Phone, q.F("CheckCode"))) { Text(s, 194, "1", "验证码错误"); return; }
+                if (a.Phone == "" || !UseCode(a.Phone, q.F("CheckCode"))) { Bind(s, 194, "1", "验证码错误"); return; }
                 a.Phone = "";
-                Text(s, 194, "0", "解绑成功");
+                Bind(s, 194, "0", "解绑成功");
             });
 
             On(1022, (s, a, q) =>

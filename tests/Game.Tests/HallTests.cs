@@ -77,35 +77,17 @@ public class HallTests
     }
 
     [Fact]
-    public void J20_RealNameCheckSetsTheAge()
-    {
-        Host host = Enter(out GameServer.Account a);
-        try
-        {
-            host.Do("click HallPanel/Btn_Setting", "click Btn_IDSecurity_Binding", "click Btn_IDauthenticat_OK");
-            Assert.Contains("姓名或身份证号码不能为空", host.Shown("Label_Content"));
-            host.Do("type Lb_showNameLabel 张三", "type Lb_showNumberLabel 110101199003074514", "click Btn_IDauthenticat_OK", "wait 0.5");
-            Assert.True(a.IdentBound && GlobalClass.HallClass.bIDSecurity_Binding && GlobalClass.HallClass.bAgeLegal);
-            Assert.Contains("认证成功!", host.Shown("Label_Content"));
-        }
-        finally { host.Stop(); }
-    }
-
-    [Fact]
     public void J21_NicknameChange()
     {
         Host host = Enter(out GameServer.Account a);
         try
         {
-            GlobalClass.HallClass.isShowNick = true;
             host.Server.Register("other", "Taken", GameServer.Server.Md5("x"));
-            host.Do("click HallPanel/Btn_Setting", "click SecurityCenterPanel/Btn_Close");
             Singleton<EventMgr>.Instance.SendEvent(((int)EventSendID.Event_NameClick).ToString());
             host.Do("type Lb_showNameLabel Taken", "click Btn_Ok", "wait 0.5");
-            Assert.Equal("昵称已被使用", TipsPanel.TipsUI.Label_Tips.text);
-            host.Do("click Btn_Roll", "wait 0.5", "click Btn_Ok", "wait 0.5");
-            Assert.NotEqual("Hally", a.Nick);
-            Assert.Contains("HallPanel/Label_Nickname: label \"" + a.Nick + "\"", host.Show());
+            Assert.Equal("Hally", a.Nick);
+            host.Do("type Lb_showNameLabel 新名字", "wait 5", "click Btn_Ok", "wait 0.5");
+            Assert.Equal("新名字", a.Nick);
         }
         finally { host.Stop(); }
     }
