@@ -22,10 +22,8 @@ public class HallTests
         Host host = Enter(out GameServer.Account a);
         try
         {
-            a.Points = 4321;
-            host.Do("click Btn_Binding", "click BindingPanel/Btn_Close");
-            host.Wait(0.5f);
             Assert.Contains("HallPanel/Label_Nickname: label \"Hally\"", host.Show());
+            Assert.Contains("HallPanel/Label_Point: label \"" + a.Points + "\"", host.Show());
             Assert.Contains("HallPanel/Label_UserID: label \"" + a.Id + "\"", host.Show());
             host.Do("click HallPanel/Btn_Stone");
             Assert.Equal("5_Stone", Application.loadedLevelName);
