@@ -57,10 +57,20 @@ public static partial class Scenes
         {
             Make("UI Root");
             Make("UI Root/UICamera");
-            foreach (string o in new[] { "ClearingPanel", "SearchPanel", "TipsPanel", "BtnBeginPanel", "fireball", "longzhu", "Jewel_Objs",
-                "Cube0", "Cube1", "Cube2", "Cube3", "Cube4" })
+            foreach (string o in new[] { "ClearingPanel", "SearchPanel", "TipsPanel", "BtnBeginPanel", "longzhu", "Jewel_Objs" })
                 Make("UI Root/" + o);
             for (int i = 0; i < 5; i++) Make("UI Root/Jewel_Objs/Jewel" + i, typeof(Piece));
+            // The pegs: row k (Cube00; Cube10-11; Cube20-22; Cube30-33; the slots Cube0-4) sits 0.6 below the one above,
+            // its cubes 2*D apart, D being how far the ball drifts at 0.8 while falling 0.6 from rest.
+            float d = 0.8f * (float)Math.Sqrt(2 * 0.6 / 9.81);
+            for (int k = 0; k <= 4; k++)
+                for (int j = 0; j <= k; j++)
+                {
+                    GameObject cube = Make(k < 4 ? "Cube" + k + j : "Cube" + j);
+                    cube.transform.position = new Vector3(1.6f + (2 * j - k) * d, 2f - 0.6f * k, 2f);
+                    cube.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.3f, 1f);
+                }
+            Make("fireball", typeof(Rigidbody), typeof(FireBallCollider));
             Scripted("UI Root", typeof(SearchPanelController_Phone), null);
         };
         foreach (string jewel in new[] { "jewel1_White", "jewel1_Green", "jewel1_Black", "jewel1_Agate", "jewel1_Amber", "jewel2_emerald",

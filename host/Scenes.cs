@@ -42,6 +42,7 @@ public static partial class Scenes
         Arena();
         Dice();
         Club();
+        Pay();
     }
 
     static partial void Hall();
@@ -49,6 +50,7 @@ public static partial class Scenes
     static partial void Arena();
     static partial void Dice();
     static partial void Club();
+    static partial void Pay();
 
     /// <summary>
     /// Prefabs by the last part of their Resources path.
@@ -66,13 +68,27 @@ public static partial class Scenes
         else Debug.LogError("host has no scene " + scene);
     }
 
+    /// <summary>
+    /// The children a prefab has beside those its scripts look up (buttons a panel's click handler
+    /// tells apart by name), by the prefab's name; "path=text" also gives the child's label its text.
+    /// </summary>
+    internal static readonly Dictionary<string, string[]> children = new Dictionary<string, string[]>();
+
     public static GameObject Prefab(string path)
     {
         Type[] scripts;
+        string[] parts;
         string name = path.Substring(path.LastIndexOf('/') + 1);
-        if (!prefabs.TryGetValue(name, out scripts)) return null;
+        bool known = prefabs.TryGetValue(name, out scripts) | children.TryGetValue(name, out parts);
+        if (!known) return null;
         GameObject go = new GameObject(name) { IsPlaceholder = true };
-        foreach (Type script in scripts) go.AddComponent(script);
+        foreach (string part in parts ?? new string[0])
+        {
+            string[] pathText = part.Split('=');
+            Transform child = go.transform.Find(pathText[0]);
+            if (pathText.Length > 1) child.GetComponent<UILabel>().text = pathText[1];
+        }
+        foreach (Type script in scripts ?? new Type[0]) go.AddComponent(script);
         return go;
     }
 

@@ -220,6 +220,12 @@ public class HallPanelController_Phone : MonoBehaviour
                 GlobalClass.UserInfo.str_NextLevelExp = list[8];
                 GlobalClass.UserInfo.str_UserNickname = list[9];
                 GlobalClass.HallClass.str_BindingPhone = list[10];
+                GlobalClass.HallClass.str_Hall_IntLevel = list[11].Split(',');
+                GlobalClass.HallClass.str_BetCount = list[12].Split(',');
+                GlobalClass.HallClass.str_BindingPrice = list[13];
+                GlobalClass.HallClass.str_UnBindingTips = list[14];
+                GlobalClass.HallClass.str_SuperBetCount = list[15];
+                GlobalClass.HallClass.str_isOpenSlot = list[16];
                 ShowUserInfo();
                 break;
             case 176:

@@ -125,6 +125,7 @@ namespace DiceGame
                     GlobalClass.DiceGameClass.opponentPlayerName = info["cName"].ToString();
                     GlobalClass.DiceGameClass.ownerPoint = long.Parse(info["oPoint"].ToString());
                     GlobalClass.DiceGameClass.opponentPoint = long.Parse(info["cPoint"].ToString());
+                    SetReady(info["oReady"].ToString(), info["cReady"].ToString());
                     break;
                 case MessageID.MSG_GAME_START:
                     string[] dice = info["dice"].ToString().Split('-');
@@ -136,6 +137,7 @@ namespace DiceGame
                     SetBid(0, 0, 0);
                     SetTurn(info);
                     GlobalClass.DiceGameClass.isRunning = true;
+                    SetReady("1", "1");
                     uiInfo.Win.SetActive(false);
                     Window.GetUIPanel<Panel_TimeTips>(string.Empty).Hide();
                     if (firstBid != null && MyTurn())
@@ -164,6 +166,7 @@ namespace DiceGame
                     }
                     GlobalClass.DiceGameClass.opponentIsJoin = false;
                     GlobalClass.DiceGameClass.isRunning = false;
+                    SetReady("0", "0");
                     break;
             }
             Refresh(false);
@@ -188,11 +191,20 @@ namespace DiceGame
             GlobalClass.DiceGameClass.isWinner = info["winner"].ToString() == GlobalClass.UserInfo.str_UserID;
             GlobalClass.DiceGameClass.isRunning = false;
             GlobalClass.DiceGameClass.ownerCanBid = GlobalClass.DiceGameClass.opponentCanBid = false;
+            SetReady("0", "0");
             Refresh(true);
             uiInfo.Win.SetActive(true);
             uiInfo.Win.GetComponentInChildren<UILabel>().text = "共" + info["total"] + "个" + info["face"] + "，"
                 + (GlobalClass.DiceGameClass.isWinner ? "您赢了 +" : "您输了 -") + info["win"];
             GlobalClass.DiceGameClass.firstHandTag = !GlobalClass.DiceGameClass.isWinner;
+        }
+
+        // The seats' ready flags ("1"/"0"); the stake may be changed while both are "0" (Panel_RoomSetting).
+        private void SetReady(string owner, string opponent)
+        {
+            GlobalClass.DiceGameClass.ownerIsReady = owner;
+            GlobalClass.DiceGameClass.opponentIsReady = opponent;
+            EventMgr.Instance.SendEvent("EnabledPointSetting", GlobalClass.DiceGameClass.opponentIsJoin && owner == "0" && opponent == "0");
         }
 
         // who: 1 the owner bid, 2 the challenger, 0 a new round clears both.
@@ -265,6 +277,8 @@ namespace DiceGame
         private void ReadyBtnHandler()
         {
             uiInfo.ReadyBtn.SetActive(false);
+            bool owner = GlobalClass.DiceGameClass.isRoomOwner;
+            SetReady(owner ? "1" : GlobalClass.DiceGameClass.ownerIsReady, owner ? GlobalClass.DiceGameClass.opponentIsReady : "1");
             Send(MessageID.MSG_GAME_START);
         }
 

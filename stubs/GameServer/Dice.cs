@@ -1,6 +1,6 @@
 // Stand-in of the game server's dice game (messages 401-425, 5105-5108): lobby, rooms, seats, dice, bids, open and settle, room settings, invites, match log; plus the shop lists 150/160.
-// A player of the stand-in's own, DiceBot, keeps one public room open and joins any room it is invited to; it is always ready,
-// opens with its most common face and raises the count by one while the count is at most one more than its own dice of that face, else opens.
+// A player of the stand-in's own, DiceBot, keeps one public room open and joins any room it is invited to; it
+// readies when its opponent does, opens with its most common face and raises the count by one while the count is at most one more than its own dice of that face, else opens.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,7 +67,7 @@ namespace GameServer
         JsonData Syn(DiceRoom r) => new JsonData
         {
             ["oName"] = r.O.Nick, ["cName"] = r.C?.Nick ?? "", ["oPoint"] = r.O.Points.ToString(), ["cPoint"] = (r.C?.Points ?? 0).ToString(),
-            ["owner"] = r.O.Id.ToString(), ["challenger"] = (r.C?.Id ?? 0).ToString()
+            ["owner"] = r.O.Id.ToString(), ["challenger"] = (r.C?.Id ?? 0).ToString(), ["oReady"] = r.OReady ? "1" : "0", ["cReady"] = r.CReady ? "1" : "0"
         };
 
         JsonData Turn(DiceRoom r, JsonData j)
@@ -81,7 +81,6 @@ namespace GameServer
         DiceRoom NewRoom(Session s, string name)
         {
             var r = new DiceRoom { Rid = nextRid++, Name = name, O = s?.Account ?? DiceBot, OS = s };
-            r.OReady = r.O == DiceBot;
             DiceRooms.Add(r);
             return r;
         }
@@ -101,7 +100,7 @@ namespace GameServer
             if (a != DiceBot && RoomOf(a) != null) return "4006";
             if (needPwd && r.Pwd != "" && !string.Equals(r.Pwd, md5, StringComparison.OrdinalIgnoreCase)) return "4003";
             if (Usable(a, DiceProtect) < r.Bet) return "4004";
-            r.C = a; r.CS = s; r.CReady = a == DiceBot;
+            r.C = a; r.CS = s; r.CReady = false;
             Push(r, r.O, 405, Syn(r));
             return null;
         }
@@ -118,6 +117,8 @@ namespace GameServer
 
         void Start(DiceRoom r)
         {
+            if (r.O == DiceBot) r.OReady = r.CReady;
+            if (r.C == DiceBot) r.CReady = r.OReady;
             if (r.C == null || !r.OReady || !r.CReady || r.Running) return;
             r.OD = Enumerable.Range(0, 5).Select(_ => rnd.Next(1, 7)).ToArray();
             r.CD = Enumerable.Range(0, 5).Select(_ => rnd.Next(1, 7)).ToArray();
@@ -158,7 +159,7 @@ namespace GameServer
             var loser = winner == r.O ? r.C : r.O;
             long win = Math.Min(r.Bet, loser.Points);
             loser.Points -= win; winner.Points += win;
-            r.Running = false; r.OReady = r.O == DiceBot; r.CReady = r.C == DiceBot; r.First = loser;
+            r.Running = false; r.OReady = r.CReady = false; r.First = loser;
             var log = new JsonData
             {
                 ["prize"] = win.ToString(), ["ownerId"] = r.O.Id.ToString(), ["oName"] = r.O.Nick, ["challengerId"] = r.C.Id.ToString(), ["cName"] = r.C.Nick,
@@ -207,7 +208,7 @@ namespace GameServer
                 return;
             }
             var s = a == r.O ? r.OS : r.CS;
-            r.C = null; r.CS = null; r.First = null; r.OReady = r.O == DiceBot;
+            r.C = null; r.CS = null; r.First = null; r.OReady = false;
             DiceReply(s, 406, null, new JsonData { ["userid"] = a.Id.ToString() });
             Push(r, r.O, 406, new JsonData { ["userid"] = a.Id.ToString() });
         }
@@ -291,6 +292,7 @@ namespace GameServer
                 if (Usable(r.O, DiceProtect) < r.Bet || Usable(r.C, DiceProtect) < r.Bet) { DiceReply(s, 408, "4004"); return; }
                 if (r.O == s.Account) r.OReady = true; else r.CReady = true;
                 Start(r);
+                if (!r.Running) foreach (var a in new[] { r.O, r.C }) Push(r, a, 405, Syn(r));
             };
             Handlers[407] = (s, q) =>
             {

@@ -17,7 +17,11 @@ namespace GameServer
 
     public partial class Server
     {
-        public long BindBonus = 2000, ExpPerLevel = 1000;
+        public long BindBonus = 2000, ExpPerLevel = 1000, SuperBetPoints = 100000, CommentSpeakers = 1;
+        public bool SlotOpen = true;
+        /// <summary>The hall's limits (113 field 11): level for the arena, level for the five-suit game, arena stake shown
+        /// first, points a player keeps, two unused, arena fee % for players and for VIPs; and the arena's stake buttons.</summary>
+        public string[] HallLevels = { "1", "1", "100", "0", "0", "0", "5", "5" }, BetCounts = { "100", "1000", "10000" };
         public int MaxNickChanges = 3;
         /// <summary>id, title, text, reward points (0 for a bulletin, which has no reward)</summary>
         public readonly List<(string Id, string Title, string Text, long Reward)> Activities = new List<(string, string, string, long)>
@@ -44,7 +48,8 @@ namespace GameServer
             {
                 var h = Hall(a);
                 long level = h.Exp / ExpPerLevel + 1;
-                Text(s, 113, a.Points, h.Gold, h.Diamond, level, h.Exp, (level - 1) * ExpPerLevel, level * ExpPerLevel, a.Nick, a.Phone == "" ? "0" : a.Phone);
+                Text(s, 113, a.Points, h.Gold, h.Diamond, level, h.Exp, (level - 1) * ExpPerLevel, level * ExpPerLevel, a.Nick, a.Phone == "" ? "0" : a.Phone,
+                    string.Join(",", HallLevels), string.Join(",", BetCounts), BindBonus, CommentSpeakers, SuperBetPoints, SlotOpen ? "1" : "0");
             });
 
             On(176, (s, a, q) => Text(s, 176, Activities.Select(x =>

@@ -1,6 +1,7 @@
 // Stand-in of the phone's own services (not rebuilt): sign-in, billing and the clipboard answer the
 // game's executePulginsEvent("id#param") calls the way the phone does, by UnitySendMessage to
-// GlobalPanel on a later frame. Billing answers unpaid unless a test's own call sets Paid.
+// GlobalPanel on a later frame. Billing answers unpaid unless a test's own call sets Paid; then it
+// notifies the order's address that the money was taken.
 using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
@@ -34,6 +35,21 @@ public static class Phone
         }
     }
 
+    /// <summary>
+    /// Takes the money for the order and tells the order's notify address, as a billing service does.
+    /// </summary>
+    private static bool Bill(string order)
+    {
+        try
+        {
+            JsonData v = JsonMapper.ToObject(order)["Value"];
+            using (var web = new System.Net.Http.HttpClient())
+                return web.PostAsync(v["NotifyUrl"].ToString(), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string>
+                    { ["OrderNo"] = v["OrderNo"].ToString(), ["Money"] = v["OrderMoney"].ToString() })).Result.Content.ReadAsStringAsync().Result == "success";
+        }
+        catch (System.Exception) { return false; }
+    }
+
     private static object Answer(string cls, string method, object[] args)
     {
         if (method != "executePulginsEvent") return null;
@@ -61,9 +77,10 @@ public static class Phone
             case "1004":
             case "1005":
             case "1100":
+                bool paid = Paid && Bill(param);
                 JsonData pay = new JsonData();
-                pay["Code"] = Paid ? 200 : -1;
-                pay["message"] = Paid ? "支付成功" : "支付未完成";
+                pay["Code"] = paid ? 200 : -1;
+                pay["message"] = paid ? "支付成功" : "支付未完成";
                 answers.Enqueue(new[] { "PayOver", pay.ToJson() });
                 break;
             case "8001":

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (Unity is not rebuilt): built-in components and assets that hold state only (nothing is drawn or simulated).
+// Stand-in for the Unity engine (Unity is not rebuilt): built-in components and assets that hold state only (nothing is drawn; Engine.Physics moves rigid bodies).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +35,14 @@ namespace UnityEngine
         public bool useGravity { get; set; } = true;
         public bool IsSleeping { get; private set; }
         public void WakeUp() => IsSleeping = false;
+        internal readonly HashSet<Collider> touching = new HashSet<Collider>();
+    }
+
+    public class Collision
+    {
+        public GameObject gameObject { get; internal set; }
+        public Collider collider { get; internal set; }
+        public Transform transform => gameObject.transform;
     }
 
     public class ParticleEmitter : Component { public bool emit { get; set; } = true; }

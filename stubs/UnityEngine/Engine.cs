@@ -44,6 +44,30 @@ namespace UnityEngine
             for (int n = (int)Math.Ceiling(seconds / FrameStep - 1e-4); n > 0; n--) Frame();
         }
 
+        // Rigid bodies move by their velocity and gravity; a body that enters a box collider stops
+        // falling there (an inelastic landing) and both objects get OnCollisionEnter.
+        static void Physics()
+        {
+            var live = Live().Where(g => g.activeInHierarchy).ToList();
+            var boxes = live.SelectMany(g => g.comps.OfType<BoxCollider>()).Where(b => b.enabled).ToList();
+            foreach (var b in live.SelectMany(g => g.comps.OfType<Rigidbody>()).ToList())
+            {
+                if (b.destroyed || !b.go.activeInHierarchy) continue;
+                if (b.useGravity) b.velocity += new Vector3(0, -9.81f, 0) * Time.deltaTime;
+                b.transform.position += b.velocity * Time.deltaTime;
+                foreach (var box in boxes)
+                {
+                    if (box.go == b.go || box.destroyed || b.destroyed) continue;
+                    Vector3 d = b.transform.position - box.transform.position, h = Vector3.Scale(box.size, box.transform.lossyScale) / 2;
+                    if (Math.Abs(d.x) > Math.Abs(h.x) || Math.Abs(d.y) > Math.Abs(h.y) || Math.Abs(d.z) > Math.Abs(h.z)) { b.touching.Remove(box); continue; }
+                    if (!b.touching.Add(box)) continue;
+                    if (b.velocity.y < 0) b.velocity = new Vector3(b.velocity.x, 0, b.velocity.z);
+                    Send(new[] { b.go }, "OnCollisionEnter", new Collision { gameObject = box.go, collider = box }, false);
+                    Send(new[] { box.go }, "OnCollisionEnter", new Collision { gameObject = b.go, collider = b.go.comps.OfType<Collider>().FirstOrDefault() }, false);
+                }
+            }
+        }
+
         public static void Frame()
         {
             Time.frameCount++;
@@ -54,6 +78,7 @@ namespace UnityEngine
             var list = Scripts();
             foreach (var s in list.Where(s => !s.started).ToList())
                 if (s.isActiveAndEnabled && !s.destroyed) { s.started = true; Call(s, "Start"); }
+            Physics();
             foreach (var s in list) if (s.started && s.isActiveAndEnabled && !s.destroyed) Call(s, "Update");
             foreach (var s in Live().SelectMany(g => g.comps.OfType<MonoBehaviour>()).ToList())
                 foreach (var i in s.invokes.ToList())

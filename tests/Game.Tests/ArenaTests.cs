@@ -15,9 +15,6 @@ public class ArenaTests
         host.Server.Register("alice", "Alice", GameServer.Server.Md5("secret1"));
         host.Do("click Btn_Click1", "type LoginPanel/Input_Account alice", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
-        // The hall's settings that these scenes read; nothing in src fills them yet (see the report).
-        GlobalClass.HallClass.str_Hall_IntLevel = new[] { "1", "1", "100", "0", "0", "0", "5", "5" };
-        GlobalClass.HallClass.str_BetCount = new[] { "100", "1000", "10000" };
         host.Do("wait 1", "click " + button);
         Assert.True(host.Until(() => Application.loadedLevelName == scene, 10));
         host.Do("wait 1");

@@ -19,8 +19,6 @@ public class ClubTests
         host.Do("click Btn_Click1", "type Input_Account " + name, "type Input_Password secret1", "click Btn_Login");
         host.Until(() => Application.loadedLevelName == "2_Hall", 10);
         host.Do("wait 1");
-        // The minimum points kept on hand, which nothing in the first commit fills.
-        GlobalClass.HallClass.str_Hall_IntLevel = new[] { "1", "1", "100", "0", "0", "0", "5", "5" };
         return host;
     }
 

@@ -55,6 +55,35 @@ public class JewelTests
     }
 
     [Fact]
+    public void J31_BonusBallLandsOnTheServersPrizeThenClearsAndRestarts()
+    {
+        Host host = Play.Boot();
+        host.Server.DiggerChance = 1;
+        var a = host.Server.Register("ruby", "Ruby", GameServer.Server.Md5("secret1"));
+        a.Logins = 1;
+        host.Server.JewelOf(a).Level = 2;
+        host.Server.JewelOf(a).Bricks = new[] { 0, 0, 1 };
+        try
+        {
+            host.Do("click Btn_Click1", "type Input_Account ruby", "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 1.5", "click Btn_MakeSure");
+            Assert.True(host.Until(() => Application.loadedLevelName == "4_LZTB", 30), host.Show());
+            host.Do("wait 1", "click Btn_BeginSearch");
+            Assert.True(host.Until(() => host.Server.Received.Any(r => r.Id == 108), 15), host.Show());
+            string today = host.Server.JewelOf(a).Today.ToString();
+            int slot = System.Array.IndexOf(GlobalClass.SearchClass.str_dragonOption, today);
+            Assert.Equal("Cube" + slot, GlobalClass.SearchClass.str_colliderName);
+            Assert.Contains("ClearingPanel/Label_TodayScore: label \"" + today + "\"", host.Shown("ClearingPanel"));
+            host.Do("click Btn_Restart");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void SaveDateReadsBackWhatItWrote()
     {
         PlayerPrefs.DeleteAll();
