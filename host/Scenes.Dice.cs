@@ -30,7 +30,7 @@ public class DiceGameParts : MonoBehaviour
     internal static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
     {
         ["Panel_RoomList"] = new[] { "Table/Item0/JoinRoomBtn", "CreateRoomBtn/Label", "Refresh_btn", "HelpBtn", "BackBtn", "ClearBtn", "Btn_NewBieSkip", "Btn_CloseSetting" },
-        ["Panel_Login"] = new[] { "CreateRoomBtn", "JoinRoomBtn", "HelpBtn", "BackBtn", "Btn_MyBank", "Btn_ClubDole" },
+        ["Panel_Login"] = new[] { "CreateRoomBtn", "JoinRoomBtn", "HelpBtn", "BackBtn", "AddBtn", "Btn_MyBank", "Btn_ClubDole" },
         ["Panel_CreateRoom"] = new[] { "CloseBtn", "Btn_Help", "Btn_NewBieSkip" },
         ["Panel_JoinRoom"] = new[] { "EnterBtn", "CloseBtn" },
         ["Panel_JoinPrivateRoom"] = new[] { "EnterBtn", "PasteBtn", "CloseBtn" },

@@ -9,6 +9,7 @@ public static partial class Scenes
 {
     static partial void Hall()
     {
+        children["Panel_IDAuthenticat"] = new[] { "ID_Number/Lb_showNumberLabel=", "ID_Name/Lb_showNameLabel=", "Btn_IDauthenticat_OK", "Btn_IDauthenticat_Close" };
         scenes[Const.SenceName.Hall] = () =>
         {
             GameObject root = Make("UI Root");

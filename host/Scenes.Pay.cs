@@ -13,6 +13,7 @@ public static partial class Scenes
         scenes[Const.SenceName.Hall] = () =>
         {
             hall();
+            Make("UI Root/VIPPanel");
             BuyVIPController_Phone vip = Make("UI Root/VIPPanel/Btn_VIPMonth", typeof(BuyVIPController_Phone)).GetComponent<BuyVIPController_Phone>();
             vip.str_VIPId = "101";
             vip.str_VIPPrice = "30";

@@ -75,6 +75,25 @@ public class HallTests
     }
 
     [Fact]
+    public void J20_RealNameCheckRefusesABadNameAndSetsTheAge()
+    {
+        Host host = Enter(out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/Btn_Setting", "click Btn_IDSecurity_Binding",
+                "type ID_Name Zhang3", "type ID_Number 110105201201010031", "click Btn_IDauthenticat_OK");
+            Assert.Contains("label \"请输入真实姓名\"", host.Show());
+            host.Do("type ID_Name 张三", "click Btn_IDauthenticat_OK");
+            Assert.True(host.Until(() => a.IdentBound, 5));
+            host.Wait(0.5f);
+            Assert.Contains("由于您未达到18周岁", host.Show());
+            Assert.True(GlobalClass.HallClass.bIDSecurity_Binding);
+            Assert.False(GlobalClass.HallClass.bAgeLegal);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void J21_NicknameChange()
     {
         Host host = Enter(out GameServer.Account a);
