@@ -52,6 +52,8 @@ public class Host
         // The phone's language code 1001 is simplified Chinese; 86 its country code.
         Engine.PhoneLanguage = "1001#86";
         Scenes.ServerAddress = socketAddress;
+        // The project's Lua scripts are not in it, so the edition's panels are the C# ones.
+        GlobalClass.GameInfoForConfig.bUsingLuaPanel = false;
         Phone.Install();
         Engine.SceneBuilder = Scenes.Build;
         Engine.PrefabBuilder = Scenes.Prefab;

@@ -31,6 +31,8 @@ public static partial class Scenes
             // The count slider calls ControllerCount on change (set in the inspector).
             Make("UI Root/GamePanel/Slider_Count").GetComponent<UISlider>().onChange
                 .Add(new EventDelegate(() => GamePanelController_Phone.gamepanelcontroller.ControllerCount()));
+            Make("UI Root/RanklistPanel/RanklistInfo1", typeof(Ranklist_LikeOrUnLike));
+            for (int i = 0; i < 4; i++) Make("UI Root/RanklistPanel/Toggle_Ranklist" + i).GetComponent<UIToggle>().group = 31;
             Make("UI Root/VedioPanel", typeof(VedioPanel));
             Make("UI Root/vGame");
             GameObject all = Make("UI Root/vGame/AllObj");

@@ -25,6 +25,6 @@ public static partial class Scenes
             login();
             Make("UI Root/ThirdLoginPanel/Logo", typeof(LogoPic)).GetComponent<LogoPic>().logoType = LogoPic.LogoType.type2;
         };
-        children["showDebugForWin"] = new[] { "Window/Chat Area" };
+        children["showDebugForWin"] = new[] { "Window/Chat Area=" };
     }
 }

@@ -253,8 +253,8 @@ public class PayChoicePanel : MonoBehaviour
             GlobalClass.GameClass.isBuyVip = false;
             PayID = GlobalClass.TaskClass.str_VIPID;
         }
-        LodingPanel.lodingPanel.SetDepth(8001);
-        LodingPanel.lodingPanel.ShowLoding("加载中...", 30);
+        LodingPanel.GetInstance().SetDepth(8001);
+        LodingPanel.GetInstance().ShowLoding("加载中...", 30);
         SendMsgForWebService.SendPayAndroid(PayID, GlobalClass.UserInfo.str_UserID, GlobalClass.UserInfo.str_lastUserAccount, getData, str =>
         {
             debug.Log("new订单号：" + str);

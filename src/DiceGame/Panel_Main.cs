@@ -73,6 +73,8 @@ namespace DiceGame
             SetRoomPoints(GlobalClass.DiceGameClass.RoomScore.ToString());
             uiInfo.SettingBtn.SetActive(GlobalClass.DiceGameClass.isRoomOwner);
             GlobalClass.DiceGameClass.firstHandTag = GlobalClass.DiceGameClass.isRoomOwner && !GlobalClass.DiceGameClass.isRunning;
+            // A room entered between rounds starts with no bids (the last room's stay in the statics).
+            if (!GlobalClass.DiceGameClass.isRunning) SetBid(0, 0, 0);
             Refresh(false);
         }
 

@@ -365,7 +365,7 @@ namespace GameServer
             Handlers.TryAdd(160, (s, q) => s.Send(160, "160%1%1,VIP周卡,30,7,1;2,VIP月卡,100,30,2%"));
         }
 
-        void Invite(Session to, DiceRoom r) =>
+        public void Invite(Session to, DiceRoom r) =>
             to.Send(5108, new JsonData { ["code"] = 5108, ["ret"] = 1, ["ownerNickName"] = r.O.Nick, ["passwd"] = r.Pwd, ["diceMode"] = r.Mode, ["rid"] = r.Rid.ToString() }.ToJson());
     }
 }

@@ -135,7 +135,7 @@ namespace GameServer
                 string type = q.F("TopType");
                 var rows = Accounts.Select(a => (a, v: type == "1" ? a.Points : JewelOf(a).Today)).Where(r => r.v > 0)
                     .OrderByDescending(r => r.v).Take(10).ToList();
-                string list = string.Join(";", rows.Select((r, i) => (i + 1) + "," + r.a.Id + "," + r.a.Nick + "," + r.v + "," + JewelOf(r.a).Cp));
+                string list = string.Join(";", rows.Select((r, i) => (i + 1) + "," + r.a.Id + "," + r.a.Nick + "," + r.v + "," + (type == "3" ? Award(i + 1) : JewelOf(r.a).Cp)));
                 int mine = rows.FindIndex(r => r.a == s.Account) + 1;
                 s.Send(170, Pct(170, 1, type, list == "" ? "null" : list, mine + "," + Math.Max(0, 3 - JewelOf(s.Account).Rated.Count) + "," + JewelOf(s.Account).Cp));
             };
@@ -158,7 +158,7 @@ namespace GameServer
                 bool claimable = rank > 0 && rank <= 3 && !j.Rated.ContainsKey(-1);
                 if (key == "0") { s.Send(172, Pct(172, 1, "0", claimable ? "2" : "0")); return; }
                 string c = key != rank.ToString() || rank == 0 || rank > 3 ? "1" : !claimable ? "2" : "0";
-                if (c == "0") { j.Rated[-1] = "claimed"; s.Account.Points += 1000 * (4 - rank); }
+                if (c == "0") { j.Rated[-1] = "claimed"; s.Account.Points += Award(rank); }
                 s.Send(172, Pct(172, 1, "1", c));
             };
             Handlers[173] = (s, q) =>
@@ -212,6 +212,9 @@ namespace GameServer
                 s.Send(187, Pct(187, 1, string.Join(";", list)));
             };
         }
+
+        /// <summary>The reward of the top three of the lucky-star list.</summary>
+        static long Award(int rank) => rank >= 1 && rank <= 3 ? 1000 * (4 - rank) : 0;
 
         string Vip(Account a) => VipIds.Contains(a.Id) ? "1" : "0";
 

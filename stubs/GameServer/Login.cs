@@ -68,7 +68,8 @@ namespace GameServer
             {
                 ["userid"] = a.Id, ["nick_name"] = a.Nick, ["visitor"] = a.OpenId == null ? 0 : 1, ["guide"] = a.Logins > 1 ? 1 : 0,
                 ["isNew"] = a.Logins == 1 ? 1 : 0, ["show_bind"] = a.Phone == "" ? 1 : 0, ["need_binding"] = 1,
-                ["bind_ident"] = a.IdentBound ? 1 : 0, ["bind_code"] = a.CodeBound ? 1 : 0, ["code_open"] = a.CodeOpen ? 1 : 0
+                ["bind_ident"] = a.IdentBound ? 1 : 0, ["bind_code"] = a.CodeBound ? 1 : 0, ["code_open"] = a.CodeOpen ? 1 : 0,
+                ["need_modify_nickname"] = a.Nick == "玩家" + a.Id ? 1 : 0
             };
             if (a.IdentBound) info["age"] = a.Age;
             Reply(s, id, null, info);

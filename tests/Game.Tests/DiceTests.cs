@@ -7,10 +7,10 @@ using Xunit;
 /// </summary>
 public class DiceTests
 {
-    static Host EnterDice(out GameServer.Account account)
+    static Host EnterDice(out GameServer.Account account, string phone = "")
     {
         Host host = Play.Boot();
-        account = host.Server.Register("dana", "Dana", GameServer.Server.Md5("secret1"));
+        account = host.Server.Register("dana", "Dana", GameServer.Server.Md5("secret1"), phone);
         host.Do("click ThirdLoginPanel/Btn_Click1", "type LoginPanel/Input_Account dana", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
         host.Do("wait 1", "click Btn_Dice");
@@ -21,7 +21,7 @@ public class DiceTests
 
     static void Await(Host host, string shown)
     {
-        Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown);
+        Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown + "\n" + host.Show());
     }
 
     [Fact]
@@ -76,6 +76,111 @@ public class DiceTests
             Assert.Contains("label \"3,000\"", host.Shown("Panel_BankDrawMoney/ProtectPoints"));
             Assert.Contains("label \"12,000\"", host.Shown("Panel_BankDrawMoney/UsedPoints"));
             Assert.Equal(12000, dana.Points);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J35_J38_AnInviteCopiesTheRoomCodeAndPastingItJoinsTheRoom()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            GameServer.DiceRoom botRoom = host.Server.DiceRooms[0];
+            host.Server.Invite(host.Server.Sessions.Find(s => s.Account == dana), botRoom);
+            Await(host, "Panel_InviteTitle/Label_RoomNum: label \"" + botRoom.Rid + "\"");
+            host.Do("click Panel_InviteTitle/CopyBtn");
+            Assert.Contains("房间号复制成功", host.Shown("Panel_DialogBox"));
+            host.Do("click Panel_DialogBox/Btn_OK", "click Panel_InviteTitle/Btn_Cancle", "click Panel_Login/JoinRoomBtn", "wait 0.1", "click Panel_JoinPrivateRoom/EnterBtn");
+            Await(host, "Panel_JoinPrivateRoom/Input/Tips/Label: label \"房间密码不能为空!\"");
+            host.Do("click Panel_JoinPrivateRoom/PasteBtn");
+            Await(host, "Panel_Main/RoomCode: label \"" + botRoom.Rid + "\"");
+            Await(host, "Panel_Main/Opponent/Name/Label: label \"Dana\"");
+            Assert.Contains("1不能代替其它点数", host.Shown("Panel_Main/Label_NewBie"));
+            Assert.Equal(dana, botRoom.C);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J37_TheOwnerSetsTheStakeOnTheKeypadAndKicksTheOpponent()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Guid");
+            host.Do("click Panel_Guid/Btn_NewBieSkip", "click Panel_Main/InviteFriendBtn");
+            Await(host, "Panel_InviteFriends/Table/0/Label_UserID");
+            host.Do("click Panel_InviteFriends/Table/0/InviteBtn");
+            Await(host, "Panel_Main/Opponent/Name/Label: label \"骰子机器人\"");
+            host.Do("click Panel_Main/SettingBtn");
+            Await(host, "Panel_RoomSetting/RoomName: label \"Room1\"");
+            Assert.Contains("button enabled", host.Shown("Panel_RoomSetting/ModifyRoomBtn"));
+            host.Do("click Panel_RoomSetting/ModifyRoomBtn", "click Panel_PointSetting/ClearBtn", "click Panel_PointSetting/ClearBtn", "click Panel_PointSetting/ClearBtn",
+                "click KeyBoard/11", "click KeyBoard/12");
+            Assert.Contains("设置点数要求大于0", host.Shown("Panel_DialogBox"));
+            host.Do("click Panel_DialogBox/Btn_OK", "click KeyBoard/5", "click KeyBoard/11", "click KeyBoard/11", "click KeyBoard/12");
+            Assert.Contains("label \"1500\"", host.Shown("Panel_RoomSetting/Label_Point"));
+            host.Do("click Panel_RoomSetting/OK");
+            Await(host, "修改成功!");
+            Assert.Contains("label \"1500\"", host.Shown("Panel_Main/InputRoomPoints"));
+            GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O == dana);
+            Assert.Equal(1500, room.Bet);
+            host.Do("click Panel_DialogBox/Btn_OK", "click Panel_Main/SettingBtn", "click Panel_RoomSetting/KickOpponent", "click Panel_DialogBox/Btn_OK");
+            Await(host, "踢出成功!");
+            Assert.Null(room.C);
+            Assert.DoesNotContain("Panel_Main/Opponent/Name", host.Show());
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J39_HelpRulesAndTheOwnersTutorial()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_RoomList/HelpBtn");
+            Assert.Contains("帮助说明", host.Shown("Panel_Help/Title"));
+            host.Do("click Panel_Help/CloseBtn", "click Panel_Login/HelpBtn");
+            Assert.Contains("游戏规则", host.Shown("Panel_Help/Title"));
+            host.Do("click Panel_Help/CloseBtn", "click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Guid/Label_NewBie: label \"单击房间号或者房间名可以进行复制。\"");
+            host.Do("click Panel_Guid/InviteBtn");
+            Await(host, "马上准备与机器人对战吧");
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J44_DepositOnTheKeypadThenChangeAndResetTheBankPassword()
+    {
+        Host host = EnterDice(out GameServer.Account dana, "13800000000");
+        try
+        {
+            host.Server.BankOf(dana).Points = 5000;
+            // The hall's bank (Lua Panel_Bank_Ctrl, not in src) opens the deposit screen through Win_Bank.
+            ((Win_Bank)UIMgr.GetInstance().AddNewWindow(new Client.UIScript.Intent(typeof(Win_Bank)))).ShowDepositPanel();
+            Await(host, "Panel_BankDeposit/ProtectPoints: label \"5,000\"");
+            host.Do("click Panel_BankDeposit/Input", "click KeyBoard/3", "click KeyBoard/11", "click KeyBoard/11", "click KeyBoard/11", "click KeyBoard/12",
+                "click Panel_BankDeposit/OKBtn", "click Panel_DialogBox/Btn_OK");
+            Await(host, "存入成功！");
+            Assert.Contains("label \"8,000\"", host.Shown("Panel_BankDeposit/ProtectPoints"));
+            Assert.Contains("label \"7,000\"", host.Shown("Panel_BankDeposit/UsedPoints"));
+            Assert.Equal(7000, dana.Points);
+            host.Do("wait 2", "click Panel_Login/Btn_MyBank", "click Panel_BankDrawMoney/ModifyPassWordBtn",
+                "type Panel_BankModifyCode/InputOld secret1", "type Panel_BankModifyCode/InputNew abc", "type Panel_BankModifyCode/InputNew2 abc", "click Panel_BankModifyCode/OKBtn");
+            Assert.Contains("新密码格式不正确", host.Shown("Panel_BankModifyCode/Tips"));
+            host.Do("type Panel_BankModifyCode/InputNew bank123", "type Panel_BankModifyCode/InputNew2 bank123", "click Panel_BankModifyCode/OKBtn");
+            Await(host, "修改密码成功!");
+            Assert.Equal(GameServer.Server.Md5("bank123"), host.Server.BankOf(dana).Pwd, StringComparer.OrdinalIgnoreCase);
+            host.Do("click Panel_DialogBox/Btn_OK", "click Panel_BankDrawMoney/ModifyPassWordBtn", "click Panel_BankModifyCode/ResetBtn", "click Panel_DialogBox/Btn_OK");
+            Assert.Contains("此账号已经绑定过手机", host.Shown("Panel_DialogBox"));
+            host.Do("click Panel_DialogBox/Btn_Yes", "type Panel_BankResetCode/InputOld 13800000000", "type Panel_BankResetCode/InputNew newpass9",
+                "type Panel_BankResetCode/InputNew2 newpass9", "click Panel_BankResetCode/OKBtn");
+            Await(host, "重置成功,请牢记您的新口令!");
+            Assert.Equal(GameServer.Server.Md5("newpass9"), host.Server.BankOf(dana).Pwd, StringComparer.OrdinalIgnoreCase);
         }
         finally { host.Stop(); }
     }

@@ -96,15 +96,20 @@ public class HallTests
     [Fact]
     public void J21_NicknameChange()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.Boot();
         try
         {
+            GameServer.Account a = host.Server.Register("nicky", null, GameServer.Server.Md5("secret1"));
+            host.Do("click Btn_Click1", "type Input_Account nicky", "type Input_Password secret1", "click Btn_Login");
+            host.Until(() => HallPanelController_Phone.hallpanelcontroller != null, 10);
+            host.Wait(0.5f);
             host.Server.Register("other", "Taken", GameServer.Server.Md5("x"));
-            Singleton<EventMgr>.Instance.SendEvent(((int)EventSendID.Event_NameClick).ToString());
-            host.Do("type Lb_showNameLabel Taken", "click Btn_Ok", "wait 0.5");
-            Assert.Equal("Hally", a.Nick);
+            host.Do("click HallPanel/Btn_ChangeNick", "type Lb_showNameLabel Taken", "click Btn_Ok", "wait 0.5");
+            Assert.Equal("玩家" + a.Id, a.Nick);
+            Assert.Contains("昵称已被使用", host.Show());
             host.Do("type Lb_showNameLabel 新名字", "wait 5", "click Btn_Ok", "wait 0.5");
             Assert.Equal("新名字", a.Nick);
+            Assert.Contains("HallPanel/Label_Nickname: label \"新名字\"", host.Show());
         }
         finally { host.Stop(); }
     }

@@ -7,12 +7,14 @@ using Xunit;
 /// </summary>
 public class JewelTests
 {
-    static Host EnterGame(out GameServer.Account a, int lucky = 0)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
         a.Logins = 1;
+        a.Points = points;
         host.Server.JewelOf(a).Lucky = lucky;
+        host.Server.JewelOf(a).Today = today;
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
         host.Do("wait 1", "click Btn_Start");
@@ -35,6 +37,57 @@ public class JewelTests
             Assert.Equal(10000 - 60 + won, a.Points);
             Assert.Contains("Label_TotalScore: label \"" + a.Points + "\"", host.Shown("GamePanel"));
             Assert.Contains("Label_TodayScore: label \"" + won + "\"", host.Shown("GamePanel"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J25_AutoPlayRepeatsTheSuperBetUntilCancelled()
+    {
+        Host host = EnterGame(out var a, points: 200000);
+        try
+        {
+            Assert.Contains("Toggle_Count1", host.Shown("Btn_SuperBet"));
+            host.Do("click Btn_SuperBet", "wait 2", "click Toggle_Count1", "click Btn_SuperBet", "wait 2", "click Btn_Trusteeship");
+            Assert.True(host.Until(() => host.Server.Received.Count(r => r.Id == 102) >= 2, 40), host.Show());
+            Assert.All(host.Server.Received.Where(r => r.Id == 102), r => Assert.Equal("1000", r.Fields["Count"]));
+            host.Do("click Btn_TrusteeshipCancel", "wait 20");
+            int rounds = host.Server.Received.Count(r => r.Id == 102);
+            host.Do("wait 20");
+            Assert.Equal(rounds, host.Server.Received.Count(r => r.Id == 102));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J27_RanklistLikeRaisesTheirCpAndTheClaimPaysByRank()
+    {
+        Host host = EnterGame(out var a, today: 3000);
+        try
+        {
+            var amber = host.Server.Register("amber", "Amber", GameServer.Server.Md5("secret1"));
+            host.Server.JewelOf(amber).Today = 5000;
+            host.Do("click Btn_Ranklist", "click Toggle_Ranklist1");
+            Assert.True(host.Until(() => host.Shown("RanklistInfo1(Clone)").Contains("Amber"), 10), host.Show());
+            host.Do("wait 0.5", "click RanklistInfo1(Clone)/Btn_Like", "wait 1");
+            Assert.Equal(10, host.Server.JewelOf(amber).Cp);
+            host.Do("click Toggle_Ranklist2", "wait 1", "click Btn_Receive");
+            Assert.True(host.Until(() => a.Points == 10000 + 2000, 10), host.Show());
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J30_LeavingEndsTheServerGameAndStartEntersAgain()
+    {
+        Host host = EnterGame(out var a);
+        try
+        {
+            host.Do("click Btn_ExitGame");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            Assert.False(host.Server.JewelOf(a).InGame);
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB" && host.Server.JewelOf(a).InGame, 10), host.Show());
         }
         finally { host.Stop(); }
     }

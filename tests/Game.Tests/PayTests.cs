@@ -23,7 +23,6 @@ public class PayTests
         Host host = Hall(out GameServer.Account a);
         try
         {
-            Engine.Log = (t, x) => System.IO.File.AppendAllText("/tmp/paylog.txt", t + ": " + x + "\n");
             host.Do("click VIPPanel/Btn_VIPMonth");
             Assert.True(host.Until(() => Engine.PhoneCalls.Any(c => c.Contains("executePulginsEvent(1001#")), 5));
             host.Wait(0.5f);
