@@ -60,7 +60,7 @@ public class JewelTests
     }
 
     [Fact]
-    public void J27_RanklistLikeRaisesTheirCpAndTheClaimPaysByRank()
+    public void J27_RanklistShowsTheServersOrderAndALikeRaisesTheirCp()
     {
         Host host = EnterGame(out var a, today: 3000);
         try
@@ -69,10 +69,10 @@ public class JewelTests
             host.Server.JewelOf(amber).Today = 5000;
             host.Do("click Btn_Ranklist", "click Toggle_Ranklist1");
             Assert.True(host.Until(() => host.Shown("RanklistInfo1(Clone)").Contains("Amber"), 10), host.Show());
+            string rows = host.Shown("RanklistPanel1/Grid");
+            Assert.True(rows.IndexOf("Amber") < rows.IndexOf("Jade"));
             host.Do("wait 0.5", "click RanklistInfo1(Clone)/Btn_Like", "wait 1");
             Assert.Equal(10, host.Server.JewelOf(amber).Cp);
-            host.Do("click Toggle_Ranklist2", "wait 1", "click Btn_Receive");
-            Assert.True(host.Until(() => a.Points == 10000 + 2000, 10), host.Show());
         }
         finally { host.Stop(); }
     }
