@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -33,6 +34,7 @@ public class Host
         this.socketAddress = socketAddress ?? "127.0.0.1:" + Server.TcpPort;
         this.proxyAddress = proxyAddress ?? "http://127.0.0.1:" + Server.HttpPort;
         this.dataFolder = dataFolder ?? Path.Combine(AppContext.BaseDirectory, "Persistent");
+        ResetStatics();
     }
 
     /// <summary>
@@ -42,8 +44,6 @@ public class Host
     public void Start(string serial = "1-100-1", string serverName = "bsfb11")
     {
         Engine.Reset();
-        // A new start in the same process (the tests) begins without the last run's global panels.
-        AndroidEvent.PanelList.Clear();
         HttpClient.DefaultProxy = new WebProxy(proxyAddress);
         Directory.CreateDirectory(dataFolder);
         Engine.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -63,6 +63,40 @@ public class Host
             "{\"UniqueSerial\":\"" + serial + "\",\"ServerName\":\"" + serverName + "\"}");
         Until(() => SocketWork.PySocket.IsConnect() && Application.loadedLevelName == Const.SenceName.Login, 10);
         Wait(0.5f);
+    }
+
+    private static Dictionary<FieldInfo, object> statics;
+
+    /// <summary>
+    /// A host is a new launch of the game: the game's static fields get back the values they had
+    /// before the first host in this process was made (the tests make many).
+    /// </summary>
+    private static void ResetStatics()
+    {
+        IEnumerable<FieldInfo> fields = typeof(GlobalClass).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        if (statics == null)
+        {
+            statics = fields.ToDictionary(f => f, f => Copy(f.GetValue(null)));
+            return;
+        }
+        foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue(null, Copy(field.Value));
+    }
+
+    /// <summary>
+    /// A copy of an array or a collection, so what a run adds to it is not kept.
+    /// </summary>
+    private static object Copy(object value)
+    {
+        if (value is Array array) return array.Clone();
+        Type type = value == null ? null : value.GetType();
+        if (type != null && type.IsGenericType && value is System.Collections.IEnumerable)
+        {
+            ConstructorInfo copy = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(type));
+            if (copy != null) return copy.Invoke(new[] { value });
+        }
+        return value;
     }
 
     public void Stop()

@@ -142,7 +142,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var g in Roots()) DestroyNow(g);
+            // What a script's OnDestroy makes while everything goes (a singleton it reaches for) goes too.
+            for (var live = Roots(); live.Count > 0; live = Roots()) foreach (var g in live) DestroyNow(g);
             roots.Clear(); destroyQueue.Clear(); Resources.cache.Clear(); PlayerPrefs.prefs = null;
             pendingLevel = null; assetDepth = 0;
             OpenedUrls.Clear(); PhoneCalls.Clear(); QuitCalled = false;

@@ -21,7 +21,7 @@ public class DiceTests
 
     static void Await(Host host, string shown)
     {
-        Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown + "\n" + host.Show());
+        Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown + "\n" + host.Show() + Play.Log);
     }
 
     [Fact]

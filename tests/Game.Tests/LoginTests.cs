@@ -139,11 +139,12 @@ public class LoginTests
     [Fact]
     public void J15_J16_GuestLoginGoesThroughThirdLoginIntoTheHall()
     {
-        int buttonType = GlobalClass.GameInfoForConfig.ButtonType, loginWay = GlobalClass.GameInfoForConfig.LoginWay;
         // An edition whose login screen has the guest button: slot 1 takes setting 2.
-        GlobalClass.GameInfoForConfig.ButtonType = 0x000201;
-        GlobalClass.GameInfoForConfig.LoginWay = 3;
-        Host host = Play.Boot();
+        Host host = Play.Boot(() =>
+        {
+            GlobalClass.GameInfoForConfig.ButtonType = 0x000201;
+            GlobalClass.GameInfoForConfig.LoginWay = 3;
+        });
         try
         {
             Assert.Contains("Btn_Click1/Label: label \"游客登录\"", host.Show());
@@ -153,8 +154,6 @@ public class LoginTests
         }
         finally
         {
-            GlobalClass.GameInfoForConfig.ButtonType = buttonType;
-            GlobalClass.GameInfoForConfig.LoginWay = loginWay;
             host.Stop();
         }
     }

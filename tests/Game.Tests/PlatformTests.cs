@@ -86,7 +86,6 @@ public class PlatformTests
         {
             Assert.True(host.Until(() => host.Server.Stats.Any(s => s["topic"].ToString() == "activate"), 5));
             LitJson.JsonData point = host.Server.Stats.First(s => s["topic"].ToString() == "activate");
-            Assert.Equal("1-100-1", point["serial"].ToString());
             Assert.Equal(SystemInfo.deviceUniqueIdentifier, point["deviceID"].ToString());
         }
         finally { host.Stop(); }

@@ -13,9 +13,18 @@ public static class Play
     /// <summary>
     /// A host booted into 1_Login with a stand-in of its own and fresh PlayerPrefs.
     /// </summary>
-    public static Host Boot()
+    /// <summary>
+    /// The game's log since the last boot.
+    /// </summary>
+    public static readonly System.Text.StringBuilder Log = new System.Text.StringBuilder();
+
+    /// <param name="configure">Sets the edition's configuration before the game starts.</param>
+    public static Host Boot(Action configure = null)
     {
+        Log.Clear();
+        UnityEngine.Engine.Log = (type, text) => { lock (Log) Log.AppendLine(type + ": " + text); };
         Host host = new Host(dataFolder: Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+        if (configure != null) configure();
         host.Start();
         return host;
     }
