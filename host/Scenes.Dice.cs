@@ -14,6 +14,7 @@ public static partial class Scenes
             Make("UI Root");
             Make("UI Root/UICamera");
             Make("DiceGameController", typeof(DiceGame.DiceGameController));
+            Make("UI Root/PayChoicePanel", typeof(PayChoicePanel)); // the shop's score and VIP rows pay through it (PayController)
         };
         foreach (string prefab in DiceGameParts.Paths.Keys) prefabs[prefab] = new[] { typeof(DiceGameParts) };
     }

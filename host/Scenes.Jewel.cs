@@ -33,6 +33,10 @@ public static partial class Scenes
                 .Add(new EventDelegate(() => GamePanelController_Phone.gamepanelcontroller.ControllerCount()));
             Make("UI Root/RanklistPanel/RanklistInfo1", typeof(Ranklist_LikeOrUnLike));
             for (int i = 0; i < 4; i++) Make("UI Root/RanklistPanel/Toggle_Ranklist" + i).GetComponent<UIToggle>().group = 31;
+            // The upload's list: its first entry, the highlights (集锦), goes to the public replays through 184.
+            UIPopupList share = Make("UI Root/UpLoadingPanel/VedioList_Btn").GetComponent<UIPopupList>();
+            share.items.AddRange(new[] { "精彩集锦", "公会", "世界" });
+            share.value = share.items[0];
             Make("UI Root/VedioPanel", typeof(VedioPanel));
             Make("UI Root/vGame");
             GameObject all = Make("UI Root/vGame/AllObj");

@@ -14,6 +14,8 @@ namespace GameServer
         public bool SpeedOn, LuckyOn, InGame;
         public string Nonce;
         public long[] Dragon;
+        /// <summary>The replay last asked for with 183: comments (185/187) name no video, so they go to this one.</summary>
+        public int Watching;
         public readonly Dictionary<int, string> Rated = new Dictionary<int, string>();
     }
 
@@ -22,6 +24,7 @@ namespace GameServer
         public readonly Dictionary<Account, JewelState> Jewels = new Dictionary<Account, JewelState>();
         public readonly List<(int Id, Account By, string Title, string Code, List<(string Nick, string Text, DateTime At)> Comments)> Videos
             = new List<(int, Account, string, string, List<(string, string, DateTime)>)>();
+        public readonly Dictionary<int, int> Plays = new Dictionary<int, int>();
         public int LuckyPrice = 1000, SpeedPrice = 1000, SpeakerPrice = 1000;
         /// <summary>Chance that a round's board holds a digger.</summary>
         public double DiggerChance = 0.5;
@@ -186,27 +189,28 @@ namespace GameServer
             {
                 int.TryParse(q.F("Page"), out int page);
                 var all = Videos.AsEnumerable().Reverse().ToList();
-                var list = all.Skip(Math.Max(0, page - 1) * 5).Take(5).Select(v => v.Id + "#" + v.By.Nick + "#" + v.Title + "#" + v.Comments.Count);
+                var list = all.Skip(Math.Max(0, page - 1) * 5).Take(5).Select(v => v.Id + "#" + v.By.Nick + "#" + v.Title + "#" + Plays.GetValueOrDefault(v.Id));
                 s.Send(182, Pct(182, page * 5 < all.Count ? "1" : "-1", string.Join(";", list)));
             };
             Handlers[183] = (s, q) =>
             {
                 var v = Videos.Find(x => x.Id.ToString() == q.F("VedioID"));
+                if (v.Code != null && s.Account != null) { JewelOf(s.Account).Watching = v.Id; Plays[v.Id] = Plays.GetValueOrDefault(v.Id) + 1; }
                 s.Send(183, Pct(183, 1, v.Code ?? "-1"));
             };
             Handlers[185] = (s, q) =>
             {
                 if (s.Account == null) return;
-                var v = Videos.Find(x => x.Id.ToString() == q.F("VedioID"));
+                var v = Videos.Find(x => x.Id == JewelOf(s.Account).Watching);
                 string text = q.F("VedioComments").Trim();
-                string err = v.Code == null ? "视频不存在" : text == "" ? "评论不能为空" : SpeakersOf(s.Account) < 1 ? "喇叭不足" : null;
-                if (err == null) { Speakers[s.Account] = SpeakersOf(s.Account) - 1; v.Comments.Add((s.Account.Nick, text.Replace("#", " "), DateTime.Now)); }
+                string err = v.Code == null ? "视频不存在" : text == "" ? "评论不能为空" : SpeakersOf(s.Account) < CommentSpeakers ? "喇叭不足" : null;
+                if (err == null) { Speakers[s.Account] = SpeakersOf(s.Account) - (int)CommentSpeakers; v.Comments.Add((s.Account.Nick, text.Replace("#", " "), DateTime.Now)); }
                 s.Send(185, Pct(185, err ?? "评论成功"));
             };
             Handlers[187] = (s, q) =>
             {
                 int.TryParse(q.F("Page"), out int page);
-                var v = Videos.LastOrDefault();
+                var v = s.Account == null ? default : Videos.Find(x => x.Id == JewelOf(s.Account).Watching);
                 var list = (v.Comments ?? new List<(string, string, DateTime)>()).AsEnumerable().Reverse().Skip(Math.Max(0, page - 1) * 10).Take(10)
                     .Select(c => "0#" + c.Nick + "#" + c.Text + "#" + c.At.ToString("yyyy-MM-dd HH:mm:ss"));
                 s.Send(187, Pct(187, 1, string.Join(";", list)));

@@ -18,10 +18,10 @@ namespace GameServer
     public partial class Server
     {
         /// <summary>Score packs (points for money) and VIP packs, by the PayID the client sends.</summary>
-        public readonly Dictionary<string, (string Name, decimal Money, long Points, bool Vip)> Items = new Dictionary<string, (string, decimal, long, bool)>
+        public readonly Dictionary<string, (string Name, decimal Money, long Points, bool Vip, int Days)> Items = new Dictionary<string, (string, decimal, long, bool, int)>
         {
-            ["1"] = ("60000点数", 6, 60000, false), ["2"] = ("300000点数", 30, 300000, false),
-            ["101"] = ("月卡VIP", 30, 0, true),
+            ["1"] = ("60000点数", 6, 60000, false, 0), ["2"] = ("300000点数", 30, 300000, false, 0),
+            ["100"] = ("周卡VIP", 10, 0, true, 7), ["101"] = ("月卡VIP", 30, 0, true, 30),
         };
         public readonly List<Order> Orders = new List<Order>();
         public readonly List<JsonData> Stats = new List<JsonData>();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -181,6 +182,30 @@ public class DiceTests
                 "type Panel_BankResetCode/InputNew2 newpass9", "click Panel_BankResetCode/OKBtn");
             Await(host, "重置成功,请牢记您的新口令!");
             Assert.Equal(GameServer.Server.Md5("newpass9"), host.Server.BankOf(dana).Pwd, StringComparer.OrdinalIgnoreCase);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J40_TheShopListsTheServersPacksAndPaysForPointsAndVip()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_Login/AddBtn");
+            Await(host, "Props0/Grid/BuyScoreInfo(Clone)/Label_Prices: label \"价格：30元\"");
+            Assert.Contains("label \"60000点数\"", host.Shown("Panel_PropShop/Props0/Grid"));
+            host.Do("click Panel_PropShop/Toggle_GameVIP");
+            Assert.Contains("label \"周卡VIP\"", host.Shown("Panel_PropShop/Props1/Grid"));
+            host.Do("click Panel_PropShop/Props1/Grid/BuyVIPInfo(Clone)/Btn_BuyVIP", "wait 0.5");
+            GameServer.Order vip = host.Server.Orders.Single();
+            Assert.Equal(("100", dana, false), (vip.ItemId, vip.Account, vip.Paid));
+            Phone.Paid = true;
+            host.Do("click Panel_PropShop/Toggle_GameScore", "click Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score");
+            Await(host, "Panel_PropShop/Label_Props_TotalScore: label \"70000\"");
+            Assert.Equal(("1", 70000L, false), (host.Server.Orders[1].ItemId, dana.Points, vip.Settled));
+            host.Do("click Panel_PropShop/Toggle_MyProps");
+            Assert.Contains("Label_LuckyAmount: label \"0\"", host.Shown("Panel_PropShop/Props3"));
         }
         finally { host.Stop(); }
     }

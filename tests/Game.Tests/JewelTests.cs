@@ -137,6 +137,29 @@ public class JewelTests
     }
 
     [Fact]
+    public void J28_MyReplayIsUploadedPlayedAndTheCommentLandsOnIt()
+    {
+        Host host = EnterGame(out var a);
+        try
+        {
+            host.Server.Speakers[a] = 2;
+            // A round with groups, kept locally as the game keeps a replay (SaveDate, '&'-joined key list).
+            for (int i = 0; i < 6 && host.Server.JewelOf(a).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
+            Assert.True(host.Server.JewelOf(a).Today > 0, Play.Log.ToString());
+            SaveDate.SetString(GlobalClass.GameClass.str_Game_DataBy102Key, GlobalClass.GameClass.str_Game_DataBy102Value);
+            SaveDate.SetString("jadeMyVedioKey", GlobalClass.GameClass.str_Game_DataBy102Key + "&");
+            host.Do("click Btn_VedioGame", "wait 1", "click Tg_MyVedio", "click MyVedioPanel/Grid/1001/Btn_UpLoading", "click Btn_Up");
+            Assert.True(host.Until(() => host.Shown("PublicVedioPanel/Grid").Contains("获得" + host.Server.JewelOf(a).Today), 10), host.Show() + Play.Log + string.Join(",", host.Server.Received.Select(r => r.Id)));
+            host.Do("click Tg_PublicVedio", "click PublicVedioPanel/Grid/1001/Btn_PlayVedio", "wait 1");
+            Assert.Equal(host.Server.Videos[0].Id.ToString(), host.Server.Received.Last(r => r.Id == 183).Fields["VedioID"]);
+            host.Do("wait 15", "type Input_Comment nice digging", "click Btn_Send");
+            Assert.True(host.Until(() => host.Shown("CommentPanel").Contains("nice digging"), 10), host.Show());
+            Assert.Equal("nice digging", host.Server.Videos[0].Comments.Single().Text);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void SaveDateReadsBackWhatItWrote()
     {
         PlayerPrefs.DeleteAll();

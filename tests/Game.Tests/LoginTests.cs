@@ -174,6 +174,16 @@ public class LoginTests
             host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
             Assert.Equal("1_Login", Application.loadedLevelName);
             Assert.True(host.Until(() => SocketWork.PySocket.IsConnect(), 5));
+
+            // A login that gets no answer times out, and the tips walk on to a reconnect.
+            SocketWork.PySocket.CloseSocket(DisType.Exception);
+            host.Do("click Btn_Click0", "type PhoneLoginPanel/Input_PhoneNum 13600004444",
+                "type PhoneLoginPanel/Input_RegCode pw1234", "click Btn_Login_Phone");
+            Assert.Contains("正在登录...", Tip(host));
+            host.Wait(5.2f);
+            Assert.Contains("连接超时，请检查网络", Tip(host));
+            Assert.False(SocketWork.PySocket.IsConnect());
+            Assert.True(host.Until(() => SocketWork.PySocket.IsConnect(), 5));
         }
         finally
         {
