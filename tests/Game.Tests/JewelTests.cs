@@ -7,7 +7,7 @@ using Xunit;
 /// </summary>
 public class JewelTests
 {
-    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
@@ -15,6 +15,7 @@ public class JewelTests
         a.Points = points;
         host.Server.JewelOf(a).Lucky = lucky;
         host.Server.JewelOf(a).Today = today;
+        host.Server.Speakers[a] = speakers;
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
         host.Do("wait 1", "click Btn_Start");
@@ -139,22 +140,46 @@ public class JewelTests
     [Fact]
     public void J28_MyReplayIsUploadedPlayedAndTheCommentLandsOnIt()
     {
-        Host host = EnterGame(out var a);
+        Host host = EnterGame(out var a, speakers: 2);
         try
         {
-            host.Server.Speakers[a] = 2;
             // A round with groups, kept locally as the game keeps a replay (SaveDate, '&'-joined key list).
             for (int i = 0; i < 6 && host.Server.JewelOf(a).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
             Assert.True(host.Server.JewelOf(a).Today > 0, Play.Log.ToString());
             SaveDate.SetString(GlobalClass.GameClass.str_Game_DataBy102Key, GlobalClass.GameClass.str_Game_DataBy102Value);
             SaveDate.SetString("jadeMyVedioKey", GlobalClass.GameClass.str_Game_DataBy102Key + "&");
-            host.Do("click Btn_VedioGame", "wait 1", "click Tg_MyVedio", "click MyVedioPanel/Grid/1001/Btn_UpLoading", "click Btn_Up");
-            Assert.True(host.Until(() => host.Shown("PublicVedioPanel/Grid").Contains("获得" + host.Server.JewelOf(a).Today), 10), host.Show() + Play.Log + string.Join(",", host.Server.Received.Select(r => r.Id)));
-            host.Do("click Tg_PublicVedio", "click PublicVedioPanel/Grid/1001/Btn_PlayVedio", "wait 1");
+            host.Do("click Btn_VedioGame", "wait 1", "click Tg_MyVedio", "click MyVedioPanel/Grid/1001/Btn_UpLoading", "click Btn_Up", "wait 3", "click Tg_PublicVedio");
+            Assert.True(host.Until(() => host.Shown("PublicVedioPanel/Grid").Contains("获得" + host.Server.JewelOf(a).Today), 10), host.Show());
+            host.Do("click PublicVedioPanel/Grid/1001/Btn_PlayVedio", "wait 1");
             Assert.Equal(host.Server.Videos[0].Id.ToString(), host.Server.Received.Last(r => r.Id == 183).Fields["VedioID"]);
             host.Do("wait 15", "type Input_Comment nice digging", "click Btn_Send");
             Assert.True(host.Until(() => host.Shown("CommentPanel").Contains("nice digging"), 10), host.Show());
             Assert.Equal("nice digging", host.Server.Videos[0].Comments.Single().Text);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J29_NewPlayerGetsTheTutorialAndSkippingItEntersTheRealGame()
+    {
+        Host host = Play.Boot();
+        var a = host.Server.Register("opal", "Opal", GameServer.Server.Md5("secret1"));
+        a.Points = 5000;
+        try
+        {
+            host.Do("click Btn_Click1", "type Input_Account opal", "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 1.5");
+            Assert.Contains(host.Server.Received, r => r.Id == 188);
+            Assert.Equal(6, GlobalClass.GameClass.str_Newbie_102Data.Length);
+            Assert.Contains("Label_TotalScore: label \"100\"", host.Shown("GamePanel"));
+            host.Do("click Btn_MakeSure", "wait 12");
+            Assert.DoesNotContain(host.Server.Received, r => r.Id == 102);
+            host.Do("click Btn_NewBieSkip");
+            Assert.True(host.Until(() => host.Server.Received.Any(r => r.Id == 180) && host.Shown("GamePanel").Contains("Label_TotalScore: label \"5000\""), 10), host.Show());
+            Assert.False(GlobalClass.UserInfo.isNewbie);
         }
         finally { host.Stop(); }
     }
