@@ -59,6 +59,28 @@ public class DiceTests
     }
 
     [Fact]
+    public void J36_AfterADroppedConnectionTheLobbyTakesThePlayerBackToTheRoom()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Guid");
+            host.Do("click Panel_Guid/Btn_NewBieSkip");
+            SocketWork.PySocket.CloseSocket(DisType.Exception);
+            Await(host, "您已断线");
+            host.Do("click Panel_DialogBox/Btn_Yes");
+            Assert.True(host.Until(() => Application.loadedLevelName == "1_Login" && SocketWork.PySocket.IsConnect(), 10));
+            host.Do("wait 0.5", "click ThirdLoginPanel/Btn_Click1", "type LoginPanel/Input_Account dana", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+            host.Do("wait 1", "click Btn_Dice");
+            Await(host, "Panel_Main/RoomName");
+            Assert.Contains("label \"Room2\"", host.Shown("Panel_Main/RoomName"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void J44_WithdrawRefusesAWrongPasswordAndMovesThePoints()
     {
         Host host = EnterDice(out GameServer.Account dana);
