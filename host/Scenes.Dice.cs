@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// The dice game (scene DiceGame, DiceGameController) and the children its and the bank's panel
@@ -9,26 +8,21 @@ public static partial class Scenes
 {
     static partial void Dice()
     {
-        scenes[DiceGameParts.Scene] = () =>
+        scenes[Const.SenceName.DiceGame] = () =>
         {
             Make("UI Root");
             Make("UI Root/UICamera");
             Make("DiceGameController", typeof(DiceGame.DiceGameController));
             Make("UI Root/PayChoicePanel", typeof(PayChoicePanel)); // the shop's score and VIP rows pay through it (PayController)
         };
-        foreach (string prefab in DiceGameParts.Paths.Keys) prefabs[prefab] = new[] { typeof(DiceGameParts) };
+        foreach (KeyValuePair<string, string[]> parts in DiceParts) children[parts.Key] = parts.Value;
     }
-}
 
-/// <summary>
-/// Makes a prefab's children (PATH or PATH=label text), by the prefab's name, when it is instantiated.
-/// </summary>
-public class DiceGameParts : MonoBehaviour
-{
-    public const string Scene = "DiceGame";
-    private static readonly string[] Keys = { "1/Label", "2/Label", "3/Label", "4/Label", "5/Label" };
-
-    internal static readonly Dictionary<string, string[]> Paths = new Dictionary<string, string[]>
+    /// <summary>
+    /// The children the dice and bank panel prefabs are made with: the buttons the panels listen to
+    /// and the rows and keys they clone.
+    /// </summary>
+    static readonly Dictionary<string, string[]> DiceParts = new Dictionary<string, string[]>
     {
         ["Panel_RoomList"] = new[] { "Table/Item0/JoinRoomBtn", "CreateRoomBtn/Label", "Refresh_btn", "HelpBtn", "BackBtn", "ClearBtn", "Btn_NewBieSkip", "Btn_CloseSetting" },
         ["Panel_Login"] = new[] { "CreateRoomBtn", "JoinRoomBtn", "HelpBtn", "BackBtn", "AddBtn", "Btn_MyBank", "Btn_ClubDole" },
@@ -55,14 +49,4 @@ public class DiceGameParts : MonoBehaviour
         ["Panel_BankModifyCode"] = new[] { "CloseBtn", "OKBtn", "ResetBtn" },
         ["Panel_BankResetCode"] = new[] { "CloseBtn", "OKBtn" },
     };
-
-    void Awake()
-    {
-        foreach (string part in Paths[name.Replace("(Clone)", "")])
-        {
-            string[] pathText = part.Split('=');
-            Transform child = transform.Find(pathText[0]);
-            if (pathText.Length > 1) child.GetComponent<UILabel>().text = pathText[1];
-        }
-    }
 }
