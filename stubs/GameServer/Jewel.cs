@@ -11,7 +11,7 @@ namespace GameServer
         public int Level, Lucky, Speed;
         public int[] Bricks = { 15, 15, 15 };
         public long Today, Slot, Cp;
-        public bool SpeedOn, LuckyOn, InGame;
+        public bool SpeedOn, LuckyOn, InGame, Claimed;
         public string Nonce;
         public long[] Dragon;
         /// <summary>The replay last asked for with 183: comments (185/187) name no video, so they go to this one.</summary>
@@ -140,7 +140,9 @@ namespace GameServer
                     .OrderByDescending(r => r.v).Take(10).ToList();
                 string list = string.Join(";", rows.Select((r, i) => (i + 1) + "," + r.a.Id + "," + r.a.Nick + "," + r.v + "," + (type == "3" ? Award(i + 1) : JewelOf(r.a).Cp)));
                 int mine = rows.FindIndex(r => r.a == s.Account) + 1;
-                s.Send(170, Pct(170, 1, type, list == "" ? "null" : list, mine + "," + Math.Max(0, 3 - JewelOf(s.Account).Rated.Count) + "," + JewelOf(s.Account).Cp));
+                // my entry: rank, likes left, CP; on the lucky-star list (3) rank, points and the rank's reward
+                string me = type == "3" ? mine + "," + JewelOf(s.Account).Today + "," + Award(mine) : mine + "," + Math.Max(0, 3 - JewelOf(s.Account).Rated.Count) + "," + JewelOf(s.Account).Cp;
+                s.Send(170, Pct(170, 1, type, list == "" ? "null" : list, me));
             };
             Handlers[171] = (s, q) =>
             {
@@ -158,16 +160,16 @@ namespace GameServer
                 string key = q.F("KEY");
                 // KEY 0 asks whether a reward waits (code 2); a rank claims it: 0 claimed, 1 not on the list, 2 already claimed
                 int rank = Accounts.Where(a => JewelOf(a).Today > 0).OrderByDescending(a => JewelOf(a).Today).ToList().IndexOf(s.Account) + 1;
-                bool claimable = rank > 0 && rank <= 3 && !j.Rated.ContainsKey(-1);
+                bool claimable = rank > 0 && rank <= 3 && !j.Claimed;
                 if (key == "0") { s.Send(172, Pct(172, 1, "0", claimable ? "2" : "0")); return; }
                 string c = key != rank.ToString() || rank == 0 || rank > 3 ? "1" : !claimable ? "2" : "0";
-                if (c == "0") { j.Rated[-1] = "claimed"; s.Account.Points += Award(rank); }
+                if (c == "0") { j.Claimed = true; s.Account.Points += Award(rank); }
                 s.Send(172, Pct(172, 1, "1", c));
             };
             Handlers[173] = (s, q) =>
             {
                 if (s.Account == null) return;
-                var r = JewelOf(s.Account).Rated.Where(p => p.Key > 0).Select(p => p.Key + "," + p.Value);
+                var r = JewelOf(s.Account).Rated.Select(p => p.Key + "," + p.Value);
                 s.Send(173, r.Any() ? Pct(173, 1, string.Join(";", r)) : Pct(173, 1));
             };
             Handlers[188] = (s, q) =>

@@ -185,6 +185,25 @@ public class JewelTests
     }
 
     [Fact]
+    public void J27_TopOfTheLuckyStarListClaimsItsRewardOnce()
+    {
+        Host host = EnterGame(out var a, today: 3000);
+        try
+        {
+            var amber = host.Server.Register("amber", "Amber", GameServer.Server.Md5("secret1"));
+            host.Server.JewelOf(amber).Today = 5000;
+            host.Do("click Btn_Ranklist", "click Toggle_Ranklist2", "wait 1");
+            Assert.Contains("Btn_Receive: button enabled", host.Shown("RanklistPanel"));
+            long before = a.Points;
+            host.Do("click Btn_Receive", "wait 5");
+            Assert.Equal("2", host.Server.Received.Last(r => r.Id == 172).Fields["KEY"]);
+            Assert.Equal(before + 2000, a.Points);
+            Assert.True(host.Shown("RanklistPanel").Contains("Btn_Receive: button disabled"), host.Shown("RanklistPanel"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void SaveDateReadsBackWhatItWrote()
     {
         PlayerPrefs.DeleteAll();
