@@ -41,12 +41,20 @@ public static partial class Scenes
             Make("UI Root/vGame");
             GameObject all = Make("UI Root/vGame/AllObj");
             UITexture[] grids = new UITexture[9];
-            for (int i = 0; i < 9; i++) grids[i] = Make("UI Root/vGame/AllObj/" + i).GetComponent<UITexture>();
+            for (int i = 0; i < 9; i++)
+            {
+                grids[i] = Make("UI Root/vGame/AllObj/" + i).GetComponent<UITexture>();
+                grids[i].transform.localPosition = new Vector3((i % 3 - 1) * 100, (1 - i / 3) * 100, 0);
+                // A tap on a tile selects it (selectGrid, set in the inspector); a second tile swaps the two.
+                UITexture tile = grids[i];
+                tile.GetComponent<UIButton>().onClick.Add(new EventDelegate(() => sGame.Instance.selectGrid(tile)));
+            }
             Scripted("UI Root/vGame", typeof(sGame), c =>
             {
                 sGame g = (sGame)c;
                 g.AllObj = all;
                 g.grids = grids;
+                g.oriM = new Material();
                 g.Tips = all.transform.Find("Tips").GetComponent<UILabel>();
                 g.picComps = new UISprite[0];
                 g.Testurl = "";

@@ -125,7 +125,7 @@ namespace GameServer
                 if (c == "0" && id == "1")
                 {
                     Speakers[s.Account] = SpeakersOf(s.Account) - 1;
-                    lock (Sessions) foreach (var o in Sessions) o.Send(154, Pct(154, 1, s.Account.Name, text, "0", "1", Vip(s.Account)));
+                    lock (Sessions) foreach (var o in Sessions) o.Send(154, Pct(154, 1, s.Account.Name, text, "FFFF00", "1", Vip(s.Account)));
                 }
                 if (c == "0" && id == "2") { j.Lucky--; j.LuckyOn = true; }
                 s.Send(153, Pct(153, 1, id, c));
@@ -179,6 +179,7 @@ namespace GameServer
                 var steps = Enumerable.Range(0, 6).Select(i => Round(s.Account, demo, 20, 5, true).Replace('%', '&'));
                 s.Send(188, Pct(188, 1, string.Join("%", steps)));
             };
+            AddPuzzle();
             Handlers[180] = (s, q) => { if (s.Account != null) s.Send(180, Pct(180, 1)); };
             Handlers[184] = (s, q) =>
             {

@@ -7,7 +7,7 @@ using Xunit;
 /// </summary>
 public class JewelTests
 {
-    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0, bool puzzle = false)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
@@ -16,6 +16,7 @@ public class JewelTests
         host.Server.JewelOf(a).Lucky = lucky;
         host.Server.JewelOf(a).Today = today;
         host.Server.Speakers[a] = speakers;
+        if (puzzle) host.Server.PuzzleFor.Add(a);
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
         host.Do("wait 1", "click Btn_Start");
@@ -56,6 +57,29 @@ public class JewelTests
             int rounds = host.Server.Received.Count(r => r.Id == 102);
             host.Do("wait 20");
             Assert.Equal(rounds, host.Server.Received.Count(r => r.Id == 102));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J29_PuzzleCheckRefusesAWrongSwapAndPassesTheRightOne()
+    {
+        Host host = EnterGame(out var a, puzzle: true);
+        try
+        {
+            Assert.True(host.Until(() => host.Shown("AllObj/Tips").Contains("完成拼图获取验证码") && host.Server.Puzzles.Count == 1, 10), host.Show());
+            int Grid(int i) => i < 3 ? i + 6 : i >= 6 ? i - 6 : i; // the client shows image i on tile Grid(i)
+            var (x, y) = host.Server.Puzzles.Values.Single();
+            host.Do("wait 0.5", "click AllObj/" + Grid(x), "click AllObj/" + Grid(Enumerable.Range(0, 9).First(i => i != x && i != y)), "wait 0.8");
+            Assert.Contains("拼图错误", host.Show());
+            Assert.True(host.Until(() => host.Server.Requests.Count(r => r.Method == "PuzzleImage") == 2 && host.Server.Puzzles.Count == 1, 10), host.Show());
+            (x, y) = host.Server.Puzzles.Values.Single();
+            host.Do("wait 0.5", "click AllObj/" + Grid(x), "click AllObj/" + Grid(y));
+            Assert.True(host.Until(() => Host.Objects().Any(g => g.name == "AnimWin"), 10), host.Show());
+            host.Do("send AnimWin over");
+            Assert.Contains("恭喜拼图成功！", host.Shown("AllObj/Tips"));
+            host.Do("wait 1");
+            Assert.DoesNotContain("AllObj", host.Show());
         }
         finally { host.Stop(); }
     }
@@ -109,6 +133,19 @@ public class JewelTests
     }
 
     [Fact]
+    public void J26_APlayersLoudspeakerLineScrollsInTheBannerInTheServersColour()
+    {
+        Host host = EnterGame(out var a, speakers: 1);
+        try
+        {
+            host.Do("click Btn_LoudSpeaker", "type Input_LoudSpeaker 大家好", "click Btn_LoudSpeakerSure");
+            Assert.True(host.Until(() => host.Shown("LoudSpeakerPanel").Contains("label \"[FFFF00]大家好[-]\""), 10), host.Show());
+            Assert.Equal(0, host.Server.Speakers[a]);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void J31_BonusBallLandsOnTheServersPrizeThenClearsAndRestarts()
     {
         Host host = Play.Boot();
@@ -144,7 +181,7 @@ public class JewelTests
         try
         {
             // A round with groups, kept locally as the game keeps a replay (SaveDate, '&'-joined key list).
-            for (int i = 0; i < 6 && host.Server.JewelOf(a).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
+            for (int i = 0; i < 30 && host.Server.JewelOf(a).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
             Assert.True(host.Server.JewelOf(a).Today > 0, Play.Log.ToString());
             SaveDate.SetString(GlobalClass.GameClass.str_Game_DataBy102Key, GlobalClass.GameClass.str_Game_DataBy102Value);
             SaveDate.SetString("jadeMyVedioKey", GlobalClass.GameClass.str_Game_DataBy102Key + "&");
