@@ -65,7 +65,7 @@ namespace GameServer
                     while (true)
                     {
                         var c = await l.AcceptTcpClientAsync();
-                        _ = Task.Run(() => { try { serve(c); } catch (Exception) { } finally { c.Close(); } });
+                        _ = Task.Factory.StartNew(() => { try { serve(c); } catch (Exception) { } finally { c.Close(); } }, TaskCreationOptions.LongRunning);
                     }
                 }
                 catch (Exception) { }

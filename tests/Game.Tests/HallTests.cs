@@ -104,12 +104,12 @@ public class HallTests
             host.Until(() => HallPanelController_Phone.hallpanelcontroller != null, 10);
             host.Wait(0.5f);
             host.Server.Register("other", "Taken", GameServer.Server.Md5("x"));
-            host.Do("click HallPanel/Btn_ChangeNick", "type Lb_showNameLabel Taken", "click Btn_Ok", "wait 0.5");
+            host.Do("click HallPanel/Btn_ChangeNick", "type Lb_showNameLabel Taken", "click Btn_Ok");
+            Assert.True(host.Until(() => host.Show().Contains("昵称已被使用"), 5));
             Assert.Equal("玩家" + a.Id, a.Nick);
-            Assert.Contains("昵称已被使用", host.Show());
-            host.Do("type Lb_showNameLabel 新名字", "wait 5", "click Btn_Ok", "wait 0.5");
+            host.Do("type Lb_showNameLabel 新名字", "wait 5", "click Btn_Ok");
+            Assert.True(host.Until(() => host.Show().Contains("HallPanel/Label_Nickname: label \"新名字\""), 5));
             Assert.Equal("新名字", a.Nick);
-            Assert.Contains("HallPanel/Label_Nickname: label \"新名字\"", host.Show());
         }
         finally { host.Stop(); }
     }
