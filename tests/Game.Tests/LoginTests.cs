@@ -9,7 +9,8 @@ public class LoginTests
     public static void RegisterByPhone(Host host, string phone, string password)
     {
         host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register",
-            "type Input_PhoneNum_Register " + phone, "click Btn_GetCode_Register", "wait 0.5");
+            "type Input_PhoneNum_Register " + phone, "click Btn_GetCode_Register");
+        host.Until(() => host.Server.LastCode(phone) != null, 5);
         host.Do("type Input_RegCode_Register " + host.Server.LastCode(phone),
             "type Input_PSW_Register " + password, "type Input_PSWSure_Register " + password,
             "click Btn_Sure_Register", "wait 2");
@@ -30,10 +31,10 @@ public class LoginTests
             Assert.Contains("Btn_Click1/Label: label \"账号登录\"", host.Show());
             host.Do("click Btn_Click1", "type LoginPanel/Input_Account bob", "click LoginPanel/Btn_Login");
             Assert.Contains("账号或密码不能为空", Tip(host));
-            host.Do("type LoginPanel/Input_Password wrong1", "click LoginPanel/Btn_Login", "wait 0.5");
-            Assert.Contains("密码错误", Tip(host));
+            host.Do("type LoginPanel/Input_Password wrong1", "click LoginPanel/Btn_Login");
+            Assert.True(host.Until(() => Tip(host).Contains("密码错误"), 5));
             host.Do("click Toggle_Account", "type LoginPanel/Input_Password pw1234", "click LoginPanel/Btn_Login", "wait 1");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             Assert.Equal("Bobby", GlobalClass.UserInfo.str_UserNickname);
             Assert.Equal("bob", PlayerPrefs.GetString("account"));
         }
@@ -53,14 +54,14 @@ public class LoginTests
             host.Server.Register("13900002222", null, GameServer.Server.Md5("abc123"), "13900002222");
             host.Do("click Btn_Click0", "type PhoneLoginPanel/Input_PhoneNum 13900002222",
                 "type PhoneLoginPanel/Input_RegCode abc123", "click Btn_Login_Phone", "wait 1");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             Assert.Equal("1", PlayerPrefs.GetString("needAutoLogin"));
             SocketWork.PySocket.CloseSocket(DisType.Disconnect);
 
             again = new Host("127.0.0.1:" + host.Server.TcpPort, "http://127.0.0.1:" + host.Server.HttpPort, UnityEngine.Engine.PersistentRoot);
             again.Start();
-            again.Do("click Btn_Click0", "wait 2");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            again.Do("click Btn_Click0");
+            Assert.True(again.Until(() => Application.loadedLevelName == "2_Hall", 10));
             Assert.Equal(host.Server.Find("13900002222").Id.ToString(), GlobalClass.UserInfo.str_UserID);
         }
         finally
@@ -85,7 +86,7 @@ public class LoginTests
             host.Do("click Btn_Close_Register", "click PhoneLoginPanel/Btn_Other_Phone");
 
             RegisterByPhone(host, "13800001111", "abc123");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             GameServer.Account account = host.Server.Find("13800001111");
             Assert.Equal(account.Id.ToString(), GlobalClass.UserInfo.str_UserID);
             Assert.Equal(GameServer.Server.Md5("abc123"), account.Pwd);
@@ -104,10 +105,11 @@ public class LoginTests
         {
             host.Server.Register("13700003333", null, GameServer.Server.Md5("old111"), "13700003333");
             host.Do("click Btn_Click0", "click Btn_CodeFind_Phone", "type Input_PhoneNum_CodeFind 13700003333",
-                "click Btn_GetCode_CodeFind", "wait 0.5");
+                "click Btn_GetCode_CodeFind");
+            Assert.True(host.Until(() => host.Server.LastCode("13700003333") != null, 5));
             host.Do("type Input_RegCode_CodeFind " + host.Server.LastCode("13700003333"),
-                "type Input_PSW_CodeFind new222", "type Input_PSWSure_CodeFind new222", "click Btn_Sure_CodeFind", "wait 0.5");
-            Assert.Contains("修改密码成功!", Tip(host));
+                "type Input_PSW_CodeFind new222", "type Input_PSWSure_CodeFind new222", "click Btn_Sure_CodeFind");
+            Assert.True(host.Until(() => Tip(host).Contains("修改密码成功!"), 5));
             Assert.Equal(GameServer.Server.Md5("new222"), host.Server.Find("13700003333").Pwd);
         }
         finally
@@ -126,9 +128,9 @@ public class LoginTests
                 "type RegisterPanelOld/Input_Nickname Caro", "type RegisterPanelOld/Input_LoginPassword pw9999",
                 "type RegisterPanelOld/Input_ConfirmPassword pw9998", "click RegisterPanelOld/Btn_RegisterComplete");
             Assert.Contains("两次输入密码不同", Tip(host));
-            host.Do("type RegisterPanelOld/Input_ConfirmPassword pw9999", "click RegisterPanelOld/Btn_RegisterComplete", "wait 1");
+            host.Do("type RegisterPanelOld/Input_ConfirmPassword pw9999", "click RegisterPanelOld/Btn_RegisterComplete");
+            Assert.True(host.Until(() => host.Server.Find("carol") != null && Tip(host).Contains("注册成功"), 5));
             Assert.Equal("Caro", host.Server.Find("carol").Nick);
-            Assert.Contains("注册成功", Tip(host));
         }
         finally
         {
@@ -149,7 +151,7 @@ public class LoginTests
         {
             Assert.Contains("Btn_Click1/Label: label \"游客登录\"", host.Show());
             host.Do("click Btn_Click1", "click Btn_AnonymousSure", "wait 1");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             Assert.Equal(host.Server.Accounts[0].Id.ToString(), GlobalClass.UserInfo.str_UserID);
         }
         finally
@@ -167,12 +169,11 @@ public class LoginTests
             host.Server.Register("dan", "Dan", GameServer.Server.Md5("pw1234"));
             host.Do("click Btn_Click1", "type LoginPanel/Input_Account dan", "type LoginPanel/Input_Password pw1234",
                 "click LoginPanel/Btn_Login", "wait 1");
-            Assert.Equal("2_Hall", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             SocketWork.PySocket.CloseSocket(DisType.Exception);
-            host.Wait(0.5f);
-            Assert.Contains("您已断线，需要重新登录!", host.Show());
+            Assert.True(host.Until(() => host.Show().Contains("您已断线，需要重新登录!"), 5));
             host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
-            Assert.Equal("1_Login", Application.loadedLevelName);
+            Assert.True(host.Until(() => Application.loadedLevelName == "1_Login", 10));
             Assert.True(host.Until(() => SocketWork.PySocket.IsConnect(), 5));
 
             // A login that gets no answer times out, and the tips walk on to a reconnect.
