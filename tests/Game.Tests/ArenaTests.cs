@@ -11,10 +11,7 @@ public class ArenaTests
 
     static Host Enter(string button, string scene)
     {
-        Host host = Play.Boot();
-        host.Server.Register("alice", "Alice", GameServer.Server.Md5("secret1"));
-        host.Do("click Btn_Click1", "type LoginPanel/Input_Account alice", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
-        Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+        Host host = Play.InHall("alice", "Alice", out GameServer.Account alice);
         host.Do("wait 1", "click " + button);
         Assert.True(host.Until(() => Application.loadedLevelName == scene, 10));
         host.Do("wait 1");

@@ -6,20 +6,10 @@ using Xunit;
 /// </summary>
 public class HallTests
 {
-    static Host Enter(out GameServer.Account a)
-    {
-        Host host = Play.Boot();
-        a = host.Server.Register("hally", "Hally", GameServer.Server.Md5("secret1"));
-        host.Do("click Btn_Click1", "type Input_Account hally", "type Input_Password secret1", "click Btn_Login");
-        host.Until(() => Application.loadedLevelName == "2_Hall" && HallPanelController_Phone.hallpanelcontroller != null, 10);
-        host.Wait(0.5f);
-        return host;
-    }
-
     [Fact]
     public void J17_HallShowsThePlayerAndLeadsToTheGames()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
             Assert.Contains("HallPanel/Label_Nickname: label \"Hally\"", host.Show());
@@ -34,7 +24,7 @@ public class HallTests
     [Fact]
     public void J18_SecurityCentreSetsAndOpensThePasscode()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
             host.Do("click HallPanel/Btn_Setting", "click Btn_GameSecurity_Binding", "click Btn_Sure_CodeSetting");
@@ -53,7 +43,7 @@ public class HallTests
     [Fact]
     public void J19_BindAndUnbindPhone()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
             long before = a.Points;
@@ -77,7 +67,7 @@ public class HallTests
     [Fact]
     public void J20_RealNameCheckRefusesABadNameAndSetsTheAge()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
             host.Do("click HallPanel/Btn_Setting", "click Btn_IDSecurity_Binding",
@@ -117,7 +107,7 @@ public class HallTests
     [Fact]
     public void J22_BulletinAndActivity()
     {
-        Host host = Enter(out GameServer.Account a);
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
             long before = a.Points;

@@ -7,20 +7,10 @@ using Xunit;
 /// </summary>
 public class PayTests
 {
-    static Host Hall(out GameServer.Account a)
-    {
-        Host host = Play.Boot();
-        a = host.Server.Register("payer", "Payer", GameServer.Server.Md5("pw1234"));
-        host.Do("click Btn_Click1", "type LoginPanel/Input_Account payer", "type LoginPanel/Input_Password pw1234", "click LoginPanel/Btn_Login");
-        host.Until(() => Application.loadedLevelName == "2_Hall" && HallPanelController_Phone.hallpanelcontroller != null, 10);
-        host.Wait(0.5f);
-        return host;
-    }
-
     [Fact]
     public void J23_BuyVipIsRefusedUnpaidAndCreditedWhenPaid()
     {
-        Host host = Hall(out GameServer.Account a);
+        Host host = Play.InHall("payer", "Payer", out GameServer.Account a);
         try
         {
             host.Do("click VIPPanel/Btn_VIPMonth");

@@ -30,6 +30,19 @@ public static class Play
     }
 
     /// <summary>
+    /// A new player (password secret1) logged in by the account form and in the hall.
+    /// </summary>
+    public static Host InHall(string account, string nick, out GameServer.Account a)
+    {
+        Host host = Boot();
+        a = host.Server.Register(account, nick, GameServer.Server.Md5("secret1"));
+        host.Do("click Btn_Click1", "type LoginPanel/Input_Account " + account, "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+        Assert.True(host.Until(() => UnityEngine.Application.loadedLevelName == "2_Hall" && HallPanelController_Phone.hallpanelcontroller != null, 10), Log.ToString());
+        host.Wait(0.5f);
+        return host;
+    }
+
+    /// <summary>
     /// Runs the commands, one a line, and returns what the last one printed.
     /// </summary>
     public static string Do(this Host host, params string[] commands)
