@@ -6,7 +6,7 @@ public class LoginTests
     /// <summary>
     /// Registers a new player by phone from the login-method screen; the code comes from the stand-in.
     /// </summary>
-    public static void RegisterByPhone(Host host, string phone, string password)
+    static void RegisterByPhone(Host host, string phone, string password)
     {
         host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register",
             "type Input_PhoneNum_Register " + phone, "click Btn_GetCode_Register");
