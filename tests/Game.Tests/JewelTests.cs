@@ -128,6 +128,8 @@ public class JewelTests
             Assert.Equal(0, host.Server.JewelOf(a).Lucky);
             Assert.True(host.Server.JewelOf(a).LuckyOn);
             Assert.Contains("Label_LuckyAmount: label \"0\"", host.Shown("GamePanel"));
+            host.Do("click Btn_Lucky");
+            Assert.Contains("手气卡不足!", host.Shown("TipsPanel(Clone)"));
         }
         finally { host.Stop(); }
     }
