@@ -2,7 +2,7 @@ using SocketClass;
 
 /// <summary>
 /// Hands each reply, from the socket or made locally, to the EventMgr listeners registered under
-/// its MainID.
+/// its MainID, and to the scene controllers and panels that take replies in a method of their own.
 /// </summary>
 public static class Response
 {
