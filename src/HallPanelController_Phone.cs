@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
+using Client.UIScript;
+using DiceGame;
 
 /// <summary>
 /// The hall scene's (2_Hall) controller on UI Root: shows the player from GlobalClass.UserInfo and
@@ -53,9 +55,9 @@ public class HallPanelController_Phone : MonoBehaviour
         UIEventListener.Get(HallUI.Btn_Five).onClick = go => Application.LoadLevel("6_WXHH");
         UIEventListener.Get(HallUI.Btn_Dice).onClick = go => Application.LoadLevel("DiceGame");
         UIEventListener.Get(HallUI.Btn_Club).onClick = go => JsonEvent.SendJsonMsg(1001);
-        UIEventListener.Get(HallUI.Btn_Mall).onClick = go => LuaFramework.Util.CallMethod("Panel_PropShop_Ctrl", "Awake", 1);
-        UIEventListener.Get(HallUI.Btn_VIPHall).onClick = OnBtn_PayClick;
-        UIEventListener.Get(HallUI.AddMoney).onClick = OnBtn_PayClick;
+        UIEventListener.Get(HallUI.Btn_Mall).onClick = OnBtn_ShopClick;
+        UIEventListener.Get(HallUI.Btn_VIPHall).onClick = OnBtn_ShopClick;
+        UIEventListener.Get(HallUI.AddMoney).onClick = OnBtn_ShopClick;
         UIEventListener.Get(HallUI.Btn_Binding).onClick = OnBtn_BindingClick;
         UIEventListener.Get(HallUI.Btn_Setting).onClick = go => HallUI.SecurityCenterPanel.SetActive(true);
         UIEventListener.Get(HallUI.Btn_Signin).onClick = go => openSignInPanel();
@@ -136,11 +138,19 @@ public class HallPanelController_Phone : MonoBehaviour
         JsonEvent.getInstance().SendJsonMsg("userid", "param", GlobalClass.UserInfo.str_UserID, ToMD5.Encrypt("YOUR_PARAM_KEY"), 109);
     }
 
-    void OnBtn_PayClick(GameObject go)
+    /// <summary>
+    /// The C# hall opens the C# shop (the Lua hall has its own): on the VIP tab from the VIP button,
+    /// else on the points tab; its packs pay through PayChoicePanel.
+    /// </summary>
+    void OnBtn_ShopClick(GameObject go)
     {
-        GlobalClass.GameClass.isBuyVip = go == HallUI.Btn_VIPHall;
-        GlobalClass.GameClass.isBuyScore = go == HallUI.AddMoney;
-        PayChoicePanel.PayChoiceUI.PayChoicePanel.SetActive(true);
+        UIBaseWindow window = UIMgr.GetInstance().GetCurrentWindow() ?? UIMgr.GetInstance().StartWindow(new Intent(typeof(Win_Common)));
+        Panel_PropShop shop = window.GetUIPanel<Panel_PropShop>(SkinConfig.getInstance().GetDiceGameSkinPath() + "Common/");
+        shop.Show();
+        if (go == HallUI.Btn_VIPHall)
+        {
+            shop.Toggle_GameVIP_Handler();
+        }
     }
 
     void OnBtn_BindingClick(GameObject go)

@@ -3,29 +3,35 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Pay (J23): buying from the hall through the pay panel, the web order and the billing service.
+/// Pay (J23): buying from the hall's shop and VIP panel through the pay panel, the web order and
+/// the billing service.
 /// </summary>
 public class PayTests
 {
     [Fact]
-    public void J23_BuyVipIsRefusedUnpaidAndCreditedWhenPaid()
+    public void J23_HallPurchasesAreRefusedUnpaidAndCreditedWhenPaid()
     {
         Host host = Play.InHall("payer", "Payer", out GameServer.Account a);
         try
         {
-            host.Do("click VIPPanel/Btn_VIPMonth");
+            const string pack = "Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score";
+            host.Do("click HallPanel/AddMoney", "wait 0.5", "click " + pack);
             Assert.True(host.Until(() => Engine.PhoneCalls.Any(c => c.Contains("executePulginsEvent(1001#")), 5));
             host.Wait(0.5f);
             GameServer.Order order = host.Server.Orders.Single();
-            Assert.Equal(("101", a), (order.ItemId, order.Account));
-            Assert.False(order.Paid || host.Server.VipIds.Contains(a.Id));
+            Assert.Equal(("1", a), (order.ItemId, order.Account));
+            Assert.False(order.Paid);
             Assert.DoesNotContain(host.Server.Received, m => m.Id == 189);
+            Assert.Contains("支付失败", Play.Log.ToString());
 
             Phone.Paid = true;
+            host.Do("click " + pack);
+            Assert.True(host.Until(() => host.Shown("HallPanel/Label_Point").Contains("label \"70000\""), 5), host.Show());
+            Assert.True(host.Server.Orders[1].Settled && !host.Server.Orders[0].Settled);
+
             host.Do("click VIPPanel/Btn_VIPMonth");
-            Assert.True(host.Until(() => host.Server.Received.Any(m => m.Id == 158), 5));
-            Assert.True(host.Server.Orders[1].Paid && host.Server.Orders[1].Settled && !host.Server.Orders[0].Settled);
-            Assert.Contains(a.Id, host.Server.VipIds);
+            Assert.True(host.Until(() => host.Server.VipIds.Contains(a.Id), 5));
+            Assert.Equal("101", host.Server.Orders[2].ItemId);
         }
         finally { host.Stop(); }
     }
