@@ -281,7 +281,7 @@ public class GlobalClass
         public static string str_SuperBetCount;//大小没赢时的续押倍率
         public static string[] str_BetCount;
         public static int isRegByMobile;//1运营商注册，2非运营商注册，3移动，4联通，5电信
-        public static bool[] bGetCodes;
+        public static bool[] bGetCodes = new bool[3];
         public bool isUpdate_SystemSignInInfo;
         public bool isUpdate_MySignInInfo;
         public bool isUpdate_MyLevelExp;

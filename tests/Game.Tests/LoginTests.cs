@@ -191,4 +191,26 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J9_J16_PlatformLoginSignsInOnThePhoneAndOpensTheHall()
+    {
+        // An edition whose login screen has the platform button: slot 1 takes setting 3.
+        Host host = Play.Boot(() =>
+        {
+            GlobalClass.GameInfoForConfig.ButtonType = 0x000301;
+            GlobalClass.GameInfoForConfig.LoginWay = 3;
+        });
+        try
+        {
+            Assert.Contains("Btn_Click1/Label: label \"平台登录\"", host.Show());
+            host.Do("click Btn_Click1", "wait 1");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), Play.Log.ToString());
+            Assert.StartsWith("3001-", host.Server.Accounts.Find(a => a.Id.ToString() == GlobalClass.UserInfo.str_UserID).OpenId);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
