@@ -744,22 +744,22 @@ public class PhoneLoginPanel : MonoBehaviour
 				TipsPanel.tipsPanel.SetTipsPanel(TipsPanel.TipsEnum.ID2010, 1f, 0, jd["info"]["desc"].ToString());
 				if (getCodeType == 0)
 				{
-					int_SendTime = 0;
+					int_SendTime = 60;
 					StopCoroutine("PhoneLoginGetCode");
 				}
 				if (getCodeType == 1)
 				{
-					int_SendTime_register = 0;
+					int_SendTime_register = 60;
 					StopCoroutine("RegisterGetCode");
 				}
 				if (getCodeType == 2)
 				{
-					int_SendTime_codeFinde = 0;
+					int_SendTime_codeFinde = 60;
 					StopCoroutine("CodeFindGetCode");
 				}
 				if (getCodeType == 3)
 				{
-					int_SendTime_accountFinde = 0;
+					int_SendTime_accountFinde = 60;
 					StopCoroutine("AccountFindGetCode");
 				}
 			}

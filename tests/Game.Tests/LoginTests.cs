@@ -213,4 +213,24 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J12_AfterARefusedCodeTheNextOneCountsDown()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register", "type Input_PhoneNum_Register 123", "click Btn_GetCode_Register");
+            Assert.True(host.Until(() => Tip(host).Contains("手机号码格式不正确"), 5));
+            host.Do("type Input_PhoneNum_Register 13800002222", "click Btn_GetCode_Register");
+            Assert.True(host.Until(() => host.Server.LastCode("13800002222") != null, 5));
+            host.Wait(1.1f);
+            Assert.Contains("Btn_GetCode_Register: button disabled", host.Show());
+            Assert.Contains("Label_46: label \"重发(59)\"", host.Show());
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
