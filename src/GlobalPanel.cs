@@ -132,6 +132,7 @@ public class GlobalPanel : MonoBehaviour
         {
             if (Application.loadedLevelName == "1_Login" || Application.loadedLevelName == "0_Awake")
             {
+                bClosePanelIsShow = false;
                 return;
             }
 
@@ -171,7 +172,6 @@ public class GlobalPanel : MonoBehaviour
             panel.SetTipsPanel(null, languge, 0, 1, arg =>
             {
 
-                bClosePanelIsShow = false;
                 SocketWork.PySocket.CloseSocket(0);
                 UnityEngine.Application.LoadLevel("1_Login");
             });

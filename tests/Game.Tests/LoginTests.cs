@@ -233,4 +233,28 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J3_EachDropInOneLaunchShowsTheDialogAndLeadsBackToTheHall()
+    {
+        Host host = Play.InHall("fay", "Fay", out _);
+        try
+        {
+            for (int drop = 0; drop < 2; drop++)
+            {
+                SocketWork.PySocket.CloseSocket(DisType.Exception);
+                Assert.True(host.Until(() => host.Show().Contains("您已断线，需要重新登录!"), 5));
+                host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
+                Assert.True(host.Until(() => Application.loadedLevelName == "1_Login" && SocketWork.PySocket.IsConnect(), 10));
+                Assert.DoesNotContain("您已断线", host.Show());
+                host.Do("click Btn_Click1", "type LoginPanel/Input_Account fay", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+                Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+                host.Wait(0.5f);
+            }
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
