@@ -38,6 +38,12 @@ public static partial class Scenes
             Make("UI Root/GetNamePanel", typeof(GetNamePanel));
             Make("UI Root/GameProtectPanel", typeof(GameProtectPanel));
             Make("UI Root/PayChoicePanel", typeof(PayChoicePanel));
+            // The quick-registration card, its save card set before its Awake, and the camera its picture is taken with.
+            GameObject card = Make("UI Root/quickRegister");
+            card.SetActive(false);
+            card.AddComponent<quickRegister>().forSave = card.transform.Find("forSave").GetComponent<UISprite>();
+            card.SetActive(true);
+            Make("UI Root/Camera", typeof(Camera));
             root.AddComponent<HallPanelController_Phone>();
         };
         prefabs["QuitPanel"] = new[] { typeof(QuitPanel) };

@@ -257,4 +257,28 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J14_QuickRegistrationShowsItsCardInTheHall()
+    {
+        Host host = Play.Boot(() => GlobalClass.GameInfoForConfig.registerNeedBind = 1);
+        try
+        {
+            host.Do("click Btn_Click1", "click LoginPanel/Btn_Register", "type RegisterPanel/Input_Account 13500005555", "click RegisterPanel/Btn_captcha");
+            Assert.True(host.Until(() => host.Server.LastCode("13500005555") != null, 5));
+            host.Do("type RegisterPanel/Input_captcha " + host.Server.LastCode("13500005555"), "type RegisterPanel/Input_LoginPassword abc123",
+                "click RegisterPanel/Btn_RegisterComplete");
+            Assert.True(host.Until(() => Tip(host).Contains("注册成功！"), 5));
+            host.Do("click RegisterPanel/Btn_CloseRegister", "type LoginPanel/Input_Account 13500005555", "type LoginPanel/Input_Password abc123", "click LoginPanel/Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+            Assert.Contains("Label_Username: label \"账号：13500005555\"", host.Shown("quickRegister"));
+            host.Do("click quickRegister/Btn_savePic", "wait 0.1");
+            Assert.True(System.IO.File.Exists(Application.persistentDataPath + "/RegPic.png"));
+            Assert.Equal("", host.Shown("quickRegister"));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
