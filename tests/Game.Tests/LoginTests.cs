@@ -191,4 +191,94 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J9_J16_PlatformLoginSignsInOnThePhoneAndOpensTheHall()
+    {
+        // An edition whose login screen has the platform button: slot 1 takes setting 3.
+        Host host = Play.Boot(() =>
+        {
+            GlobalClass.GameInfoForConfig.ButtonType = 0x000301;
+            GlobalClass.GameInfoForConfig.LoginWay = 3;
+        });
+        try
+        {
+            Assert.Contains("Btn_Click1/Label: label \"平台登录\"", host.Show());
+            host.Do("click Btn_Click1", "wait 1");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), Play.Log.ToString());
+            Assert.StartsWith("3001-", host.Server.Accounts.Find(a => a.Id.ToString() == GlobalClass.UserInfo.str_UserID).OpenId);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J12_AfterARefusedCodeTheNextOneCountsDown()
+    {
+        Host host = Play.Boot();
+        try
+        {
+            host.Do("click Btn_Click0", "click PhoneLoginPanel/Btn_Register", "type Input_PhoneNum_Register 123", "click Btn_GetCode_Register");
+            Assert.True(host.Until(() => Tip(host).Contains("手机号码格式不正确"), 5));
+            host.Do("type Input_PhoneNum_Register 13800002222", "click Btn_GetCode_Register");
+            Assert.True(host.Until(() => host.Server.LastCode("13800002222") != null, 5));
+            host.Wait(1.1f);
+            Assert.Contains("Btn_GetCode_Register: button disabled", host.Show());
+            Assert.Contains("Label_46: label \"重发(59)\"", host.Show());
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J3_EachDropInOneLaunchShowsTheDialogAndLeadsBackToTheHall()
+    {
+        Host host = Play.InHall("fay", "Fay", out _);
+        try
+        {
+            for (int drop = 0; drop < 2; drop++)
+            {
+                SocketWork.PySocket.CloseSocket(DisType.Exception);
+                Assert.True(host.Until(() => host.Show().Contains("您已断线，需要重新登录!"), 5));
+                host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
+                Assert.True(host.Until(() => Application.loadedLevelName == "1_Login" && SocketWork.PySocket.IsConnect(), 10));
+                Assert.DoesNotContain("您已断线", host.Show());
+                host.Do("click Btn_Click1", "type LoginPanel/Input_Account fay", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+                Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+                host.Wait(0.5f);
+            }
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
+
+    [Fact]
+    public void J14_QuickRegistrationShowsItsCardInTheHall()
+    {
+        Host host = Play.Boot(() => GlobalClass.GameInfoForConfig.registerNeedBind = 1);
+        try
+        {
+            host.Do("click Btn_Click1", "click LoginPanel/Btn_Register", "type RegisterPanel/Input_Account 13500005555", "click RegisterPanel/Btn_captcha");
+            Assert.True(host.Until(() => host.Server.LastCode("13500005555") != null, 5));
+            host.Do("type RegisterPanel/Input_captcha " + host.Server.LastCode("13500005555"), "type RegisterPanel/Input_LoginPassword abc123",
+                "click RegisterPanel/Btn_RegisterComplete");
+            Assert.True(host.Until(() => Tip(host).Contains("注册成功！"), 5));
+            host.Do("click RegisterPanel/Btn_CloseRegister", "type LoginPanel/Input_Account 13500005555", "type LoginPanel/Input_Password abc123", "click LoginPanel/Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+            Assert.Contains("Label_Username: label \"账号：13500005555\"", host.Shown("quickRegister"));
+            host.Do("click quickRegister/Btn_savePic", "wait 0.1");
+            Assert.True(System.IO.File.Exists(Application.persistentDataPath + "/RegPic.png"));
+            Assert.Equal("", host.Shown("quickRegister"));
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }
