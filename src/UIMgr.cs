@@ -75,14 +75,27 @@ public class UIMgr
 
     public UIBaseWindow GetCurrentWindow()
     {
-        windows.RemoveAll(w => w.WinParent == null);
+        StopGoneWindows();
         return windows.Count == 0 ? null : windows[windows.Count - 1];
     }
 
     public T GetWindow<T>() where T : UIBaseWindow
     {
-        windows.RemoveAll(w => w.WinParent == null);
+        StopGoneWindows();
         return (T)windows.Find(w => w is T);
+    }
+
+    /// <summary>
+    /// Windows whose objects a scene load destroyed are stopped as DestroyWindow stops one, so
+    /// their listeners and timers end with them.
+    /// </summary>
+    private void StopGoneWindows()
+    {
+        foreach (UIBaseWindow window in windows.FindAll(w => w.WinParent == null))
+        {
+            windows.Remove(window);
+            window.OnStop();
+        }
     }
 
     /// <summary>
@@ -106,10 +119,7 @@ public class UIMgr
         {
             UIBaseWindow window = windows[windows.Count - 1];
             windows.RemoveAt(windows.Count - 1);
-            if (window.WinParent != null)
-            {
-                window.OnStop();
-            }
+            window.OnStop();
         }
         uiRootWin = null;
     }

@@ -33,6 +33,13 @@ namespace DiceGame
             UIMgr.GetInstance().StartWindow(new Intent(typeof(Win_Login))).GetUIPanel<Panel_Login>().Show();
         }
 
+        // The scene's windows stop with it, however it is left (a drop too), so the room list's
+        // refresh and the panels' listeners end.
+        void OnDestroy()
+        {
+            UIMgr.GetInstance().DestroyAllWindow();
+        }
+
         public string GetDescription(string reasonType)
         {
             string desc;
