@@ -158,6 +158,7 @@ namespace DiceGame
 			{
 				string RoomNum = jsonData["info"]["pwd"].ToString();
 				GlobalClass.DiceGameClass.RoomNum = RoomNum;
+				GlobalClass.DiceGameClass.RoomName = jsonData["info"]["roomName"].ToString();
 
 				string RoomScore = jsonData["info"]["betP"].ToString();
 				// Parsed with int here, while the join and reconnect paths parse with long. A bet

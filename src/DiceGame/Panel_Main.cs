@@ -66,7 +66,7 @@ namespace DiceGame
             uiInfo.NewGuide.SetActive(false);
             uiInfo.Win.SetActive(false);
             uiInfo.FirstDiceTips.Content.SetActive(false);
-            if (GlobalClass.DiceGameClass.isRoomOwner && string.IsNullOrEmpty(GlobalClass.DiceGameClass.ownerPlayerName))
+            if (GlobalClass.DiceGameClass.isRoomOwner)
                 GlobalClass.DiceGameClass.ownerPlayerName = GlobalClass.UserInfo.str_UserNickname;
             uiInfo.RoomCode.text = GlobalClass.DiceGameClass.RoomNum;
             SetRoomName(GlobalClass.DiceGameClass.RoomName);

@@ -271,7 +271,9 @@ namespace GameServer
                 if (RoomOf(s.Account) != null) { DiceReply(s, 401, "4006"); return; }
                 var r = NewRoom(s, "房间" + nextRid);
                 r.Public = "0";
-                DiceReply(s, 401, null, Created(r));
+                var info = Created(r);
+                info["roomName"] = r.Name;
+                DiceReply(s, 401, null, info);
             };
             foreach (int id in new[] { 412, 425 })
                 Handlers[id] = (s, q) => { if (s.Account != null) { var r = RoomById(q.F("rid")); Joined(s, id, r, Join(r, s.Account, s, q.F("passwd"), true)); } };
