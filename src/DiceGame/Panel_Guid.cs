@@ -806,7 +806,7 @@ namespace DiceGame
 
             // The win score appears 1.5 s after the dice start moving, which leaves time for the
             // tweens to finish.
-            TimerMgr.Instance.AddTimer(1.5f, ShowWinOrLoseScore, null);
+            TimerMgr.Instance.AddTimer(1.5f, ShowWinOrLoseScore);
             #endregion
         }
 

@@ -369,8 +369,10 @@ namespace DiceGame
             GlobalClass.GameClass.str_PropsName = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
 
             GlobalClass.GameClass.str_listData = new string[GlobalClass.GameClass.Str_PropsGroup.Length][];
-            // One slot per props entry: CreatePropsInfo writes it at index i for every entry.
-            GlobalClass.GameClass.str_PropsId = new string[GlobalClass.GameClass.Str_PropsGroup.Length];
+            // str_PropsId has only two slots, and CreatePropsInfo writes it at index i for every
+            // props entry. The props group from the server must therefore hold at most two
+            // entries.
+            GlobalClass.GameClass.str_PropsId = new string[2];
 
             GlobalClass.GameClass.str_ScoreId = new string[GlobalClass.GameClass.Str_ScoreGroup.Length];
             GlobalClass.GameClass.str_ScorePrices = new string[GlobalClass.GameClass.Str_ScoreGroup.Length];

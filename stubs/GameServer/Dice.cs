@@ -363,10 +363,11 @@ namespace GameServer
                 if (s.Account != null && diceLog.TryGetValue(s.Account.Id, out var logs)) foreach (var x in logs) l.Add(x);
                 s.Send(422, new JsonData { ["code"] = 422, ["ret"] = 1, ["info"] = l }.ToJson());
             };
-            // Shop lists in the shape Panel_PropShop parses. 150: props "id,price,type,name,VIP price" at the
-            // prices 152 charges (no VIP discount there), then point packs "PayID,money,points,money type";
+            // Shop lists in the shape Panel_PropShop parses. 150: the two props the code knows (speaker,
+            // lucky card) "id,price,type,name,VIP price" at the prices 152 charges (no VIP discount there),
+            // then point packs "PayID,money,points,money type";
             // 160: VIP packs "PayID,name,money,days,type". Both from Items.
-            Handlers.TryAdd(150, (s, q) => s.Send(150, Pct(150, 1, $"1,{SpeakerPrice},1,喇叭,{SpeakerPrice};2,{LuckyPrice},2,幸运卡,{LuckyPrice};3,{SpeedPrice},3,加速卡,{SpeedPrice}",
+            Handlers.TryAdd(150, (s, q) => s.Send(150, Pct(150, 1, $"1,{SpeakerPrice},1,喇叭,{SpeakerPrice};2,{LuckyPrice},2,幸运卡,{LuckyPrice}",
                 string.Join(";", Items.Where(i => !i.Value.Vip).Select(i => $"{i.Key},{i.Value.Money},{i.Value.Points},1")), "")));
             Handlers.TryAdd(160, (s, q) => s.Send(160, Pct(160, 1, string.Join(";", Items.Where(i => i.Value.Vip).Select(i => $"{i.Key},{i.Value.Name},{i.Value.Money},{i.Value.Days},1")), "")));
         }
