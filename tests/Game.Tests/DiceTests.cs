@@ -25,6 +25,20 @@ public class DiceTests
         Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown + "\n" + host.Show() + Play.Log);
     }
 
+    // Drops the connection and logs a second player, Eve, into the dice lobby.
+    static void DropAndEnterAsEve(Host host)
+    {
+        host.Server.Register("eve", "Eve", GameServer.Server.Md5("secret1"));
+        SocketWork.PySocket.CloseSocket(DisType.Exception);
+        Await(host, "您已断线");
+        host.Do("click Panel_DialogBox/Btn_Yes");
+        Assert.True(host.Until(() => Application.loadedLevelName == "1_Login" && SocketWork.PySocket.IsConnect(), 10));
+        host.Do("wait 0.5", "click ThirdLoginPanel/Btn_Click1", "type LoginPanel/Input_Account eve", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+        Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
+        host.Do("wait 1", "click Btn_Dice");
+        Await(host, "Panel_RoomList/Table/Item0/Label_RoomNumber");
+    }
+
     [Fact]
     public void J34_J36_CreateRoomPlayAgainstTheInvitedBotAndReadTheLog()
     {
@@ -228,6 +242,42 @@ public class DiceTests
             Assert.Equal(("1", 70000L, false), (host.Server.Orders[1].ItemId, dana.Points, vip.Settled));
             host.Do("click Panel_PropShop/Toggle_MyProps");
             Assert.Contains("Label_LuckyAmount: label \"0\"", host.Shown("Panel_PropShop/Props3"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J35_J36_AfterADropANewLoginListsTheRoomsAndShowsTheJoiningPlayer()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Guid");
+            host.Do("click Panel_Guid/Btn_NewBieSkip");
+            DropAndEnterAsEve(host);
+            Assert.Contains("骰子机器人的房间", host.Shown("Panel_RoomList/Table"));
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK", "click Panel_Main/InviteFriendBtn");
+            Await(host, "Panel_InviteFriends/Table/0/Label_UserID");
+            host.Do("click Panel_InviteFriends/Table/0/InviteBtn");
+            Await(host, "Panel_Main/Opponent/Name/Label: label \"骰子机器人\"");
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J35_ASecondAccountsRoomShowsItsOwnOwnerAndRoomName()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_Login/CreateRoomBtn", "wait 0.5", "click Panel_RoomPassWord/OK");
+            Await(host, "Panel_Main/Owner/Name/Label: label \"Dana\"");
+            DropAndEnterAsEve(host);
+            host.Do("click Panel_Login/CreateRoomBtn", "wait 0.5", "click Panel_RoomPassWord/OK");
+            GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O.Nick == "Eve");
+            Await(host, "Panel_Main/Owner/Name/Label: label \"Eve\"");
+            Assert.Contains("label \"" + room.Name + "\"", host.Shown("Panel_Main/RoomName"));
         }
         finally { host.Stop(); }
     }
