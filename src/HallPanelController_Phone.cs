@@ -178,12 +178,24 @@ public class HallPanelController_Phone : MonoBehaviour
     }
 
     /// <summary>
-    /// A list item: a clone of the list's first child, or that child itself for the first item.
+    /// Removes a list's rows: all but its first child, which stays hidden as the row to clone.
     /// </summary>
-    static Btn_Activity_Bulletin ListItem(GameObject list, int index, string name)
+    static void ClearList(GameObject list)
     {
-        Transform first = list.transform.GetChild(0);
-        Transform item = index == 0 ? first : ((GameObject)Instantiate(first.gameObject)).transform;
+        list.transform.GetChild(0).gameObject.SetActive(false);
+        for (int i = list.transform.childCount - 1; i > 0; i--)
+        {
+            DestroyImmediate(list.transform.GetChild(i).gameObject);
+        }
+    }
+
+    /// <summary>
+    /// A list item: a new clone of the list's first child, so its Btn_Activity_Bulletin.Start sees
+    /// the item's fields.
+    /// </summary>
+    static Btn_Activity_Bulletin ListItem(GameObject list, string name)
+    {
+        Transform item = ((GameObject)Instantiate(list.transform.GetChild(0).gameObject)).transform;
         item.parent = list.transform;
         item.gameObject.SetActive(true);
         Btn_Activity_Bulletin btn = GameUtility.UItool.FindDeepChild<Btn_Activity_Bulletin>(item, name);
@@ -241,10 +253,11 @@ public class HallPanelController_Phone : MonoBehaviour
             case 176:
                 GlobalClass.TaskClass.str_ActivityInfo_Group = new string[list.Length - 2];
                 Array.Copy(list, 2, GlobalClass.TaskClass.str_ActivityInfo_Group, 0, list.Length - 2);
+                ClearList(TaskUI.Go_ActivityPanel);
                 for (int i = 0; i < GlobalClass.TaskClass.str_ActivityInfo_Group.Length; i++)
                 {
                     string[] a = GlobalClass.TaskClass.str_ActivityInfo_Group[i].Split('#');
-                    Btn_Activity_Bulletin btn = ListItem(TaskUI.Go_ActivityPanel, i, "Btn_ReceiveActivity");
+                    Btn_Activity_Bulletin btn = ListItem(TaskUI.Go_ActivityPanel, "Btn_ReceiveActivity");
                     btn.transform.parent.Find("Label_Title").GetComponent<UILabel>().text = a[1];
                     btn.transform.parent.Find("Label_Info").GetComponent<UILabel>().text = a[2];
                     btn.str_Activity_ID = a[0];
@@ -261,10 +274,11 @@ public class HallPanelController_Phone : MonoBehaviour
             case 178:
                 GlobalClass.TaskClass.str_BulletinInfo_Group = new string[list.Length - 2];
                 Array.Copy(list, 2, GlobalClass.TaskClass.str_BulletinInfo_Group, 0, list.Length - 2);
+                ClearList(TaskUI.Go_BulletinPanel);
                 for (int i = 0; i < GlobalClass.TaskClass.str_BulletinInfo_Group.Length; i++)
                 {
                     string[] b = GlobalClass.TaskClass.str_BulletinInfo_Group[i].Split('#');
-                    Btn_Activity_Bulletin btn = ListItem(TaskUI.Go_BulletinPanel, i, "Button");
+                    Btn_Activity_Bulletin btn = ListItem(TaskUI.Go_BulletinPanel, "Button");
                     btn.transform.Find("Label").GetComponent<UILabel>().text = b[1];
                     btn.str_Bulletin_ID = b[0];
                 }
