@@ -111,10 +111,26 @@ public class HallTests
         try
         {
             long before = a.Points;
-            host.Do("click HallPanel/Btn_Activity_Bulletin", "wait 0.5", "click Activity/Btn_ReceiveActivity", "wait 0.5");
+            host.Do("click HallPanel/Btn_Activity_Bulletin", "wait 0.5", "click Activity(Clone)/Btn_ReceiveActivity", "wait 0.5");
             Assert.Equal(before + host.Server.Activities[0].Reward, a.Points);
-            host.Do("click Bulletin/Button", "wait 0.5");
+            host.Do("click Bulletin(Clone)/Button", "wait 0.5");
             Assert.Contains("label \"" + host.Server.Bulletins[0].Text + "\"", host.Shown("Label_Go_BulletinInfo"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J22_ReopeningTheActivityPanelShowsEachItemOnceAndTheClaimedOneDisabled()
+    {
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/Btn_Activity_Bulletin", "wait 0.5", "click Activity(Clone)/Btn_ReceiveActivity", "wait 0.5",
+                "click Btn_CloseActivityPanel", "click HallPanel/Btn_Activity_Bulletin", "wait 0.5");
+            string shown = host.Shown("Activity_Bulletin_Panel");
+            Assert.Equal(host.Server.Activities.Count, shown.Split("/Label_Title:").Length - 1);
+            Assert.Equal(host.Server.Bulletins.Count, shown.Split("/Button/Label:").Length - 1);
+            Assert.Contains("Btn_ReceiveActivity: button disabled", shown);
         }
         finally { host.Stop(); }
     }
