@@ -49,7 +49,7 @@ public class PayChoicePanel : MonoBehaviour
         payChoicePanel = this;
         PayChoiceUI.PayChoicePanel = this.gameObject;
         // The panel starts hidden, and every button is disabled until ShowPayButton turns on the
-        // ones configured.
+        // ones that PayWay selects.
         PayChoiceUI.PayChoicePanel.SetActive(false);
         PayChoiceUI.Btn_ClosePayChoicePanel = GameUtility.UItool.FindDeepChild(PayChoiceUI.PayChoicePanel, "Btn_ClosePayChoicePanel").gameObject;
         UIEventListener.Get(PayChoiceUI.Btn_ClosePayChoicePanel).onClick = OnBtn_ClosePayChoicePanelClick;
@@ -59,6 +59,7 @@ public class PayChoicePanel : MonoBehaviour
             PayChoiceUI.Btn_PayClick[i] = GameUtility.UItool.FindDeepChild(PayChoiceUI.PayChoicePanel, "Btn_PayClick" + i).gameObject;
             PayChoiceUI.Btn_PayClick[i].SetActive(false);
         }
+        ShowPayButtonEvent(GlobalClass.GameInfoForConfig.PayWay);
     }
     /// <summary>
     /// 刷新显示事件
