@@ -233,11 +233,11 @@ public class DiceTests
             Assert.Contains("label \"60000点数\"", host.Shown("Panel_PropShop/Props0/Grid"));
             host.Do("click Panel_PropShop/Toggle_GameVIP");
             Assert.Contains("label \"周卡VIP\"", host.Shown("Panel_PropShop/Props1/Grid"));
-            host.Do("click Panel_PropShop/Props1/Grid/BuyVIPInfo(Clone)/Btn_BuyVIP", "wait 0.5");
+            host.Do("click Panel_PropShop/Props1/Grid/BuyVIPInfo(Clone)/Btn_BuyVIP", "click PayChoicePanel/Btn_PayClick0", "wait 0.5");
             GameServer.Order vip = host.Server.Orders.Single();
             Assert.Equal(("100", dana, false), (vip.ItemId, vip.Account, vip.Paid));
             Phone.Paid = true;
-            host.Do("click Panel_PropShop/Toggle_GameScore", "click Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score");
+            host.Do("click Panel_PropShop/Toggle_GameScore", "click Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score", "click PayChoicePanel/Btn_PayClick0");
             Await(host, "Panel_PropShop/Label_Props_TotalScore: label \"70000\"");
             Assert.Equal(("1", 70000L, false), (host.Server.Orders[1].ItemId, dana.Points, vip.Settled));
             host.Do("click Panel_PropShop/Toggle_MyProps");
