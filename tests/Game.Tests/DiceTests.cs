@@ -257,7 +257,9 @@ public class DiceTests
             host.Do("click Panel_Guid/Btn_NewBieSkip");
             DropAndEnterAsEve(host);
             Assert.Contains("骰子机器人的房间", host.Shown("Panel_RoomList/Table"));
-            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK", "click Panel_Main/InviteFriendBtn");
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Main/RoomName");
+            host.Do("click Panel_Main/InviteFriendBtn");
             Await(host, "Panel_InviteFriends/Table/0/Label_UserID");
             host.Do("click Panel_InviteFriends/Table/0/InviteBtn");
             Await(host, "Panel_Main/Opponent/Name/Label: label \"骰子机器人\"");
@@ -271,10 +273,14 @@ public class DiceTests
         Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            host.Do("click Panel_Login/CreateRoomBtn", "wait 0.5", "click Panel_RoomPassWord/OK");
+            host.Do("click Panel_Login/CreateRoomBtn");
+            Await(host, "Panel_RoomPassWord/PassWord");
+            host.Do("click Panel_RoomPassWord/OK");
             Await(host, "Panel_Main/Owner/Name/Label: label \"Dana\"");
             DropAndEnterAsEve(host);
-            host.Do("click Panel_Login/CreateRoomBtn", "wait 0.5", "click Panel_RoomPassWord/OK");
+            host.Do("click Panel_Login/CreateRoomBtn");
+            Await(host, "Panel_RoomPassWord/PassWord");
+            host.Do("click Panel_RoomPassWord/OK");
             GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O.Nick == "Eve");
             Await(host, "Panel_Main/Owner/Name/Label: label \"Eve\"");
             Assert.Contains("label \"" + room.Name + "\"", host.Shown("Panel_Main/RoomName"));
