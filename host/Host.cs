@@ -106,13 +106,27 @@ public class Host
     }
 
     /// <summary>
+    /// Game time follows the wall clock (the interactive program): each frame waits for its moment,
+    /// and frames that fell behind run at once. Off (the tests), frames run one after another.
+    /// </summary>
+    public bool Clock;
+    private DateTime due;
+
+    /// <summary>
     /// One frame; replies from the socket and the web are given a moment to arrive between frames.
     /// </summary>
     public void Frame()
     {
         Engine.Frame();
         Phone.Deliver();
-        Thread.Sleep(2);
+        if (!Clock)
+        {
+            Thread.Sleep(2);
+            return;
+        }
+        due = due == default(DateTime) ? DateTime.UtcNow : due.AddSeconds(Engine.FrameStep);
+        TimeSpan ahead = due - DateTime.UtcNow;
+        if (ahead > TimeSpan.Zero) Thread.Sleep(ahead);
     }
 
     public void Wait(float seconds)
@@ -154,10 +168,20 @@ public class Host
                 case "type":
                 {
                     string[] parts = rest.Split(new[] { ' ' }, 2);
-                    Find(parts[0]).GetComponent<UIInput>().value = parts.Length > 1 ? parts[1] : string.Empty;
+                    string text = parts.Length > 1 ? parts[1] : string.Empty;
+                    GameObject go = Find(parts[0]);
+                    UIPopupList popup = go.GetComponents<UIPopupList>().FirstOrDefault();
+                    // On a popup list the text is the item tapped in its open list.
+                    if (popup != null && !popup.items.Contains(text)) return "error: no item " + text + " in " + parts[0] + "\n";
+                    if (popup != null) popup.value = text;
+                    else go.GetComponent<UIInput>().value = text;
                     Frame();
                     return string.Empty;
                 }
+                case "key":
+                    Engine.KeysDown.Add((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
+                    Frame();
+                    return string.Empty;
                 case "wait":
                     Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
                     return string.Empty;
@@ -187,12 +211,16 @@ public class Host
     }
 
     /// <summary>
-    /// The active object whose name or the end of whose path is PATH.
+    /// The active object whose name or the end of whose path is PATH; PATH#N is the Nth of them (from 1),
+    /// in the order show lists them.
     /// </summary>
     public GameObject Find(string path)
     {
-        GameObject go = Objects().FirstOrDefault(g => PathOf(g) == path || PathOf(g).EndsWith("/" + path));
-        if (go == null) throw new ArgumentException("no active object " + path);
+        int hash = path.LastIndexOf('#'), n;
+        if (hash < 0 || !int.TryParse(path.Substring(hash + 1), out n) || n < 1) n = 1;
+        else path = path.Substring(0, hash);
+        GameObject go = Objects().Where(g => PathOf(g) == path || PathOf(g).EndsWith("/" + path)).Skip(n - 1).FirstOrDefault();
+        if (go == null) throw new ArgumentException("no active object " + path + (n > 1 ? " #" + n : string.Empty));
         return go;
     }
 
@@ -231,6 +259,13 @@ public class Host
             if (toggle != null) shown.Add("toggle " + (toggle.value ? "on" : "off"));
             UIButton button = go.GetComponents<UIButton>().FirstOrDefault();
             if (button != null) shown.Add("button " + (button.isEnabled ? "enabled" : "disabled"));
+            // What else a tap reaches: a click listener or a script with OnClick.
+            if (button == null && go.GetComponents<MonoBehaviour>().Any(c => c is UIEventListener l ? l.onClick != null
+                : c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)) shown.Add("tap");
+            UIPopupList popup = go.GetComponents<UIPopupList>().FirstOrDefault();
+            if (popup != null) shown.Add("popup \"" + popup.value + "\" of " + string.Join("|", popup.items));
+            UISprite sprite = go.GetComponents<UISprite>().FirstOrDefault();
+            if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) shown.Add("sprite \"" + sprite.spriteName + "\"");
             if (shown.Count > 0) sb.Append(PathOf(go)).Append(": ").Append(string.Join(", ", shown)).Append('\n');
         }
         return sb.ToString();

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Concurrent;
+using System.Threading;
 
 /// <summary>
 /// dotnet run --project host [-- --server HOST:PORT --web PROXYURL --log]: boots the game and reads
-/// commands, one a line (show, click PATH, type PATH TEXT, wait SECONDS, send OBJECT METHOD [ARG], quit).
+/// commands, one a line (show, click PATH, type PATH TEXT, key KEY, wait SECONDS, send OBJECT METHOD [ARG],
+/// lua CODE, quit); game time follows the wall clock.
 /// </summary>
 public static class Program
 {
@@ -15,15 +18,28 @@ public static class Program
             else if (args[i] == "--web") web = args[++i];
             else if (args[i] == "--log") UnityEngine.Engine.Log = (type, text) => Console.Error.WriteLine(type + ": " + text);
         }
-        Host host = new Host(server, web);
+        Host host = new Host(server, web) { Clock = true };
         host.Start();
         Console.Write(host.Show());
-        string line;
-        while ((line = Console.ReadLine()) != null)
+        // The game runs on the clock while the player types; a line runs when it comes.
+        BlockingCollection<string> lines = new BlockingCollection<string>();
+        new Thread(() =>
         {
-            string output = host.Command(line);
+            string read;
+            while ((read = Console.ReadLine()) != null) lines.Add(read);
+            lines.CompleteAdding();
+        }) { IsBackground = true }.Start();
+        while (!lines.IsCompleted)
+        {
+            string line, output = string.Empty;
+            if (lines.TryTake(out line)) output = host.Command(line);
+            else host.Frame();
             if (output == null) break;
             Console.Write(output);
+            // Application.Quit (not cancelled) ends the program, as it ends the app on the phone.
+            if (!UnityEngine.Engine.QuitCalled) continue;
+            Console.WriteLine("the game quit");
+            break;
         }
         host.Stop();
         return 0;

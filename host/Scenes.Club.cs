@@ -23,6 +23,7 @@ public static partial class Scenes
             ClubPanel.ClubUI.ClubJoinInfo.AddComponent<Btn_ApplicantionInfo>();
             ClubPanel.ClubUI.ClubMemberInfo.transform.Find("Btn_Modify").gameObject.AddComponent<Btn_ClubMemberInfo>();
             ClubPanel.ClubUI.PostionSettingInfo.transform.Find("Tg_PositionSetting").gameObject.AddComponent<Tg_PositionSetting>();
+            ClubPanel.ClubUI.UIP_JurisdictionControl.items.AddRange(new[] { "禁止申请", "需要审核", "直接通过" });
             ClubPanel.ClubUI.UIP_JurisdictionControl.onChange.Add(new EventDelegate(ClubPanel.clubPanel.ChangeVerifyType));
             // The member search runs as its fields change.
             ClubPanel.ClubUI.UIP_SearchMemberControl.onChange.Add(new EventDelegate(ClubPanel.clubPanel.SearchMember));

@@ -60,8 +60,9 @@ public class UIToggle : UIWidgetContainer
     void OnEnable() => live.Add(this);
     void OnDisable() => live.Remove(this);
     void Start() { started = true; Set(startsActive); }
-    // A click flips it, except that an option of a group can't be switched off unless none is allowed.
-    void OnClick() { if (enabled && !(on && group != 0 && !optionCanBeNone)) value = !on; }
+    // A tap flips it (UICamera.Notify, before the object's other scripts hear the click), except that
+    // an option of a group can't be switched off unless none is allowed.
+    internal void Tap() { if (enabled && !(on && group != 0 && !optionCanBeNone)) value = !on; }
 }
 
 public class UIInput : MonoBehaviour

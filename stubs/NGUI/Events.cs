@@ -50,7 +50,9 @@ public class UIEventListener : MonoBehaviour
 public class UICamera : MonoBehaviour
 {
     // Sends the message to every script on go. A touch can't reach an object that is inactive, whose
-    // collider is off or whose UIButton is disabled, so OnClick/OnPress are dropped there.
+    // collider is off or whose UIButton is disabled, so OnClick/OnPress are dropped there. A click
+    // flips the object's toggle first, as it sits before the listeners on NGUI's prefabs, so the
+    // click handlers read its new value.
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (go == null || !go.activeInHierarchy) return;
@@ -59,6 +61,7 @@ public class UICamera : MonoBehaviour
             foreach (var c in NGUITools.All<Collider>(go)) if (!c.enabled) return;
             foreach (var b in NGUITools.All<UIButton>(go)) if (!b.isEnabled) return;
         }
+        if (funcName == "OnClick") foreach (var t in NGUITools.All<UIToggle>(go)) t.Tap();
         go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 }

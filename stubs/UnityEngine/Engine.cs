@@ -20,6 +20,8 @@ namespace UnityEngine
         public static List<string> PhoneCalls = new List<string>();
         public static string PhoneLanguage = "zh#CN";
         public static Func<string, string, object[], object> PhoneAnswer;
+        // Keys pressed for the next frame only.
+        public static HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
 
         internal static List<GameObject> roots = new List<GameObject>();
         internal static List<(Object o, float at)> destroyQueue = new List<(Object, float)>();
@@ -92,6 +94,7 @@ namespace UnityEngine
             Resume(true);
             foreach (var d in destroyQueue.Where(d => d.at <= Time.time + 1e-4f).ToList()) { destroyQueue.Remove(d); DestroyNow(d.o); }
             if (pendingLevel != null) LoadScene(pendingLevel);
+            KeysDown.Clear();
         }
 
         static void Resume(bool endOfFrame)
@@ -146,7 +149,7 @@ namespace UnityEngine
             for (var live = Roots(); live.Count > 0; live = Roots()) foreach (var g in live) DestroyNow(g);
             roots.Clear(); destroyQueue.Clear(); Resources.cache.Clear(); PlayerPrefs.prefs = null;
             pendingLevel = null; assetDepth = 0;
-            OpenedUrls.Clear(); PhoneCalls.Clear(); QuitCalled = false;
+            OpenedUrls.Clear(); PhoneCalls.Clear(); KeysDown.Clear(); QuitCalled = false;
             Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0; Time.frameCount = 0; Time.timeScale = 1;
             Application.loadedLevelName = "";
         }

@@ -68,11 +68,11 @@ namespace UnityEngine
 
     public enum KeyCode { None = 0, Return = 13, Escape = 27, KeypadEnter = 271 }
 
-    // No real input: nothing is ever pressed.
+    // No real input: only the keys that the host presses (Engine.KeysDown) are down, for one frame.
     public static class Input
     {
         public static Vector3 mousePosition => Vector3.zero;
-        public static bool GetKeyDown(KeyCode k) => false;
+        public static bool GetKeyDown(KeyCode k) => Engine.KeysDown.Contains(k);
         public static bool GetMouseButton(int b) => false;
     }
 
