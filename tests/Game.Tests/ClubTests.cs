@@ -161,6 +161,7 @@ public class ClubTests
     public void ClubTipsShowTheirTextInTraditionalChinese()
     {
         var server = ClubOfTwo();
+        server.Clubs.Single().Times[3] = 0;
         try
         {
             Play(server, "bob", h =>
@@ -168,12 +169,68 @@ public class ClubTests
                 GlobalClass.GameInfoForConfig.LanguageType = "繁体中文";
                 try
                 {
-                    h.Do("click Btn_Club", "wait 1", "click Btn_ClubSignOut", "click Btn_SignOutClub", "wait 1");
-                    Assert.Equal("成功离开公会", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                    h.Do("click Btn_Club", "wait 1", "click Btn_ClubDole", "wait 0.5", "click Btn_Receive");
+                    Assert.Equal("本月已無可領取救濟金次數！", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
                 }
                 finally { GlobalClass.GameInfoForConfig.LanguageType = "简体中文"; }
             });
-            Assert.Single(server.Clubs.Single().Members);
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J41_OwnerPromotesBobToViceThenTransfersTheClubToHim()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Tg_ClubMember", "wait 0.5", "click 1001/Btn_Modify",
+                    "click PostionSettingInfo(Clone)/Tg_PositionSetting#2", "click Btn_PostionSetting", "wait 1");
+                Assert.Equal("成功设置职位", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                h.Do("click Btn_CloseClubTips", "click 1001/Btn_Modify", "click PostionSettingInfo(Clone)/Tg_PositionSetting#1", "click Btn_PostionSetting");
+                Assert.Contains("确定转让会长吗？", h.Shown("Panel_DialogBox"));
+                h.Do("click Panel_DialogBox/Btn_OK", "wait 1");
+            });
+            Assert.Equal(new[] { 2, 1 }, server.Clubs.Single().Members.Select(m => m.Pos));
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J41_OwnerChoosesTheJoinRuleFromItsList()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1");
+                Assert.Contains("popup \"需要审核\" of 禁止申请|需要审核|直接通过", h.Shown("UIP_JurisdictionControl"));
+                h.Do("type UIP_JurisdictionControl 直接通过", "wait 1");
+                Assert.Equal("入会申请条件修改成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+            });
+            Assert.Equal(2, server.Clubs.Single().VerifyType);
+            Assert.Single(server.Received, r => r.Id == 1010 && r.Fields["verifyType"] == "2");
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
+    public void J43_OnTheClockALineSentAfterTheCooldownWithWaitGoesOut()
+    {
+        var server = ClubOfTwo();
+        try
+        {
+            Play(server, "bob", h =>
+            {
+                h.Clock = true;
+                h.Do("click Btn_OpenChat", "wait 1", "click PageClub", "type InputChar 大家好", "click Btn_Send", "wait 1",
+                    "type InputChar 再说一句", "click Btn_Send", "wait 6", "click Btn_Send", "wait 1");
+                Assert.Contains("ChatText: label \"再说一句\"", h.Shown("PanelChat2"));
+            });
+            Assert.Equal(2, server.Received.Count(r => r.Id == 5102));
         }
         finally { server.Stop(); }
     }

@@ -231,4 +231,21 @@ public class DiceTests
         }
         finally { host.Stop(); }
     }
+
+    [Fact]
+    public void J38_OneTapOnTheRefuseToggleRefusesInvites()
+    {
+        Host host = EnterDice(out GameServer.Account dana);
+        try
+        {
+            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            Await(host, "Panel_Guid");
+            host.Do("click Panel_Guid/Btn_NewBieSkip", "click Panel_Main/InviteFriendBtn");
+            Await(host, "Panel_InviteFriends/ToggleInvite: toggle off");
+            host.Do("click Panel_InviteFriends/ToggleInvite");
+            Assert.Contains("toggle on", host.Shown("Panel_InviteFriends/ToggleInvite"));
+            Assert.True(host.Until(() => host.Server.Received.Any(r => r.Id == 420 && r.Fields["inviteConfig"] == "0"), 5));
+        }
+        finally { host.Stop(); }
+    }
 }

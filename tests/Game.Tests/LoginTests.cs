@@ -191,4 +191,24 @@ public class LoginTests
             host.Stop();
         }
     }
+
+    [Fact]
+    public void J3_TheBackKeyInTheHallOpensTheQuitPanelWhoseQuitLeaves()
+    {
+        Host host = Play.InHall("dan", "Dan", out GameServer.Account dan);
+        try
+        {
+            Assert.DoesNotContain("QuitPanel", host.Show());
+            host.Do("key Escape");
+            Assert.Contains("QuitPanel(Clone)/Btn_Quit: tap", host.Show());
+            host.Do("key Escape");
+            Assert.DoesNotContain("QuitPanel", host.Show());
+            host.Do("key Escape", "click Btn_Quit");
+            Assert.True(Engine.QuitCalled);
+        }
+        finally
+        {
+            host.Stop();
+        }
+    }
 }

@@ -35,4 +35,20 @@ public class PayTests
         }
         finally { host.Stop(); }
     }
+
+    [Fact]
+    public void J23_TheSecondPackIsOrderedAndBillingLeavesItUnpaid()
+    {
+        Host host = Play.InHall("payer", "Payer", out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/AddMoney", "wait 0.5", "click BuyScoreInfo(Clone)/Btn_BuyProps_Score#2");
+            Assert.True(host.Until(() => Engine.PhoneCalls.Any(c => c.Contains("executePulginsEvent(1001#")), 5));
+            host.Wait(0.5f);
+            GameServer.Order order = host.Server.Orders.Single();
+            Assert.Equal(("2", false), (order.ItemId, order.Paid));
+            Assert.Equal(10000, a.Points);
+        }
+        finally { host.Stop(); }
+    }
 }
