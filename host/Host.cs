@@ -261,7 +261,7 @@ public class Host
             if (button != null) shown.Add("button " + (button.isEnabled ? "enabled" : "disabled"));
             // What else a tap reaches: a click listener or a script with OnClick.
             if (button == null && go.GetComponents<MonoBehaviour>().Any(c => c is UIEventListener l ? l.onClick != null
-                : c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)) shown.Add("tap");
+                : c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(m => m.Name == "OnClick"))) shown.Add("tap");
             UIPopupList popup = go.GetComponents<UIPopupList>().FirstOrDefault();
             if (popup != null) shown.Add("popup \"" + popup.value + "\" of " + string.Join("|", popup.items));
             UISprite sprite = go.GetComponents<UISprite>().FirstOrDefault();
