@@ -37,19 +37,21 @@ public class PayTests
     }
 
     [Fact]
-    public void J23_ThePayPanelShowsItsButtonsAndEachPaysThroughItsOwnPlugIn()
+    public void J23_ThePayPanelShowsItsButtonsAndEachPaysTheSecondPackThroughItsOwnPlugIn()
     {
         Host host = Play.InHall("payer", "Payer", out GameServer.Account a);
         try
         {
-            host.Do("click HallPanel/AddMoney", "wait 0.5", "click Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score");
+            host.Do("click HallPanel/AddMoney", "wait 0.5", "click BuyScoreInfo(Clone)/Btn_BuyProps_Score#2");
             Assert.Equal(3, host.Shown("PayChoicePanel").Split("/PayLabel: label \"在线支付\"").Length - 1);
             for (int i = 0; i < 3; i++)
             {
                 host.Do("click PayChoicePanel/Btn_PayClick" + i);
                 Assert.True(host.Until(() => Engine.PhoneCalls.Any(c => c.Contains("executePulginsEvent(" + (1001 + i) + "#") && c.Contains("\"PayType\":\"" + (i + 1) + "\"")), 5));
             }
-            Assert.True(host.Server.Orders.Count == 3 && host.Server.Orders.All(o => !o.Paid));
+            host.Wait(0.5f);
+            Assert.True(host.Server.Orders.Count == 3 && host.Server.Orders.All(o => o.ItemId == "2" && !o.Paid));
+            Assert.Equal(10000, a.Points);
         }
         finally { host.Stop(); }
     }
