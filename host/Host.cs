@@ -54,7 +54,7 @@ public class Host
         Scenes.ServerAddress = socketAddress;
         // The project's Lua scripts are not in it, so the edition's panels are the C# ones.
         GlobalClass.GameInfoForConfig.bUsingLuaPanel = false;
-        Phone.Install();
+        Phone.Install(Server);
         Engine.SceneBuilder = Scenes.Build;
         Engine.PrefabBuilder = Scenes.Prefab;
         Engine.LoadScene(Const.SenceName.Awake);

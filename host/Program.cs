@@ -23,7 +23,8 @@ public static class Program
         {
             string output = host.Command(line);
             if (output == null) break;
-            Console.Write(output);
+            // What the phone received meanwhile (SMS and voice codes) reaches the player here.
+            Console.Write(output + Phone.Inbox());
         }
         host.Stop();
         return 0;

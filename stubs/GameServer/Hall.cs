@@ -75,7 +75,7 @@ namespace GameServer
                 string err = a.Phone != "" ? "此账号已经绑定过手机" : !IsPhone(p) ? "手机号码格式不正确" : ByPhone(p) != null ? "该手机号已绑定其他账号" : null;
                 if (err != null) { Bind(s, 191, "1", err); return; }
                 Hall(a).PendingPhone = p;
-                codes[p] = rnd.Next(100000, 1000000).ToString();
+                SendCode(p);
                 Bind(s, 195, "0", "验证码已发送，请注意查收");
             });
             On(192, (s, a, q) =>
@@ -92,7 +92,7 @@ namespace GameServer
             {
                 string err = a.Phone == "" ? "此账号未绑定手机" : q.F("PhoneNumber") != a.Phone ? "手机号码与绑定的不一致" : null;
                 if (err != null) { Bind(s, 193, "1", err); return; }
-                codes[a.Phone] = rnd.Next(100000, 1000000).ToString();
+                SendCode(a.Phone);
                 Bind(s, 195, "0", "验证码已发送，请注意查收");
             });
             On(194, (s, a, q) =>
@@ -140,7 +140,7 @@ namespace GameServer
             On(1027, (s, a, q) =>
             {
                 if (a.Phone == "" || q.F("phonenum") != a.Phone) Reply(s, 1027, "手机号码与绑定的不一致");
-                else { codes[a.Phone] = rnd.Next(100000, 1000000).ToString(); Reply(s, 1027, null, Ok(a)); }
+                else { SendCode(a.Phone, "voice"); Reply(s, 1027, null, Ok(a)); }
             });
             On(1028, (s, a, q) =>
             {

@@ -61,7 +61,7 @@ namespace GameServer
                 int.TryParse(q.F("Line"), out int line);
                 if (count < 10 || count > 5000 || count % 10 != 0 || line < 1 || line > 5) { s.Send(104, Pct(104, 0)); return; }
                 if (s.Account.Points < count * line) { s.Send(105, Pct(105, 0)); return; }
-                s.Send(102, Round(s.Account, JewelOf(s.Account), count, line, false));
+                s.Send(102, Round(s.Account, JewelOf(s.Account), count, line));
             };
             Handlers[103] = (s, q) =>
             {
@@ -176,7 +176,7 @@ namespace GameServer
             {
                 if (s.Account == null) return;
                 var demo = new JewelState();
-                var steps = Enumerable.Range(0, 6).Select(i => Round(s.Account, demo, 20, 5, true).Replace('%', '&'));
+                var steps = DemoRounds.Select(board => Round(s.Account, demo, 20, 5, board).Replace('%', '&'));
                 s.Send(188, Pct(188, 1, string.Join("%", steps)));
             };
             AddPuzzle();
@@ -220,6 +220,19 @@ namespace GameServer
             };
         }
 
+        /// <summary>The tutorial's demo rounds (188) on level 0 at 20 points on 5 lines, as its text walks through them: four 4s
+        /// win 100 ("恭喜您赢得100点数"), a digger breaks a brick ("爆完15个 杀入下一关"), a round with nothing, then three wins in a row
+        /// ("连续中了三次"). Each column from the bottom up, then what falls into it; 0 is the digger.</summary>
+        static readonly string[][] DemoRounds =
+        {
+            new[] { "432132", "413251", "451324", "432513" },
+            new[] { "53213", "410243", "25132", "43251" },
+            new[] { "53213", "41524", "25132", "43251" },
+            new[] { "222253141", "13152", "42413", "15241" },
+            new[] { "3312425", "351423", "342514", "314235" },
+            new[] { "152341", "354212", "251432", "453124" },
+        };
+
         /// <summary>The reward of the top three of the lucky-star list.</summary>
         static long Award(int rank) => rank >= 1 && rank <= 3 ? 1000 * (4 - rank) : 0;
 
@@ -235,27 +248,36 @@ namespace GameServer
         /// One round: a board of the level's jewels (and maybe a digger) falls; the digger breaks
         /// a brick first, then every 4-connected group of 4 or more is cleared, turn by turn, while
         /// the columns refill. Points move by the scores computed from the stake (count x lines).
+        /// A demo round (the tutorial's) plays its given board and moves no points.
         /// </summary>
-        string Round(Account a, JewelState j, int count, int line, bool demo)
+        string Round(Account a, JewelState j, int count, int line, string[] demo = null)
         {
             int level = j.Level, n = 4 + level, stake = count * line;
             var cols = new List<int>[n];
             var supply = new List<int>[n];
-            int Jewel() => level * 10 + rnd.Next(1, 6);
+            var fell = new int[n];
+            int Jewel(int x)
+            {
+                if (demo == null) return level * 10 + rnd.Next(1, 6);
+                char c = demo[x][fell[x]++];
+                return c == '0' ? 30 : level * 10 + c - '0';
+            }
             for (int x = 0; x < n; x++)
             {
-                cols[x] = Enumerable.Range(0, n).Select(_ => Jewel()).ToList();
-                supply[x] = new List<int> { Jewel() };
+                cols[x] = Enumerable.Range(0, n).Select(_ => Jewel(x)).ToList();
+                supply[x] = new List<int> { Jewel(x) };
                 cols[x].Add(supply[x][0]);
             }
-            bool digger = rnd.NextDouble() < DiggerChance && j.Bricks[level] > 0;
-            if (digger) cols[rnd.Next(n)][rnd.Next(n)] = 30;
+            bool digger = demo == null ? rnd.NextDouble() < DiggerChance && j.Bricks[level] > 0 : cols.Any(c => c.Contains(30));
+            if (digger && demo == null) cols[rnd.Next(n)][rnd.Next(n)] = 30;
             string init = string.Join(";", Enumerable.Range(0, n).Select(y => string.Join(",", Enumerable.Range(0, n).Select(x => cols[x][y]))));
             void Refill()
             {
                 for (int x = 0; x < n; x++)
-                    while (cols[x].Count < n + 1) { int t = Jewel(); supply[x].Add(t); cols[x].Add(t); }
+                    while (cols[x].Count < n + 1) { int t = Jewel(x); supply[x].Add(t); cols[x].Add(t); }
             }
+            // The reply carries the counts before the digger's break: the client takes the brick off itself when it shows the digger.
+            string bricks = string.Join(",", j.Bricks);
             if (digger)
             {
                 for (int x = 0; x < n; x++) cols[x].Remove(30);
@@ -310,7 +332,7 @@ namespace GameServer
             j.Slot += stake / 10;
             // the jackpot: a stake of 100 or more and a group of 16/20/24 on level 1/2/3
             if (stake >= 100 && best >= 16 + 4 * level && j.Slot > 0) { slot = "1," + j.Slot; win += j.Slot; j.Slot = 0; }
-            long lastTotal = (demo ? 100 : a.Points) - stake, lastToday = j.Today, lastSlot = j.Slot - stake / 10;
+            long lastTotal = (demo != null ? 100 : a.Points) - stake, lastToday = j.Today, lastSlot = j.Slot - stake / 10;
             string dig = "0";
             if (digger && j.Bricks[level] == 0 && level < 2) j.Level++;
             else if (digger && j.Bricks[level] == 0)
@@ -318,10 +340,10 @@ namespace GameServer
                 j.Dragon = new long[] { 2, 5, 10, 20, 50 }.Select(m => lastToday + win + m * stake).ToArray();
                 dig = "1;" + string.Join(",", j.Dragon);
             }
-            if (!demo) { a.Points = lastTotal + win; j.Today += win; }
+            if (demo == null) { a.Points = lastTotal + win; j.Today += win; }
             else j.Today += win;
             return Pct(102, 1, lastTotal, lastToday, lastSlot, lastTotal + win, lastToday + win, j.Slot, level, init,
-                string.Join(";", supply.Select(c => string.Join(",", c))), count, line, string.Join(",", j.Bricks),
+                string.Join(";", supply.Select(c => string.Join(",", c))), count, line, bricks,
                 groups.Count == 0 ? "null" : string.Join(";", groups), turns.Count == 0 ? "null$" : string.Join("$", turns), slot, dig);
         }
     }

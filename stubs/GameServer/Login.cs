@@ -1,4 +1,4 @@
-// Stand-in of the game's server and web service (not rebuilt): accounts, SMS codes, the login scene's messages and registration web methods.
+// Stand-in of the game's server and web service (not rebuilt): accounts, SMS and voice codes (each sent to the phone as a message: Texted), the login scene's messages and registration web methods.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -22,6 +22,9 @@ namespace GameServer
         readonly Dictionary<string, string> codes = new Dictionary<string, string>();
         readonly Random rnd = new Random();
 
+        /// <summary>Each message sent to a phone: how (sms, or voice for a call), the number and the text.</summary>
+        public event Action<string, string, string> Texted;
+
         public string LastCode(string phone) { lock (this) return codes.TryGetValue(phone, out var c) ? c : null; }
         public static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant();
         public Account Find(string name) => Accounts.Find(a => a.Name == name);
@@ -36,6 +39,13 @@ namespace GameServer
                 Accounts.Add(a);
                 return a;
             }
+        }
+
+        /// <summary>A new code for the phone, sent to it.</summary>
+        void SendCode(string phone, string how = "sms")
+        {
+            codes[phone] = rnd.Next(100000, 1000000).ToString();
+            Texted?.Invoke(how, phone, "验证码 " + codes[phone]);
         }
 
         bool UseCode(string phone, string code)
@@ -87,14 +97,14 @@ namespace GameServer
             Handlers[61] = (s, q) =>
             {
                 if (!IsPhone(q.F("phone"))) { Reply(s, 61, "手机号码格式不正确"); return; }
-                codes[q.F("phone")] = rnd.Next(100000, 1000000).ToString();
+                SendCode(q.F("phone"));
                 Reply(s, 61, null, new JsonData { ["reasonType"] = "0" });
             };
             Handlers[6101] = (s, q) =>
             {
                 var a = Target(q);
                 if (a == null) Reply(s, 6101, q.F("isPhonePasswd") == "0" ? "账号与手机号不匹配" : "该手机号未注册");
-                else { codes[a.Phone] = rnd.Next(100000, 1000000).ToString(); Reply(s, 6101, null, new JsonData { ["reasonType"] = "0" }); }
+                else { SendCode(a.Phone); Reply(s, 6101, null, new JsonData { ["reasonType"] = "0" }); }
             };
             Handlers[60] = (s, q) =>
             {
@@ -126,7 +136,7 @@ namespace GameServer
             {
                 string p = q.F("Mobile");
                 string err = !IsPhone(p) ? "手机号码格式不正确" : ByPhone(p) != null || Find(p) != null ? "该手机号已注册" : null;
-                if (err == null) codes[p] = rnd.Next(100000, 1000000).ToString();
+                if (err == null) SendCode(p, "voice");
                 return new JsonData { ["Code"] = err == null ? "200" : "1", ["Msg"] = err ?? "发送成功" }.ToJson();
             };
             WebMethods["UserMobileReg"] = q =>

@@ -1,4 +1,4 @@
-// Stand-in of the game's server and web service (not rebuilt): pay orders, the billing notice, settling paid orders (189), Apple receipts, statistics points and alerts.
+// Stand-in of the game's server and web service (not rebuilt): pay orders, the billing notice (from the billing stand-in only), settling paid orders (189), Apple receipts, statistics points and alerts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,14 +42,6 @@ namespace GameServer
                 return new JsonData { ["Code"] = "200", ["Value"] = new JsonData { ["OrderNo"] = o.No, ["ProID"] = o.ItemId, ["ProName"] = o.Name, ["UserId"] = a.Id.ToString(),
                     ["OrderMoney"] = o.Money.ToString(), ["PayType"] = q.F("PayType"), ["NotifyUrl"] = "http://pay.gameserver.example/PayNotify" } }.ToJson();
             };
-            // The billing service's notice that it took the money for an order.
-            WebMethods["PayNotify"] = q =>
-            {
-                var o = Orders.Find(x => x.No == q.F("OrderNo"));
-                if (o == null || q.F("Money") != o.Money.ToString()) return "fail";
-                o.Paid = true;
-                return "success";
-            };
             // An Apple receipt for a paid order: "0|..." settles it, "4|..." it was settled before.
             WebMethods["ApplePay"] = q =>
             {
@@ -62,6 +54,19 @@ namespace GameServer
             WebMethods["phone"] = q => { Alerts.Add(("phone", Body(q))); return "ok"; };
             // After a paid answer the client asks for its orders to be credited, then reads points (113) and VIP (158).
             Handlers[189] = (s, q) => { if (s.Account != null) foreach (var o in Orders.Where(x => x.Account == s.Account && x.Paid).ToList()) Settle(o); };
+        }
+
+        /// <summary>The billing service's notice that it took the money for an order. Only the billing stand-in (stubs/Phone)
+        /// calls it: no web method or message marks an order paid.</summary>
+        public bool PayNotify(string orderNo, string money)
+        {
+            lock (this)
+            {
+                var o = Orders.Find(x => x.No == orderNo);
+                if (o == null || money != o.Money.ToString()) return false;
+                o.Paid = true;
+                return true;
+            }
         }
 
         bool Settle(Order o)

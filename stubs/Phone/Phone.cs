@@ -1,8 +1,10 @@
 // Stand-in of the phone's own services (not rebuilt): sign-in, billing and the clipboard answer the
 // game's executePulginsEvent("id#param") calls the way the phone does, by UnitySendMessage to
 // GlobalPanel on a later frame. Billing answers unpaid unless a test's own call sets Paid; then it
-// notifies the order's address that the money was taken.
+// tells the server stand-in itself that the money was taken (no request the game sends can).
+// The messages the server stand-in sends to phone numbers (SMS and voice codes) arrive in Inbox.
 using System.Collections.Generic;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 
@@ -14,13 +16,32 @@ public static class Phone
     public static bool Paid;
     public static string Clipboard = string.Empty;
     private static readonly Queue<string[]> answers = new Queue<string[]>();
+    private static readonly Queue<string> inbox = new Queue<string>();
+    private static GameServer.Server server;
 
-    public static void Install()
+    /// <param name="gameServer">The server stand-in whose billing notice and phone messages this phone takes; null for another server.</param>
+    public static void Install(GameServer.Server gameServer = null)
     {
         Paid = false;
         Clipboard = string.Empty;
         answers.Clear();
+        lock (inbox) inbox.Clear();
+        server = gameServer;
+        if (server != null) server.Texted += (how, to, text) => { lock (inbox) inbox.Enqueue(how + " " + to + ": " + text); };
         Engine.PhoneAnswer = Answer;
+    }
+
+    /// <summary>
+    /// What the phone received since the last call, one message a line ("sms 13912345678: 验证码 482913").
+    /// </summary>
+    public static string Inbox()
+    {
+        lock (inbox)
+        {
+            string text = string.Concat(inbox.Select(m => m + "\n"));
+            inbox.Clear();
+            return text;
+        }
     }
 
     /// <summary>
@@ -36,16 +57,14 @@ public static class Phone
     }
 
     /// <summary>
-    /// Takes the money for the order and tells the order's notify address, as a billing service does.
+    /// Takes the money for the order and tells the server stand-in, as a billing service does.
     /// </summary>
     private static bool Bill(string order)
     {
         try
         {
             JsonData v = JsonMapper.ToObject(order)["Value"];
-            using (var web = new System.Net.Http.HttpClient())
-                return web.PostAsync(v["NotifyUrl"].ToString(), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string>
-                    { ["OrderNo"] = v["OrderNo"].ToString(), ["Money"] = v["OrderMoney"].ToString() })).Result.Content.ReadAsStringAsync().Result == "success";
+            return server != null && server.PayNotify(v["OrderNo"].ToString(), v["OrderMoney"].ToString());
         }
         catch (System.Exception) { return false; }
     }
