@@ -8,7 +8,7 @@ namespace GameServer
 {
     public class JewelState
     {
-        public int Level, Lucky, Speed;
+        public int Level, Lucky, Speed, Rounds;
         public int[] Bricks = { 15, 15, 15 };
         public long Today, Slot, Cp;
         public bool SpeedOn, LuckyOn, InGame, Claimed;
@@ -158,11 +158,11 @@ namespace GameServer
                 if (s.Account == null) return;
                 var j = JewelOf(s.Account);
                 string key = q.F("KEY");
-                // KEY 0 asks whether a reward waits (code 2); a rank claims it: 0 claimed, 1 not on the list, 2 already claimed
+                // KEY 0 asks whether this player's reward is still unclaimed (code 2; the list, 170, tells the rank and the reward, which
+                // the player's rounds may change after this); a rank claims it: 0 claimed, 1 not on the list, 2 already claimed
+                if (key == "0") { s.Send(172, Pct(172, 1, "0", j.Claimed ? "0" : "2")); return; }
                 int rank = Accounts.Where(a => JewelOf(a).Today > 0).OrderByDescending(a => JewelOf(a).Today).ToList().IndexOf(s.Account) + 1;
-                bool claimable = rank > 0 && rank <= 3 && !j.Claimed;
-                if (key == "0") { s.Send(172, Pct(172, 1, "0", claimable ? "2" : "0")); return; }
-                string c = key != rank.ToString() || rank == 0 || rank > 3 ? "1" : !claimable ? "2" : "0";
+                string c = key != rank.ToString() || rank == 0 || rank > 3 ? "1" : j.Claimed ? "2" : "0";
                 if (c == "0") { j.Claimed = true; s.Account.Points += Award(rank); }
                 s.Send(172, Pct(172, 1, "1", c));
             };
@@ -340,7 +340,7 @@ namespace GameServer
                 j.Dragon = new long[] { 2, 5, 10, 20, 50 }.Select(m => lastToday + win + m * stake).ToArray();
                 dig = "1;" + string.Join(",", j.Dragon);
             }
-            if (demo == null) { a.Points = lastTotal + win; j.Today += win; }
+            if (demo == null) { a.Points = lastTotal + win; j.Today += win; j.Rounds++; }
             else j.Today += win;
             return Pct(102, 1, lastTotal, lastToday, lastSlot, lastTotal + win, lastToday + win, j.Slot, level, init,
                 string.Join(";", supply.Select(c => string.Join(",", c))), count, line, bricks,

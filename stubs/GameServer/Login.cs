@@ -19,6 +19,8 @@ namespace GameServer
     {
         public readonly List<Account> Accounts = new List<Account>();
         public long StartPoints = 10000;
+        /// <summary>The lucky, speed and loudspeaker cards a new account starts with.</summary>
+        public int StartLucky = 3, StartSpeed = 3, StartSpeakers = 3;
         readonly Dictionary<string, string> codes = new Dictionary<string, string>();
         readonly Random rnd = new Random();
 
@@ -37,6 +39,9 @@ namespace GameServer
                 var a = new Account { Id = 100001 + Accounts.Count, Name = name, Nick = nick, Pwd = pwdMd5, Phone = phone, Points = StartPoints };
                 a.Nick ??= "玩家" + a.Id;
                 Accounts.Add(a);
+                Speakers[a] = StartSpeakers;
+                JewelOf(a).Lucky = StartLucky;
+                JewelOf(a).Speed = StartSpeed;
                 return a;
             }
         }

@@ -227,7 +227,7 @@ public class DiceTests
             Await(host, "Panel_PropShop/Label_Props_TotalScore: label \"70000\"");
             Assert.Equal(("1", 70000L, false), (host.Server.Orders[1].ItemId, dana.Points, vip.Settled));
             host.Do("click Panel_PropShop/Toggle_MyProps");
-            Assert.Contains("Label_LuckyAmount: label \"0\"", host.Shown("Panel_PropShop/Props3"));
+            Assert.Contains("Label_LuckyAmount: label \"" + host.Server.StartLucky + "\"", host.Shown("Panel_PropShop/Props3"));
         }
         finally { host.Stop(); }
     }
