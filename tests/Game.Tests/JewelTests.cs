@@ -249,4 +249,127 @@ public class JewelTests
         SaveDate.SetString("jadeMyVedioKey", "120534&98765");
         Assert.Equal("120534&98765", SaveDate.GetString("jadeMyVedioKey"));
     }
+
+    [Fact]
+    public void J31_TwoRoundsOnTheLastLevelsTwoBricksReachTheBonusStage()
+    {
+        Host host = Play.Boot();
+        host.Server.DiggerChance = 1;
+        var a = host.Server.Register("ruby", "Ruby", GameServer.Server.Md5("secret1"));
+        a.Logins = 1;
+        host.Server.JewelOf(a).Level = 2;
+        host.Server.JewelOf(a).Bricks = new[] { 0, 0, 2 };
+        try
+        {
+            host.Do("click Btn_Click1", "type Input_Account ruby", "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 1.5", "click Btn_MakeSure", "wait 12");
+            Assert.Equal(1f, GlobalClass.GameClass.f_brickArray[2]);
+            host.Do("click Btn_MakeSure");
+            Assert.True(host.Until(() => Application.loadedLevelName == "4_LZTB", 30), host.Show());
+            Assert.DoesNotContain(host.Server.Received, r => r.Id == 108);
+            Assert.Single(host.Server.Received, r => r.Id == 100);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J29_TheTutorialsFirstDemoRoundWinsTheHundredItsTextNames()
+    {
+        Host host = Play.Boot();
+        host.Server.Register("opal", "Opal", GameServer.Server.Md5("secret1"));
+        try
+        {
+            host.Do("click Btn_Click1", "type Input_Account opal", "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 4", "click Btn_Addline", "click Btn_Addline", "click Btn_Addline", "click Btn_Addline", "click Btn_Addcount", "click Btn_MakeSure");
+            Assert.True(host.Until(() => host.Shown("Label_NewBie").Contains("恭喜您赢得[F6FF00]100点数"), 20), host.Show());
+            Assert.Contains("Label_WinningScore: label \"100\"", host.Shown("InfoPanel"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J27_EachPlayerSeesTheirOwnLuckyStarClaim()
+    {
+        var server = new GameServer.Server();
+        server.Start();
+        var amber = server.Register("amber", "Amber", GameServer.Server.Md5("secret1"));
+        server.JewelOf(amber).Today = 5000;
+        server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
+        Host Enter(string name)
+        {
+            Host host = new Host("127.0.0.1:" + server.TcpPort, "http://127.0.0.1:" + server.HttpPort,
+                System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jewel-tests-" + System.Guid.NewGuid().ToString("N")));
+            server.Find(name).Logins = 1;
+            host.Start();
+            host.Do("click Btn_Click1", "type Input_Account " + name, "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 1.5");
+            return host;
+        }
+        try
+        {
+            Host host = Enter("amber");
+            host.Do("click Btn_Ranklist", "click Toggle_Ranklist2", "wait 1", "click Btn_Receive", "wait 5");
+            Assert.Contains("已领取奖励[FF3030]3000", host.Shown("RanklistPanel"));
+            host = Enter("jade");
+            for (int i = 0; i < 30 && server.JewelOf(server.Find("jade")).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
+            host.Do("click Btn_Ranklist", "click Toggle_Ranklist2", "wait 1");
+            Assert.Contains("排名[FF3030]2[-]，可领取奖励[FF3030]2000", host.Shown("RanklistPanel"));
+            Assert.Contains("Btn_Receive: button enabled", host.Shown("RanklistPanel"));
+        }
+        finally
+        {
+            SocketWork.PySocket.CloseSocket(DisType.Disconnect);
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void J29_ThePuzzleCheckComesAfterRoundsPlayedAndPasses()
+    {
+        Host host = EnterGame(out var a);
+        host.Server.PuzzleRounds = 2;
+        try
+        {
+            host.Do("click Btn_MakeSure", "wait 12");
+            Assert.Empty(host.Server.Puzzles);
+            host.Do("click Btn_MakeSure");
+            Assert.True(host.Until(() => host.Shown("AllObj/Tips").Contains("完成拼图获取验证码") && host.Server.Puzzles.Count == 1, 10), host.Show());
+            int Grid(int i) => i < 3 ? i + 6 : i >= 6 ? i - 6 : i;
+            var (x, y) = host.Server.Puzzles.Values.Single();
+            host.Do("wait 0.5", "click AllObj/" + Grid(x), "click AllObj/" + Grid(y));
+            Assert.True(host.Until(() => Host.Objects().Any(g => g.name == "AnimWin"), 10), host.Show());
+            host.Do("send AnimWin over");
+            Assert.Contains("恭喜拼图成功！", host.Shown("AllObj/Tips"));
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
+    public void J26_ANewAccountPlaysItsStartingLuckyCardAndLoudspeaker()
+    {
+        Host host = Play.Boot();
+        var a = host.Server.Register("beryl", "Beryl", GameServer.Server.Md5("secret1"));
+        a.Logins = 1;
+        try
+        {
+            host.Do("click Btn_Click1", "type Input_Account beryl", "type Input_Password secret1", "click Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
+            host.Do("wait 1", "click Btn_Start");
+            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
+            host.Do("wait 1.5", "click Btn_Lucky", "click Btn_LuckySure", "wait 1");
+            Assert.Contains("Label_LuckyAmount: label \"" + (host.Server.StartLucky - 1) + "\"", host.Shown("GamePanel"));
+            host.Do("click Btn_LoudSpeaker", "type Input_LoudSpeaker 新人报到", "click Btn_LoudSpeakerSure");
+            Assert.True(host.Until(() => host.Shown("LoudSpeakerPanel").Contains("新人报到"), 10), host.Show());
+        }
+        finally { host.Stop(); }
+    }
 }
