@@ -124,7 +124,9 @@ namespace GameServer
             {
                 var a = ByPhone(q.F("phone"));
                 if (a == null) Reply(s, 6100, "该手机号未注册");
-                else if (q.F("passwd") != "" ? !string.Equals(a.Pwd, q.F("passwd"), StringComparison.OrdinalIgnoreCase) : !UseCode(a.Phone, q.F("checkcode")))
+                // The phone login panel's one field takes the password or the code the phone got, and sends it hashed as passwd.
+                else if (!string.Equals(a.Pwd, q.F("passwd"), StringComparison.OrdinalIgnoreCase) && !UseCode(a.Phone, q.F("checkcode"))
+                    && !(LastCode(a.Phone) is string c && string.Equals(Md5(c), q.F("passwd"), StringComparison.OrdinalIgnoreCase) && UseCode(a.Phone, c)))
                     Reply(s, 6100, q.F("passwd") != "" ? "密码错误" : "验证码错误");
                 else LoggedIn(s, 6100, a);
             };
