@@ -314,11 +314,13 @@ public class JewelTests
             host.Do("wait 1.5");
             return host;
         }
+        Host host = null;
         try
         {
-            Host host = Enter("amber");
+            host = Enter("amber");
             host.Do("click Btn_Ranklist", "click Toggle_Ranklist2", "wait 1", "click Btn_Receive", "wait 5");
             Assert.Contains("已领取奖励[FF3030]3000", host.Shown("RanklistPanel"));
+            host.Stop();
             host = Enter("jade");
             for (int i = 0; i < 30 && server.JewelOf(server.Find("jade")).Today == 0; i++) host.Do("click Btn_MakeSure", "wait 12");
             host.Do("click Btn_Ranklist", "click Toggle_Ranklist2", "wait 1");
@@ -327,7 +329,7 @@ public class JewelTests
         }
         finally
         {
-            SocketWork.PySocket.CloseSocket(DisType.Disconnect);
+            if (host != null) host.Stop();
             server.Stop();
         }
     }
