@@ -44,7 +44,8 @@ public static class Program
             if (lines.TryTake(out line)) output = host.Command(line);
             else host.Frame();
             if (output == null) break;
-            Console.Write(output);
+            // What the phone received meanwhile (SMS and voice codes) reaches the player here.
+            Console.Write(output + Phone.Inbox());
             // Application.Quit (not cancelled) ends the program, as it ends the app on the phone.
             if (!UnityEngine.Engine.QuitCalled) continue;
             Console.WriteLine("the game quit");

@@ -1,4 +1,4 @@
-// Stand-in of the game's server and web service (not rebuilt): accounts, SMS codes, the login scene's messages and registration web methods.
+// Stand-in of the game's server and web service (not rebuilt): accounts, SMS and voice codes (each sent to the phone as a message: Texted), the login scene's messages and registration web methods.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -19,8 +19,13 @@ namespace GameServer
     {
         public readonly List<Account> Accounts = new List<Account>();
         public long StartPoints = 10000;
+        /// <summary>The lucky, speed and loudspeaker cards a new account starts with.</summary>
+        public int StartLucky = 3, StartSpeed = 3, StartSpeakers = 3;
         readonly Dictionary<string, string> codes = new Dictionary<string, string>();
         readonly Random rnd = new Random();
+
+        /// <summary>Each message sent to a phone: how (sms, or voice for a call), the number and the text.</summary>
+        public event Action<string, string, string> Texted;
 
         public string LastCode(string phone) { lock (this) return codes.TryGetValue(phone, out var c) ? c : null; }
         public static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant();
@@ -34,8 +39,18 @@ namespace GameServer
                 var a = new Account { Id = 100001 + Accounts.Count, Name = name, Nick = nick, Pwd = pwdMd5, Phone = phone, Points = StartPoints };
                 a.Nick ??= "玩家" + a.Id;
                 Accounts.Add(a);
+                Speakers[a] = StartSpeakers;
+                JewelOf(a).Lucky = StartLucky;
+                JewelOf(a).Speed = StartSpeed;
                 return a;
             }
+        }
+
+        /// <summary>A new code for the phone, sent to it.</summary>
+        void SendCode(string phone, string how = "sms")
+        {
+            codes[phone] = rnd.Next(100000, 1000000).ToString();
+            Texted?.Invoke(how, phone, "验证码 " + codes[phone]);
         }
 
         bool UseCode(string phone, string code)
@@ -87,14 +102,14 @@ namespace GameServer
             Handlers[61] = (s, q) =>
             {
                 if (!IsPhone(q.F("phone"))) { Reply(s, 61, "手机号码格式不正确"); return; }
-                codes[q.F("phone")] = rnd.Next(100000, 1000000).ToString();
+                SendCode(q.F("phone"));
                 Reply(s, 61, null, new JsonData { ["reasonType"] = "0" });
             };
             Handlers[6101] = (s, q) =>
             {
                 var a = Target(q);
                 if (a == null) Reply(s, 6101, q.F("isPhonePasswd") == "0" ? "账号与手机号不匹配" : "该手机号未注册");
-                else { codes[a.Phone] = rnd.Next(100000, 1000000).ToString(); Reply(s, 6101, null, new JsonData { ["reasonType"] = "0" }); }
+                else { SendCode(a.Phone); Reply(s, 6101, null, new JsonData { ["reasonType"] = "0" }); }
             };
             Handlers[60] = (s, q) =>
             {
@@ -109,7 +124,9 @@ namespace GameServer
             {
                 var a = ByPhone(q.F("phone"));
                 if (a == null) Reply(s, 6100, "该手机号未注册");
-                else if (q.F("passwd") != "" ? !string.Equals(a.Pwd, q.F("passwd"), StringComparison.OrdinalIgnoreCase) : !UseCode(a.Phone, q.F("checkcode")))
+                // The phone login panel's one field takes the password or the code the phone got, and sends it hashed as passwd.
+                else if (!string.Equals(a.Pwd, q.F("passwd"), StringComparison.OrdinalIgnoreCase) && !UseCode(a.Phone, q.F("checkcode"))
+                    && !(LastCode(a.Phone) is string c && string.Equals(Md5(c), q.F("passwd"), StringComparison.OrdinalIgnoreCase) && UseCode(a.Phone, c)))
                     Reply(s, 6100, q.F("passwd") != "" ? "密码错误" : "验证码错误");
                 else LoggedIn(s, 6100, a);
             };
@@ -126,7 +143,7 @@ namespace GameServer
             {
                 string p = q.F("Mobile");
                 string err = !IsPhone(p) ? "手机号码格式不正确" : ByPhone(p) != null || Find(p) != null ? "该手机号已注册" : null;
-                if (err == null) codes[p] = rnd.Next(100000, 1000000).ToString();
+                if (err == null) SendCode(p, "voice");
                 return new JsonData { ["Code"] = err == null ? "200" : "1", ["Msg"] = err ?? "发送成功" }.ToJson();
             };
             WebMethods["UserMobileReg"] = q =>
