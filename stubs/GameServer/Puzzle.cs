@@ -1,5 +1,5 @@
 // Stand-in of the game's server and web service (not rebuilt): the puzzle check sGame. Half a second after every PuzzleRounds-th round a player
-// plays in the jewel game (102), and after entering it (100) for the accounts in PuzzleFor, the server pushes 6502; the web method PuzzleImage
+// plays in the jewel game (102) the server pushes 6502; the web method PuzzleImage
 // cuts a generated picture into 3×3 pieces with two of them swapped, and 2305/6002 pass when the client swaps back exactly those two.
 using System;
 using System.Collections.Generic;
@@ -13,7 +13,6 @@ namespace GameServer
 {
     public partial class Server
     {
-        public readonly HashSet<Account> PuzzleFor = new HashSet<Account>();
         public int PuzzleRounds = 10;
         /// <summary>Puzzle key -> the two image indices it swapped.</summary>
         public readonly Dictionary<string, (int A, int B)> Puzzles = new Dictionary<string, (int, int)>();
@@ -21,20 +20,13 @@ namespace GameServer
 
         void AddPuzzle()
         {
-            void Check(Session s) =>
-                _ = System.Threading.Tasks.Task.Delay(500).ContinueWith(_ => s.Send(6502, new JsonData { ["ret"] = 1, ["info"] = new JsonData { ["type"] = 12, ["nextKey"] = 2305, ["url"] = "http://check.gameserver.example/PuzzleImage" } }.ToJson()));
-            var enter = Handlers[100];
-            Handlers[100] = (s, q) =>
-            {
-                enter(s, q);
-                if (s.Account != null && JewelOf(s.Account).InGame && PuzzleFor.Contains(s.Account)) Check(s);
-            };
             var round = Handlers[102];
             Handlers[102] = (s, q) =>
             {
                 int before = s.Account == null ? 0 : JewelOf(s.Account).Rounds;
                 round(s, q);
-                if (s.Account != null && JewelOf(s.Account).Rounds > before && JewelOf(s.Account).Rounds % PuzzleRounds == 0) Check(s);
+                if (s.Account != null && JewelOf(s.Account).Rounds > before && JewelOf(s.Account).Rounds % PuzzleRounds == 0)
+                    _ = System.Threading.Tasks.Task.Delay(500).ContinueWith(_ => s.Send(6502, new JsonData { ["ret"] = 1, ["info"] = new JsonData { ["type"] = 12, ["nextKey"] = 2305, ["url"] = "http://check.gameserver.example/PuzzleImage" } }.ToJson()));
             };
             WebMethods["PuzzleImage"] = q =>
             {

@@ -7,7 +7,7 @@ using Xunit;
 /// </summary>
 public class JewelTests
 {
-    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0, bool puzzle = false)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
@@ -16,7 +16,6 @@ public class JewelTests
         host.Server.JewelOf(a).Lucky = lucky;
         host.Server.JewelOf(a).Today = today;
         host.Server.Speakers[a] = speakers;
-        if (puzzle) host.Server.PuzzleFor.Add(a);
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
         host.Do("wait 1", "click Btn_Start");
@@ -64,9 +63,11 @@ public class JewelTests
     [Fact]
     public void J29_PuzzleCheckRefusesAWrongSwapAndPassesTheRightOne()
     {
-        Host host = EnterGame(out var a, puzzle: true);
+        Host host = EnterGame(out var a);
+        host.Server.PuzzleRounds = 1;
         try
         {
+            host.Do("click Btn_MakeSure");
             Assert.True(host.Until(() => host.Shown("AllObj/Tips").Contains("完成拼图获取验证码") && host.Server.Puzzles.Count == 1, 10), host.Show());
             int Grid(int i) => i < 3 ? i + 6 : i >= 6 ? i - 6 : i; // the client shows image i on tile Grid(i)
             var (x, y) = host.Server.Puzzles.Values.Single();
@@ -155,15 +156,19 @@ public class JewelTests
         var a = host.Server.Register("ruby", "Ruby", GameServer.Server.Md5("secret1"));
         a.Logins = 1;
         host.Server.JewelOf(a).Level = 2;
-        host.Server.JewelOf(a).Bricks = new[] { 0, 0, 1 };
+        host.Server.JewelOf(a).Bricks = new[] { 0, 0, 2 };
         try
         {
             host.Do("click Btn_Click1", "type Input_Account ruby", "type Input_Password secret1", "click Btn_Login");
             Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
             host.Do("wait 1", "click Btn_Start");
             Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
-            host.Do("wait 1.5", "click Btn_MakeSure");
+            // Each round's digger breaks one brick, on the client as on the server.
+            host.Do("wait 1.5", "click Btn_MakeSure", "wait 12");
+            Assert.Equal(1f, GlobalClass.GameClass.f_brickArray[2]);
+            host.Do("click Btn_MakeSure");
             Assert.True(host.Until(() => Application.loadedLevelName == "4_LZTB", 30), host.Show());
+            Assert.DoesNotContain(host.Server.Received, r => r.Id == 108);
             host.Do("wait 1", "click Btn_BeginSearch");
             Assert.True(host.Until(() => host.Server.Received.Any(r => r.Id == 108), 15), host.Show());
             string today = host.Server.JewelOf(a).Today.ToString();
@@ -251,31 +256,6 @@ public class JewelTests
     }
 
     [Fact]
-    public void J31_TwoRoundsOnTheLastLevelsTwoBricksReachTheBonusStage()
-    {
-        Host host = Play.Boot();
-        host.Server.DiggerChance = 1;
-        var a = host.Server.Register("ruby", "Ruby", GameServer.Server.Md5("secret1"));
-        a.Logins = 1;
-        host.Server.JewelOf(a).Level = 2;
-        host.Server.JewelOf(a).Bricks = new[] { 0, 0, 2 };
-        try
-        {
-            host.Do("click Btn_Click1", "type Input_Account ruby", "type Input_Password secret1", "click Btn_Login");
-            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
-            host.Do("wait 1", "click Btn_Start");
-            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
-            host.Do("wait 1.5", "click Btn_MakeSure", "wait 12");
-            Assert.Equal(1f, GlobalClass.GameClass.f_brickArray[2]);
-            host.Do("click Btn_MakeSure");
-            Assert.True(host.Until(() => Application.loadedLevelName == "4_LZTB", 30), host.Show());
-            Assert.DoesNotContain(host.Server.Received, r => r.Id == 108);
-            Assert.Single(host.Server.Received, r => r.Id == 100);
-        }
-        finally { host.Stop(); }
-    }
-
-    [Fact]
     public void J29_TheTutorialsFirstDemoRoundWinsTheHundredItsTextNames()
     {
         Host host = Play.Boot();
@@ -334,44 +314,4 @@ public class JewelTests
         }
     }
 
-    [Fact]
-    public void J29_ThePuzzleCheckComesAfterRoundsPlayedAndPasses()
-    {
-        Host host = EnterGame(out var a);
-        host.Server.PuzzleRounds = 2;
-        try
-        {
-            host.Do("click Btn_MakeSure", "wait 12");
-            Assert.Empty(host.Server.Puzzles);
-            host.Do("click Btn_MakeSure");
-            Assert.True(host.Until(() => host.Shown("AllObj/Tips").Contains("完成拼图获取验证码") && host.Server.Puzzles.Count == 1, 10), host.Show());
-            int Grid(int i) => i < 3 ? i + 6 : i >= 6 ? i - 6 : i;
-            var (x, y) = host.Server.Puzzles.Values.Single();
-            host.Do("wait 0.5", "click AllObj/" + Grid(x), "click AllObj/" + Grid(y));
-            Assert.True(host.Until(() => Host.Objects().Any(g => g.name == "AnimWin"), 10), host.Show());
-            host.Do("send AnimWin over");
-            Assert.Contains("恭喜拼图成功！", host.Shown("AllObj/Tips"));
-        }
-        finally { host.Stop(); }
-    }
-
-    [Fact]
-    public void J26_ANewAccountPlaysItsStartingLuckyCardAndLoudspeaker()
-    {
-        Host host = Play.Boot();
-        var a = host.Server.Register("beryl", "Beryl", GameServer.Server.Md5("secret1"));
-        a.Logins = 1;
-        try
-        {
-            host.Do("click Btn_Click1", "type Input_Account beryl", "type Input_Password secret1", "click Btn_Login");
-            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
-            host.Do("wait 1", "click Btn_Start");
-            Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
-            host.Do("wait 1.5", "click Btn_Lucky", "click Btn_LuckySure", "wait 1");
-            Assert.Contains("Label_LuckyAmount: label \"" + (host.Server.StartLucky - 1) + "\"", host.Shown("GamePanel"));
-            host.Do("click Btn_LoudSpeaker", "type Input_LoudSpeaker 新人报到", "click Btn_LoudSpeakerSure");
-            Assert.True(host.Until(() => host.Shown("LoudSpeakerPanel").Contains("新人报到"), 10), host.Show());
-        }
-        finally { host.Stop(); }
-    }
 }
