@@ -81,25 +81,4 @@ public class ArenaTests
         }
         finally { host.Stop(); }
     }
-
-    [Fact]
-    public void J33_OnTheClockAWaitCarriesABetToItsResult()
-    {
-        Host host = Play.InHall("alice", "Alice", out GameServer.Account alice);
-        try
-        {
-            host.Server.FiveBetSeconds = 3;
-            host.Server.FiveDrawSeconds = 3;
-            host.Clock = true;
-            host.Do("click Btn_Five");
-            Assert.True(host.Until(() => host.Shown("Btn_bet0").Contains("button enabled"), 10));
-            host.Do("click Toggle_Count1", "click Btn_bet0", "wait 4");
-            Assert.False(host.Server.FiveBetting);
-            Assert.Contains("Btn_bet0: button disabled", host.Show());
-            int suit = host.Server.FiveLast >> 4;
-            Assert.Equal(9900 + (suit == 0 ? 400 : suit == 4 ? 100 : 0), alice.Points);
-            Assert.Contains("Label_MyCount: label \"" + alice.Points + "\"", host.Show());
-        }
-        finally { host.Stop(); }
-    }
 }

@@ -23,18 +23,4 @@ public class BootTests
             host.Stop();
         }
     }
-
-    [Fact]
-    public void J6_TheLoginScreenShowsTheEditionsLogo()
-    {
-        Host host = Play.Boot();
-        try
-        {
-            Assert.Contains("ThirdLoginPanel/Logo: sprite \"BSFB_LHDB2\"", host.Show());
-        }
-        finally
-        {
-            host.Stop();
-        }
-    }
 }

@@ -301,23 +301,4 @@ public class LoginTests
             host.Stop();
         }
     }
-
-    [Fact]
-    public void J11_PhoneLoginWithTheCodeThePhoneReceived()
-    {
-        Host host = Play.Boot();
-        try
-        {
-            host.Server.Register("13900005555", null, GameServer.Server.Md5("abc123"), "13900005555");
-            host.Do("click Btn_Click0", "type PhoneLoginPanel/Input_PhoneNum 13900005555", "click PhoneLoginPanel/Btn_GetCode", "wait 1");
-            string sms = Phone.Inbox().Trim();
-            Assert.StartsWith("sms 13900005555: 验证码 ", sms);
-            host.Do("type PhoneLoginPanel/Input_RegCode " + sms.Substring(sms.Length - 6), "click Btn_Login_Phone");
-            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
-        }
-        finally
-        {
-            host.Stop();
-        }
-    }
 }

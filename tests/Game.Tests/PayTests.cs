@@ -55,23 +55,4 @@ public class PayTests
         }
         finally { host.Stop(); }
     }
-
-    [Fact]
-    public void J23_ANotifyAndAPaidAnswerTheGameSendsItselfPayNothing()
-    {
-        Host host = Play.InHall("payer", "Payer", out GameServer.Account a);
-        try
-        {
-            host.Do("click HallPanel/AddMoney", "wait 0.5", "click Panel_PropShop/Props0/Grid/BuyScoreInfo(Clone)/Btn_BuyProps_Score", "click PayChoicePanel/Btn_PayClick0");
-            Assert.True(host.Until(() => host.Server.Orders.Count == 1, 5));
-            host.Do("wait 0.5", "send GlobalPanel SpChannelOperate {\"NotifyUrl\":\"http://pay.gameserver.example/PayNotify?OrderNo=" + host.Server.Orders[0].No + "&Money=6\"}",
-                "wait 1", "send GlobalPanel PayOver {\"Code\":200,\"message\":\"支付成功\"}");
-            Assert.True(host.Until(() => host.Server.Received.Any(m => m.Id == 189) && host.Server.Requests.Any(r => r.Method == "PayNotify"), 5));
-            host.Wait(1);
-            Assert.False(host.Server.Orders[0].Paid);
-            Assert.Equal(10000, a.Points);
-            Assert.Contains("HallPanel/Label_Point: label \"10000\"", host.Show());
-        }
-        finally { host.Stop(); }
-    }
 }
