@@ -164,7 +164,8 @@ public class JewelTests
             host.Do("wait 1", "click Btn_Start");
             Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
             // Each round's digger breaks one brick, on the client as on the server.
-            host.Do("wait 1.5", "click Btn_MakeSure", "wait 12");
+            host.Do("wait 1.5", "click Btn_MakeSure");
+            Assert.True(host.Until(() => host.Shown("GamePanel/Btn_MakeSure").Contains("button enabled"), 30), host.Show());
             Assert.Equal(1f, GlobalClass.GameClass.f_brickArray[2]);
             host.Do("click Btn_MakeSure");
             Assert.True(host.Until(() => Application.loadedLevelName == "4_LZTB", 30), host.Show());
