@@ -136,7 +136,8 @@ public class UIPopupList : UIWidgetContainer
     public List<string> items = new List<string>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
     [SerializeField] string sel;
-    public string value { get => sel; set { if (sel == value) return; sel = value; Raise(ref current, this, onChange); } }
+    // As NGUI's: every set of an item runs onChange, the same item again too (not from its own handler).
+    public string value { get => sel; set { sel = value; if (value != null && current != this) Raise(ref current, this, onChange); } }
     public void AddItem(string text) => items.Add(text);
     public void Clear() => items.Clear();
 }
