@@ -189,6 +189,7 @@ public class ClubTests
                 h.Do("click Btn_Club", "wait 1", "click Tg_ClubMember", "wait 0.5", "click 1001/Btn_Modify",
                     "click PostionSettingInfo(Clone)/Tg_PositionSetting#2", "click Btn_PostionSetting", "wait 1");
                 Assert.Equal("成功设置职位", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+                Assert.Contains("Lb_Position: label \"副会长\"", h.Shown("Grid/1001"));
                 h.Do("click Btn_CloseClubTips", "click 1001/Btn_Modify", "click PostionSettingInfo(Clone)/Tg_PositionSetting#1", "click Btn_PostionSetting");
                 Assert.Contains("确定转让会长吗？", h.Shown("Panel_DialogBox"));
                 h.Do("click Panel_DialogBox/Btn_OK", "wait 1");
