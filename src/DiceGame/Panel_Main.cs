@@ -31,6 +31,8 @@ namespace DiceGame
                     case "SettingBtn": Window.GetUIPanel<Panel_RoomSetting>(string.Empty).Show(); break;
                     case "LogBtn": Window.GetUIPanel<Panel_RoomLog>(string.Empty).Show(); break;
                     case "Go_Sp_NewBie1": uiInfo.NewGuide.SetActive(false); break;
+                    case "RoomCode": PluginsSDK.ExecutePluginsEvent(PluginsSDK.PluginsEvent.COPYTEXT, uiInfo.RoomCode.text); break;
+                    case "RoomName": PluginsSDK.ExecutePluginsEvent(PluginsSDK.PluginsEvent.COPYTEXT, uiInfo.RoomName.text); break;
                 }
             });
             LanguageMgr.GetInstance().SetLabelValueInPanel(View.transform);
