@@ -33,6 +33,8 @@ namespace DiceGame
 			: base(window, path)
 		{
 			View.AssignAssetsInChildren(uiInfo);
+			uiInfo.Label_Title.text = title;
+			uiInfo.Label_Content.text = content;
 			View.SetOnClickListener((btn) =>
 			{
 				switch (btn.name)
