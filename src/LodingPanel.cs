@@ -33,6 +33,7 @@ public class LodingPanel : MonoBehaviour {
             Label_Tips = this.transform.Find("Label_Tips").GetComponent<UILabel>();
         }
         Label_Tips.text = LodingMsg;
+        this.gameObject.SetActive(true);
         // Zero or a negative time keeps the panel until HideLoding is called.
         if(ShowTime > 0)
         {
