@@ -182,10 +182,16 @@ public class DiceTests
             Assert.Contains("帮助说明", host.Shown("Panel_Help/Title"));
             host.Do("click Panel_Help/CloseBtn", "click Panel_Login/HelpBtn");
             Assert.Contains("游戏规则", host.Shown("Panel_Help/Title"));
-            host.Do("click Panel_Help/CloseBtn", "click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            host.Do("click Panel_Help/CloseBtn", "click Panel_RoomList/CreateRoomBtn", "click Panel_CreateRoom/Btn_Help");
+            Assert.Contains("传统模式：每局由房主决定当局点数", host.Shown("Panel_ModelHelp/Label_Content"));
+            host.Do("click Panel_ModelHelp/CloseBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
             Await(host, "Panel_Guid/Label_NewBie: label \"单击房间号或者房间名可以进行复制。\"");
             host.Do("click Panel_Guid/InviteBtn");
             Await(host, "马上准备与机器人对战吧");
+            host.Do("click Panel_Main/RoomName");
+            Assert.Equal("Room1", Phone.Clipboard);
+            host.Do("click Panel_Main/RoomCode");
+            Assert.Equal(host.Server.DiceRooms.Find(r => r.O == dana).Rid.ToString(), Phone.Clipboard);
         }
         finally { host.Stop(); }
     }

@@ -25,7 +25,8 @@ public class PayTests
             Assert.Contains("支付失败", Play.Log.ToString());
 
             Phone.Paid = true;
-            host.Do("click " + pack, "click PayChoicePanel/Btn_PayClick0");
+            host.Do("wait 30", "click " + pack, "click PayChoicePanel/Btn_PayClick0");
+            Assert.Contains("label \"加载中...\"", host.Shown("LodingPanel(Clone)/Label_Tips"));
             Assert.True(host.Until(() => host.Shown("HallPanel/Label_Point").Contains("label \"70000\""), 5), host.Show());
             Assert.True(host.Server.Orders[1].Settled && !host.Server.Orders[0].Settled);
 
