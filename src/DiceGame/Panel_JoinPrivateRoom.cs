@@ -152,6 +152,7 @@ namespace DiceGame
 				GlobalClass.DiceGameClass.isRoomOwner = false;
 				GlobalClass.DiceGameClass.waitTime = int.Parse(jsonData["info"]["waitTime"].ToString());
 				GlobalClass.DiceGameClass.autoTime = int.Parse(jsonData["info"]["autoTime"].ToString());
+				GlobalClass.DiceGameClass.RoomName = jsonData["info"]["roomName"].ToString();
 				UIMgr.GetInstance().StartWindow(new Intent(typeof(Win_Main)));
 			}
 			else if (ret == "0")

@@ -133,6 +133,7 @@ public class DiceTests
             host.Do("click Panel_JoinPrivateRoom/PasteBtn");
             Await(host, "Panel_Main/RoomCode: label \"" + botRoom.Rid + "\"");
             Await(host, "Panel_Main/Opponent/Name/Label: label \"Dana\"");
+            Assert.Contains("Panel_Main/RoomName: label \"" + botRoom.Name + "\"", host.Shown("Panel_Main"));
             Assert.Contains("1不能代替其它点数", host.Shown("Panel_Main/Label_NewBie"));
             Assert.Equal(dana, botRoom.C);
         }
