@@ -64,6 +64,12 @@ public static partial class Scenes
                 {
                     ((sGameAnim)c).Sgame = sGame.Instance;
                     ((sGameAnim)c).IsWin = win;
+                    // Its clip, played when it shows, ends (after 1 s) with an event that calls over.
+                    AnimationClip clip = new AnimationClip { name = c.name };
+                    clip.AddEvent(new AnimationEvent { time = 1f, functionName = "over" });
+                    Animation anim = c.gameObject.AddComponent<Animation>();
+                    anim.AddClip(clip, clip.name);
+                    anim.clip = clip;
                 });
             Scripted("UI Root", typeof(GamePanelController_Phone), null);
         };

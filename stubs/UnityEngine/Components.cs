@@ -53,17 +53,30 @@ namespace UnityEngine
         public static AnimationCurve Linear(float t0, float v0, float t1, float v1) => new AnimationCurve { t0 = t0, v0 = v0, t1 = t1, v1 = v1 };
     }
 
+    public class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
+    }
+
     public class AnimationClip : Object
     {
         internal readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
+        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
         public void SetCurve(string path, Type type, string property, AnimationCurve c) => curves[path + "|" + property] = c;
+        public void AddEvent(AnimationEvent e) => events.Add(e);
     }
 
-    // Playing a clip jumps to its end: the curves' last values are written to the transforms.
+    // Playing a clip jumps to its end: the curves' last values are written to the transforms. Its
+    // events call their function on the object's scripts at their time (Engine.Frame) unless the
+    // Animation is disabled first. On being enabled it plays its default clip (playAutomatically).
     public class Animation : Behaviour
     {
         internal readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        internal readonly List<(AnimationEvent e, float at)> due = new List<(AnimationEvent, float)>();
         public string playing { get; private set; }
+        public AnimationClip clip { get; set; }
+        public bool playAutomatically { get; set; } = true;
         public void AddClip(AnimationClip clip, string name) => clips[name] = clip;
         // The default clip is the first one added.
         public bool Play() => Play(clips.Keys.FirstOrDefault() ?? "");
@@ -71,6 +84,8 @@ namespace UnityEngine
         {
             playing = name;
             if (!clips.TryGetValue(name, out var clip) || clip == null) return false;
+            due.Clear();
+            due.AddRange(clip.events.Select(e => (e, Time.time + e.time)));
             foreach (var c in clip.curves)
             {
                 var k = c.Key.Split('|');

@@ -89,6 +89,9 @@ namespace UnityEngine
                     if (i.rep >= 0) s.invokes.Add((i.m, i.at + Math.Max(i.rep, FrameStep / 2), i.rep));
                     Call(s, i.m);
                 }
+            foreach (var a in Live().Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<Animation>()).ToList())
+                foreach (var d in a.due.Where(d => d.at <= Time.time + 1e-4f).ToList())
+                    if (a.due.Remove(d)) Send(new[] { a.go }, d.e.functionName, null, true);
             Resume(false);
             foreach (var s in Scripts()) if (s.started && s.isActiveAndEnabled && !s.destroyed) Call(s, "LateUpdate");
             Resume(true);
@@ -210,6 +213,7 @@ namespace UnityEngine
             if (b.onEnabled == on) return;
             b.onEnabled = on;
             if (b is MonoBehaviour) Call(b, on ? "OnEnable" : "OnDisable");
+            if (b is Animation a) { a.due.Clear(); if (on && a.playAutomatically && a.clip != null) a.Play(a.clip.name); }
         }
 
         // Called when g's activeInHierarchy flipped; walks the part of its tree that flipped with it.

@@ -102,6 +102,8 @@ public class ClubTests
                 string log = h.Shown("Panel_DoleLog");
                 Assert.Contains("Bob领取了5000点", log);
                 Assert.Contains("Alice捐赠了5000点", log);
+                h.Do("click Panel_DoleLog/CloseBtn");
+                Assert.DoesNotContain("Panel_DoleLog", h.Show());
             });
             Assert.Equal(server.StartPoints + 5000, server.Find("bob").Points);
         }

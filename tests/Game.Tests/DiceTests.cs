@@ -182,10 +182,13 @@ public class DiceTests
             Assert.Contains("帮助说明", host.Shown("Panel_Help/Title"));
             host.Do("click Panel_Help/CloseBtn", "click Panel_Login/HelpBtn");
             Assert.Contains("游戏规则", host.Shown("Panel_Help/Title"));
-            host.Do("click Panel_Help/CloseBtn", "click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
+            host.Do("click Panel_Help/CloseBtn", "click Panel_RoomList/CreateRoomBtn");
+            Assert.Contains("房间名称可以使用默认，也可以另行输入。", host.Shown("Panel_CreateRoom/Label_NewBie"));
+            host.Do("type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
             Await(host, "Panel_Guid/Label_NewBie: label \"单击房间号或者房间名可以进行复制。\"");
             host.Do("click Panel_Guid/InviteBtn");
             Await(host, "马上准备与机器人对战吧");
+            Assert.Contains("Opponent/Name/Label: label \"机器人\"", host.Shown("Panel_Guid"));
         }
         finally { host.Stop(); }
     }

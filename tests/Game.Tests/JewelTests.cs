@@ -77,8 +77,7 @@ public class JewelTests
             (x, y) = host.Server.Puzzles.Values.Single();
             host.Do("wait 0.5", "click AllObj/" + Grid(x), "click AllObj/" + Grid(y));
             Assert.True(host.Until(() => Host.Objects().Any(g => g.name == "AnimWin"), 10), host.Show());
-            host.Do("send AnimWin over");
-            Assert.Contains("恭喜拼图成功！", host.Shown("AllObj/Tips"));
+            Assert.True(host.Until(() => host.Shown("AllObj/Tips").Contains("恭喜拼图成功！"), 10), host.Show());
             host.Do("wait 1");
             Assert.DoesNotContain("AllObj", host.Show());
         }
