@@ -52,6 +52,8 @@ public class SocketWork : MonoBehaviour
             stream = client.GetStream();
             new Thread(Receive) { IsBackground = true }.Start(client);
             debug.Log("socket connected " + serverAddress);
+            TipsPanel.tipsPanel.SetTipsPanel(TipsPanel.TipsEnum.ID3007, 1f);
+            GlobalPanel.This.socketConnectCB();
         }
         catch (Exception e)
         {

@@ -175,6 +175,9 @@ public class LoginTests
             host.Do("click Panel_DialogBox/Btn_Yes", "wait 0.5");
             Assert.True(host.Until(() => Application.loadedLevelName == "1_Login", 10));
             Assert.True(host.Until(() => SocketWork.PySocket.IsConnect(), 5));
+            host.Wait(10f);
+            Assert.Equal("", Tip(host));
+            Assert.Equal(2, Play.Log.ToString().Split("socket connected").Length - 1);
 
             // A login that gets no answer times out, and the tips walk on to a reconnect.
             SocketWork.PySocket.CloseSocket(DisType.Exception);
