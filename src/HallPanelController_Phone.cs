@@ -76,6 +76,7 @@ public class HallPanelController_Phone : MonoBehaviour
         ShowUserInfo();
         JsonEvent.SendJsonMsg(SocketJsonClass.EventCommand.getUserInfo);
         JsonEvent.SendJsonMsg(1001);
+        JsonEvent.SendJsonMsg(158);
         if (GlobalClass.HallClass.need_Modify_NickName)
         {
             Singleton<EventMgr>.Instance.SendEvent(((int)EventSendID.Event_NewNameClick).ToString());
@@ -249,6 +250,17 @@ public class HallPanelController_Phone : MonoBehaviour
                 GlobalClass.HallClass.str_SuperBetCount = list[15];
                 GlobalClass.HallClass.str_isOpenSlot = list[16];
                 ShowUserInfo();
+                break;
+            case 158:
+                if (list[2] == "1")
+                {
+                    GlobalClass.TaskClass.str_VIPStatus = "1";
+                    GlobalClass.TaskClass.str_VIPDays = list[3];
+                }
+                else
+                {
+                    GlobalClass.TaskClass.str_VIPStatus = "0";
+                }
                 break;
             case 176:
                 GlobalClass.TaskClass.str_ActivityInfo_Group = new string[list.Length - 2];

@@ -46,8 +46,10 @@ public class HallTests
         Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
         try
         {
+            host.Do("click HallPanel/Btn_ExitHall", "wait 1", "click Btn_Click1", "type LoginPanel/Input_Account hally", "type LoginPanel/Input_Password secret1", "click LoginPanel/Btn_Login");
+            Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
             long before = a.Points;
-            host.Do("click HallPanel/Btn_Binding", "click BindingPanel/Btn_Sure");
+            host.Do("wait 0.5", "click HallPanel/Btn_Setting", "click Btn_Mobile_Binding", "click BindingPanel/Btn_Sure");
             Assert.Equal("手机号和验证码不能为空", HallPanelController_Phone.TipsUI.Label_Tips.text);
             host.Do("type BindingPanel/Input_PhoneNum 13800138000", "click BindingPanel/Btn_GetCode", "wait 0.5");
             Assert.False(host.Find("BindingPanel/Btn_GetCode").GetComponent<UIButton>().isEnabled);
@@ -56,6 +58,7 @@ public class HallTests
             Assert.Equal(before + host.Server.BindBonus, a.Points);
             Assert.Equal("13800138000", GlobalClass.HallClass.str_BindingPhone);
             host.Wait(3.5f);
+            Assert.Contains("SecurityCenterPanel/Star_1: tap", host.Show());
             host.Do("click HallPanel/Btn_Binding", "click BindingPanel/Btn_GetCode", "wait 0.5");
             host.Do("type BindingPanel/Input_SecurityCode " + host.Server.LastCode("13800138000"), "click BindingPanel/Btn_Sure", "wait 0.5");
             Assert.Equal("", a.Phone);
