@@ -86,6 +86,7 @@ public class HallPanelController_Phone : MonoBehaviour
     void OnDestroy()
     {
         if (hallpanelcontroller == this) hallpanelcontroller = null;
+        UIMgr.GetInstance().DestroyAllWindow();
     }
 
     void Update()

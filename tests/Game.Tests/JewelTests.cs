@@ -7,7 +7,7 @@ using Xunit;
 /// </summary>
 public class JewelTests
 {
-    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0)
+    static Host EnterGame(out GameServer.Account a, int lucky = 0, long points = 10000, long today = 0, int speakers = 0, bool shop = false)
     {
         Host host = Play.Boot();
         a = host.Server.Register("jade", "Jade", GameServer.Server.Md5("secret1"));
@@ -18,7 +18,9 @@ public class JewelTests
         host.Server.Speakers[a] = speakers;
         host.Do("click Btn_Click1", "type Input_Account jade", "type Input_Password secret1", "click Btn_Login");
         Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10), host.Show());
-        host.Do("wait 1", "click Btn_Start");
+        host.Do("wait 1");
+        if (shop) host.Do("click Btn_Mall", "wait 0.5", "click Btn_CloseProps");
+        host.Do("click Btn_Start");
         Assert.True(host.Until(() => Application.loadedLevelName == "3_BSFB", 10), host.Show());
         host.Do("wait 1.5");
         return host;
@@ -121,10 +123,12 @@ public class JewelTests
     [Fact]
     public void J26_LuckyCardIsSpentOnTheServerAndTheCountShowsIt()
     {
-        Host host = EnterGame(out var a, lucky: 1);
+        Host host = EnterGame(out var a, lucky: 1, speakers: 2, shop: true);
         try
         {
             Assert.Contains("Label_LuckyAmount: label \"1\"", host.Shown("GamePanel"));
+            Assert.Contains("Label_LoudSpeakerAmount: label \"2\"", host.Shown("GamePanel"));
+            Assert.Contains("Label_Speed: label \"3\"", host.Shown("GamePanel"));
             host.Do("click Btn_Lucky", "click Btn_LuckySure", "wait 1");
             Assert.Equal(0, host.Server.JewelOf(a).Lucky);
             Assert.True(host.Server.JewelOf(a).LuckyOn);
