@@ -80,7 +80,7 @@ namespace GameServer
                 Expire();
                 string refuse = me == null || a == null || a.Result != -1 ? "4" : a.Owner == me ? "7"
                     : me.Points < a.Stake || me.Points - a.Stake < ArenaKeepPoints ? "6" : g < 0 || g > 2 ? "4" : null;
-                if (refuse == null && a.Password != q.F("LoginPW")) { s.Send(307, Text(307, s, "0")); return; }
+                if (refuse == null && a.Password != "" && a.Password != q.F("LoginPW")) { s.Send(307, Text(307, s, "0")); return; }
                 if (refuse != null) { s.Send(308, Text(308, s, refuse, -1, -1, a?.Stake ?? 0, 0)); return; }
                 a.Challenger = me;
                 a.ChallengerGesture = g;

@@ -119,9 +119,9 @@ namespace GameServer
                     return;
                 }
                 string text = q.F("LoudSpeakerInfo");
-                // 0 used, 1 none left, 2 unknown prop, 4 empty loudspeaker text, 5 lucky card already on for the next round
-                string c = id != "1" && id != "2" ? "2" : id == "1" && text.Trim() == "" ? "4" : id == "2" && j.LuckyOn ? "5"
-                    : (id == "1" ? SpeakersOf(s.Account) : j.Lucky) < 1 ? "1" : "0";
+                // 0 used, 1 unknown prop, 2 lucky card already on for the next round, 3 none left, 6 blank loudspeaker text
+                string c = id != "1" && id != "2" ? "1" : id == "1" && text.Trim() == "" ? "6" : id == "2" && j.LuckyOn ? "2"
+                    : (id == "1" ? SpeakersOf(s.Account) : j.Lucky) < 1 ? "3" : "0";
                 if (c == "0" && id == "1")
                 {
                     Speakers[s.Account] = SpeakersOf(s.Account) - 1;
@@ -140,8 +140,9 @@ namespace GameServer
                     .OrderByDescending(r => r.v).Take(10).ToList();
                 string list = string.Join(";", rows.Select((r, i) => (i + 1) + "," + r.a.Id + "," + r.a.Nick + "," + r.v + "," + (type == "3" ? Award(i + 1) : JewelOf(r.a).Cp)));
                 int mine = rows.FindIndex(r => r.a == s.Account) + 1;
-                // my entry: rank, likes left, CP; on the lucky-star list (3) rank, points and the rank's reward
-                string me = type == "3" ? mine + "," + JewelOf(s.Account).Today + "," + Award(mine) : mine + "," + Math.Max(0, 3 - JewelOf(s.Account).Rated.Count) + "," + JewelOf(s.Account).Cp;
+                // my entry: rank, gap to the entry above and my value on the list; on the lucky-star list (3) rank, points and the rank's reward
+                string me = type == "3" ? mine + "," + JewelOf(s.Account).Today + "," + Award(mine)
+                    : mine + "," + (mine > 1 ? rows[mine - 2].v - rows[mine - 1].v : 0) + "," + (type == "1" ? s.Account.Points : JewelOf(s.Account).Today);
                 s.Send(170, Pct(170, 1, type, list == "" ? "null" : list, me));
             };
             Handlers[171] = (s, q) =>
