@@ -25,6 +25,14 @@ public class DiceTests
         Assert.True(host.Until(() => host.Show().Contains(shown), 10), "not shown: " + shown + "\n" + host.Show() + Play.Log);
     }
 
+    // Creates a room from the room list and skips the owner's tutorial.
+    static void CreateRoomAndSkipTheGuide(Host host, string name)
+    {
+        host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName " + name, "click Panel_CreateRoom/OK");
+        Await(host, "Panel_Guid");
+        host.Do("click Panel_Guid/Btn_NewBieSkip");
+    }
+
     // Drops the connection and logs a second player, Eve, into the dice lobby.
     static void DropAndEnterAsEve(Host host)
     {
@@ -78,9 +86,7 @@ public class DiceTests
         Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK");
-            Await(host, "Panel_Guid");
-            host.Do("click Panel_Guid/Btn_NewBieSkip");
+            CreateRoomAndSkipTheGuide(host, "Room2");
             SocketWork.PySocket.CloseSocket(DisType.Exception);
             Await(host, "您已断线");
             host.Do("click Panel_DialogBox/Btn_Yes");
@@ -146,9 +152,8 @@ public class DiceTests
         Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
-            Await(host, "Panel_Guid");
-            host.Do("click Panel_Guid/Btn_NewBieSkip", "click Panel_Main/InviteFriendBtn");
+            CreateRoomAndSkipTheGuide(host, "Room1");
+            host.Do("click Panel_Main/InviteFriendBtn");
             Await(host, "Panel_InviteFriends/Table/0/Label_UserID");
             host.Do("click Panel_InviteFriends/Table/0/InviteBtn");
             Await(host, "Panel_Main/Opponent/Name/Label: label \"骰子机器人\"");
@@ -262,9 +267,7 @@ public class DiceTests
         Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
-            Await(host, "Panel_Guid");
-            host.Do("click Panel_Guid/Btn_NewBieSkip");
+            CreateRoomAndSkipTheGuide(host, "Room1");
             DropAndEnterAsEve(host);
             Assert.Contains("骰子机器人的房间", host.Shown("Panel_RoomList/Table"));
             host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room2", "click Panel_CreateRoom/OK");
@@ -304,9 +307,8 @@ public class DiceTests
         Host host = EnterDice(out GameServer.Account dana);
         try
         {
-            host.Do("click Panel_RoomList/CreateRoomBtn", "type Panel_CreateRoom/RoomName Room1", "click Panel_CreateRoom/OK");
-            Await(host, "Panel_Guid");
-            host.Do("click Panel_Guid/Btn_NewBieSkip", "click Panel_Main/InviteFriendBtn");
+            CreateRoomAndSkipTheGuide(host, "Room1");
+            host.Do("click Panel_Main/InviteFriendBtn");
             Await(host, "Panel_InviteFriends/ToggleInvite: toggle off");
             host.Do("click Panel_InviteFriends/ToggleInvite");
             Assert.Contains("toggle on", host.Shown("Panel_InviteFriends/ToggleInvite"));
