@@ -7,7 +7,7 @@ public class AnimatedTextureUV : MonoBehaviour
 	void Update()
 	{
 		// Calculate index
-		float index = Time.time * framesPerSecond;
+		float index = Mathf.Floor(Time.time * framesPerSecond);
 		// repeat when exhausting all frames
 		index = index % (uvAnimationTileX * uvAnimationTileY);
 
@@ -16,7 +16,7 @@ public class AnimatedTextureUV : MonoBehaviour
 
 		// split into horizontal and vertical index
 		float uIndex = index % uvAnimationTileX;
-		float vIndex = index / uvAnimationTileX;
+		float vIndex = Mathf.Floor(index / uvAnimationTileX);
 
 		// build offset
 		// v coordinate is the bottom of the image in opengl so we need to invert.

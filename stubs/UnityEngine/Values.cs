@@ -107,6 +107,7 @@ namespace UnityEngine
         public static float Min(float a, float b) => Math.Min(a, b);
         public static int Min(int a, int b) => Math.Min(a, b);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
+        public static float Floor(float f) => (float)Math.Floor(f);
         public static float Log(float f) => (float)Math.Log(f);
         public static float Repeat(float t, float len) => t - (float)Math.Floor(t / len) * len;
     }
