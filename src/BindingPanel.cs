@@ -26,6 +26,11 @@ public class BindingPanel : MonoBehaviour {
 	/// Set by a successful unbind or bind reply so the panel closes once the tip timer ends.
 	/// </summary>
 	private bool bClosePanel = false;
+
+	/// <summary>
+	/// True while CloseTipsPanel is waiting to hide the tip.
+	/// </summary>
+	private bool bTipsPending = false;
 	
 	/// <summary>
 	/// One-shot callback; it runs on the next close and is then cleared.
@@ -69,6 +74,23 @@ public class BindingPanel : MonoBehaviour {
 		bClosePanel = false;
 		// Reopening the panel always ends any running countdown and re-enables the code button.
 		ResendOver();
+	}
+
+	void OnDisable()
+	{
+		// Deactivation stops CloseTipsPanel, so hide the tip it was waiting to hide.
+		if(bTipsPending)
+		{
+			bTipsPending = false;
+			if(Application.loadedLevelName=="2_Hall")
+			{
+				HallPanelController_Phone.TipsUI.TipsPanel.SetActive(false);
+			}
+			else if(Application.loadedLevelName=="3_BSFB") 
+			{
+				GamePanelController_Phone.gamepanelcontroller.TipsUI.TipsPanel.SetActive(false);
+			}
+		}
 	}
 
 	public void setCB(Callback _CB)
@@ -398,7 +420,9 @@ public class BindingPanel : MonoBehaviour {
 	/// </summary>
 	IEnumerator CloseTipsPanel()
 	{
+		bTipsPending = true;
 		yield return new WaitForSeconds(3f);
+		bTipsPending = false;
 		if(bResetBankCode == true)
 		{
 			debug.Log("+++++++++++++++: ResetBankCode");
