@@ -74,14 +74,18 @@ public class ChatAll : MonoBehaviour
     int layerOld;
     public void showTip(int sec, string msg)
     {
-        vold = TipsPanel.tipsPanel.transform.position;
-        layerOld = TipsPanel.tipsPanel.gameObject.layer;
+        if (!IsInvoking("TipBack"))
+        {
+            vold = TipsPanel.tipsPanel.transform.position;
+            layerOld = TipsPanel.tipsPanel.gameObject.layer;
+        }
         // Moves the shared tips panel to this panel's depth (z) and layer so it renders over the
-        // chat. TipBack restores it after sec seconds. A second tip within that window overwrites
-        // the saved values with ones that are already moved.
+        // chat. TipBack restores it after sec seconds. A second tip within that window keeps
+        // the saved values and restarts the timer.
         TipsPanel.tipsPanel.transform.position = new Vector3(TipsPanel.tipsPanel.transform.position.x, TipsPanel.tipsPanel.transform.position.y, transform.position.z);
         TipsPanel.tipsPanel.gameObject.layer = gameObject.layer;
         TipsPanel.tipsPanel.SetTipsPanel(TipsPanel.TipsEnum.ID2010, sec, 0, msg, null, null, null);
+        CancelInvoke("TipBack");
         Invoke("TipBack", sec);
     }
     void TipBack()

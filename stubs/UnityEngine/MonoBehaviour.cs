@@ -42,6 +42,7 @@ namespace UnityEngine
         public void InvokeRepeating(string m, float t, float rep) => invokes.Add((m, Time.time + t, rep));
         public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string m) => invokes.RemoveAll(i => i.m == m);
+        public bool IsInvoking(string m) => invokes.Any(i => i.m == m);
 
         public Coroutine StartCoroutine(IEnumerator e) => Start(e, null);
         public Coroutine StartCoroutine(string m) => StartCoroutine(m, null);
