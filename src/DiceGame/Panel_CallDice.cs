@@ -95,9 +95,9 @@ namespace DiceGame
             {
                 num = 2;
             }
-            // Looks up a button by its name, so num must match a count that SetDiceNumActive has
-            // just made active, or FindChild returns null.
-            Transform diceItem = uiInfo.NumBtn.transform.FindChild(num.ToString());
+            // Looks up a button by its name. After a face of 6 the count must go up, so num is not
+            // shown and the lowest shown count, the first button, is picked.
+            Transform diceItem = startFromPoint == 6 ? uiInfo.NumBtn.transform.GetChild(0) : uiInfo.NumBtn.transform.FindChild(num.ToString());
             DiceNumBtnHandler(diceItem.gameObject);
         }
 
