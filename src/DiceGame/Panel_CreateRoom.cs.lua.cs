@@ -151,6 +151,7 @@ namespace DiceGame
                     // Called again after the toggles are restored so the hint label matches the
                     // restored visibility.
                     ShowRoomHandler();
+                    SetShowMode(int.Parse(_strs[4]));
                 }
                 if (_strs.Length > 5)
                 {
