@@ -242,13 +242,13 @@ namespace DiceGame
             GlobalClass.DiceGameClass.allIn = !GlobalClass.DiceGameClass.allIn;
             uiInfo.AllIn_Label.Content.SetActive(GlobalClass.DiceGameClass.allIn);
 
-            float AllinValue = Mathf.Min(GlobalClass.DiceGameClass.ownerPoint - GlobalClass.DiceGameClass.GuaranteePoint,
+            long AllinValue = System.Math.Min(GlobalClass.DiceGameClass.ownerPoint - GlobalClass.DiceGameClass.GuaranteePoint,
                 GlobalClass.DiceGameClass.opponentPoint - GlobalClass.DiceGameClass.GuaranteePoint);
             // If either player is below the guarantee, the shown value falls back to a fixed
             // 50000.
-            if (AllinValue < 0f)
+            if (AllinValue < 0)
             {
-                AllinValue = 50000f;
+                AllinValue = 50000;
             }            
             uiInfo.PassWord.text = AllinValue.ToString();
         }
