@@ -588,8 +588,9 @@ namespace DiceGame
                 uiInfo.ClubDole.uiToggle.value = true;
                 uiInfo.PrivateRoom.uiToggle.value = false;
             }
-            // This also clears ClubDole, so a guild-only mode 2 set here is shown unchecked.
+            // This also clears ClubDole, so the guild-only state of mode 2 is set again afterwards.
             ShowRoomHandler();
+            uiInfo.ClubDole.uiToggle.value = mode == 2;
         }
 
         private int GetGameMode()
