@@ -67,6 +67,7 @@ namespace DiceGame
         public override void Hide()
         {
             base.Hide();
+            uiInfo.Label_Title.SetActive(false);
 
             // Unlike Destroy, this does not check that TimerMgr exists, so it may create the
             // singleton.
