@@ -769,6 +769,7 @@ public class FivePanelController_Phone : MonoBehaviour, IEventListener
             FiveUI.Go_Sprite_PokerBorder.SetActive(false);
         }
         // Started by name so that Timeinfo can restart and stop itself by that same name.
+        StopCoroutine("Timeinfo");
         StartCoroutine("Timeinfo");
     }
 
