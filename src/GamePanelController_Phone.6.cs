@@ -807,6 +807,7 @@ public partial class GamePanelController_Phone : MonoBehaviour, IEventListener
     private void OnBtn_SuperBetSpriteClick(GameObject _go)
     {
         GameBtnDisPlay();
+        StopCoroutine("MoveLeft_SuperBet");
         StartCoroutine("MoveRight_SuperBet");
         GameUI.Btn_SuperBetSprite.SetActive(false);
 
@@ -847,11 +848,13 @@ public partial class GamePanelController_Phone : MonoBehaviour, IEventListener
             GameUI.Go_SuperBetBoxClider.SetActive(true);
             GameBtnCancelDisPlay();
             GameUI.Btn_SuperBet.GetComponent<UIButton>().isEnabled = true;
+            StopCoroutine("MoveRight_SuperBet");
             StartCoroutine("MoveLeft_SuperBet");
         }
         else
         {
             GameBtnDisPlay();
+            StopCoroutine("MoveLeft_SuperBet");
             StartCoroutine("MoveRight_SuperBet");
             GameUI.Btn_SuperBetSprite.SetActive(false);
             GameUI.Go_SuperBetBoxClider.SetActive(false);
