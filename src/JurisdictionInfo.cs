@@ -60,7 +60,7 @@ public class JurisdictionInfo : MonoBehaviour
 
 	void OnBtn_AddClick (GameObject go)
 	{
-		if (int.Parse (Lb_Times.text) < 300) {
+		if (int.Parse (Lb_Times.text) < 300 && int.Parse (Lb_Times.text) < int.Parse (GlobalClass.ClubClass.MaxSetTimes)) {
 			Lb_Times.text = (int.Parse (Lb_Times.text) + 1).ToString ();
 		}
 		GlobalClass.ClubClass.str_Receive_Times [index] = Lb_Times.text;
