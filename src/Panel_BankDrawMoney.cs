@@ -225,6 +225,10 @@ public class Panel_BankDrawMoney : Client.UIScript.UIPanel
             Window.GetUIPanel<Panel_BankResetCode>().Show();
             return false;
         }
+        if (eventName == "ResetBankCode")
+        {
+            return false;
+        }
 
         SocketClass.MessageStruct msgStruct = (SocketClass.MessageStruct)eventData1;
         string msg = ComClass.ByteToString(msgStruct.Data);
@@ -312,7 +316,10 @@ public class Panel_BankDrawMoney : Client.UIScript.UIPanel
             {
                 dialogPanel.SetTipsPanel(null, msg, 0, 1, (obj) => { UIMgr.GetInstance().DestroyWindow(Window); });
             }
-            dialogPanel.SetTipsPanel(null, msg, 2);
+            else
+            {
+                dialogPanel.SetTipsPanel(null, msg, 2);
+            }
         }
     }
 
