@@ -158,6 +158,8 @@ public class PayChoicePanel : MonoBehaviour
         // null.
         debug.Log(JDataOut["ButtonNum"][type[0]]["showBtnNum"].ToString());
         int showBtnNum = int.Parse(JDataOut["ButtonNum"][type[0]]["showBtnNum"].ToString());
+        for (int i = 0; i < PayChoiceUI.Btn_PayClick.Length; i++)
+            PayChoiceUI.Btn_PayClick[i].SetActive(false);
         for (int i = 0; i < showBtnNum; i++)
         {
             int bt = int.Parse(JDataOut["ButtonNum"][type[0]]["showBtn" + i].ToString());
