@@ -149,7 +149,7 @@ public class PluginsSDK
         JsonData data1 = new JsonData();
         data1["Appkey"] = Appkey;
         data1["Channel"] = Channel;
-        string param = data1.ToString();
+        string param = data1.ToJson();
         ExecutePluginsEvent(PluginsEvent.UM_INITUMMSG, param);
     }
 
