@@ -291,7 +291,7 @@ public class PluginsSDK_PluginsEventWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_HEGAME_SHAREGAME(System.IntPtr L)
 	{
-		ToLua.Push(L, PluginsSDK.PluginsEvent.QIHOO_360STATUS);
+		ToLua.Push(L, PluginsSDK.PluginsEvent.HEGAME_SHAREGAME);
 		return 1;
 	}
 
@@ -312,7 +312,7 @@ public class PluginsSDK_PluginsEventWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int get_kInitFail(System.IntPtr L)
 	{
-		ToLua.Push(L, PluginsSDK.PluginsEvent.REGISTER_WEBSERVICE);
+		ToLua.Push(L, PluginsSDK.PluginsEvent.kInitFail);
 		return 1;
 	}
 
