@@ -25,6 +25,7 @@ public class TipsPanel : MonoBehaviour
     static UIEventListener.VoidDelegate rg;
     static Dictionary<string, int> rh;
     bool bCanShowSysMsg = true;
+    Coroutine closeRoutine;
 
     private void Awake()
     {
@@ -71,7 +72,7 @@ public class TipsPanel : MonoBehaviour
         if (bCanShowSysMsg && !string.IsNullOrEmpty(GlobalClass.UserInfo.systemMsg))
         {
             bCanShowSysMsg = false;
-            StopCoroutine("ClosePanel");
+            if (closeRoutine != null) StopCoroutine(closeRoutine);
             TipsUI.TipsPanel.SetActive(true);
             TipsUI.Label_Tips.text = GlobalClass.UserInfo.systemMsg;
         }
@@ -204,9 +205,10 @@ public class TipsPanel : MonoBehaviour
         // label's current text.
         Lb_Tips = TipsUI.Label_Tips.text;
 
+        if (closeRoutine != null) StopCoroutine(closeRoutine);
         if (f_time != 100)
         {
-            StartCoroutine(ClosePanel(f_time));
+            closeRoutine = StartCoroutine(ClosePanel(f_time));
         }
         debug.LogWarning("Label_Tips___" + Lb_Tips);
     }

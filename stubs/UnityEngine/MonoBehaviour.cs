@@ -63,7 +63,7 @@ namespace UnityEngine
             Engine.Step(c);
             return c;
         }
-        void StopCoroutine(Coroutine c) { c.done = true; routines.Remove(c); }
+        public void StopCoroutine(Coroutine c) { c.done = true; routines.Remove(c); }
         public void StopCoroutine(string m) { foreach (var c in routines.Where(c => c.method == m).ToList()) StopCoroutine(c); }
         public void StopAllCoroutines() { foreach (var c in routines.ToList()) StopCoroutine(c); }
 
