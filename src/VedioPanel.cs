@@ -19,6 +19,8 @@ public class VedioPanel : MonoBehaviour
 
     private int int_PublicVedio;   //公共视频计数
     private int int_MyVedio;    //个人视频计数
+    private string str_LoadMorePublicVedioText;
+    private string str_LoadMoreCommentText;
 
         /// <summary>
         /// 视频面板UI对象集合
@@ -86,6 +88,8 @@ public class VedioPanel : MonoBehaviour
         VedioUI.Btn_CloseVedio = VedioUI.Go_VedioPanel.transform.Find("Button/Btn_CloseVedio").gameObject;
         VedioUI.Btn_Send = VedioUI.Go_VedioPanel.transform.Find("Button/Btn_Send").gameObject;
         VedioUI.Btn_LoadMoreComment = VedioUI.Go_VedioPanel.transform.Find("Button/Btn_LoadMoreComment").gameObject;
+        str_LoadMorePublicVedioText = VedioUI.Btn_LoadMorePublicVedio.transform.Find("Label_224").GetComponent<UILabel>().text;
+        str_LoadMoreCommentText = VedioUI.Btn_LoadMoreComment.transform.Find("Label_230").GetComponent<UILabel>().text;
 
         VedioUI.Label_ShareVedioByPeople = VedioUI.Go_VedioPanel.transform.Find("Label_ShareVedioByPeople").GetComponent<UILabel>();
 
@@ -153,9 +157,13 @@ public class VedioPanel : MonoBehaviour
         VedioUI.Go_VedioPanel.SetActive(false);
         VedioUI.Label_ShareVedioByPeople.gameObject.SetActive(true);
         // Both page counters go back to 0 so the next opening starts from page 1. The load-more
-        // buttons are not re-enabled here.
+        // buttons are re-enabled with their original text.
         int_CommentPage = 0;
         int_Page = 0;
+        VedioUI.Btn_LoadMorePublicVedio.GetComponent<UIButton>().isEnabled = true;
+        VedioUI.Btn_LoadMorePublicVedio.transform.Find("Label_224").GetComponent<UILabel>().text = str_LoadMorePublicVedioText;
+        VedioUI.Btn_LoadMoreComment.GetComponent<UIButton>().isEnabled = true;
+        VedioUI.Btn_LoadMoreComment.transform.Find("Label_230").GetComponent<UILabel>().text = str_LoadMoreCommentText;
         GamePanelController_Phone.gamepanelcontroller.CloseVedioPanel();
 
         GamePanelController_Phone.gamepanelcontroller.ShowLevel();
