@@ -52,8 +52,8 @@ public class quickRegister : MonoBehaviour
     IEnumerator CaptureScreenshot2(Rect rect)
     {
         forSave.gameObject.SetActive(true);
-        // Waits one frame so the newly shown card is drawn before its pixels are read.
-        yield return 1;
+        // Waits for the end of the frame so the newly shown card is drawn before its pixels are read.
+        yield return new WaitForEndOfFrame();
         //create a texture in RGB24 format the size of the screen
         //指定大小截图
         Texture2D screenShot = new Texture2D((int)rect.width, (int)rect.height, TextureFormat.RGB24, false);
