@@ -148,7 +148,10 @@ public class Panel_BankDeposit : Client.UIScript.UIPanel
             {
                 dialogPanel.SetTipsPanel(null, msg, 0, 1, (obj) => { UIMgr.GetInstance().DestroyWindow(Window); });
             }
-            dialogPanel.SetTipsPanel(null, msg, 2);
+            else
+            {
+                dialogPanel.SetTipsPanel(null, msg, 2);
+            }
         }
     }
 
