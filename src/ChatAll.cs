@@ -148,9 +148,9 @@ public class ChatAll : MonoBehaviour
         // without the reparent childCount would never drop and the loop would not end.
         while (gr.transform.childCount > 0)
         {
-            GameObject djcl = gr.transform.GetChild(0).gameObject;
-            djcl.transform.parent = null;
-            GameObject.Destroy(djcl);
+            GameObject child = gr.transform.GetChild(0).gameObject;
+            child.transform.parent = null;
+            GameObject.Destroy(child);
 
         }
         #endregion
