@@ -336,7 +336,7 @@ namespace DiceGame
 
             switch (code)
             {
-                case 413:  //创建房间
+                case (int)User_Command.Create_Room:  //创建房间
                     // A reply that arrives after the panel was hidden is ignored.
                     if (IsShow == true)
                     {
@@ -371,8 +371,8 @@ namespace DiceGame
 
                 string _score = jsonData["info"]["betP"].ToString();
                 GlobalClass.DiceGameClass.RoomScore = int.Parse(_score);
-                string _gointee = jsonData["info"]["protectPoint"].ToString();
-                GlobalClass.DiceGameClass.GuaranteePoint = int.Parse(_gointee);
+                string _guaranteePoint = jsonData["info"]["protectPoint"].ToString();
+                GlobalClass.DiceGameClass.GuaranteePoint = int.Parse(_guaranteePoint);
 
                 GlobalClass.DiceGameClass.isRoomOwner = true;
                 // The owner's points come from the hall total held on the client, not from this
