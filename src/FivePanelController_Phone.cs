@@ -1778,18 +1778,18 @@ public class FivePanelController_Phone : MonoBehaviour, IEventListener
         }
         var ori = LotteryRecordList[LotteryRecordList.Count - 1].gameObject.transform.localPosition;
         Vector3 aniVec = new Vector3(ori.x,ori.y,-50f);
-        GameObject diamondBoo = (GameObject)Instantiate(FiveUI.GO_DiamondBoomAni.gameObject, Vector3.one, Quaternion.identity);
-        diamondBoo.transform.parent = FiveUI.GO_DiamondBoomAni.transform.parent;
-        diamondBoo.transform.localPosition = aniVec;
-        diamondBoo.transform.localScale = Vector3.one;
-        diamondBoo.SetActive(true);
+        GameObject diamondBoom = (GameObject)Instantiate(FiveUI.GO_DiamondBoomAni.gameObject, Vector3.one, Quaternion.identity);
+        diamondBoom.transform.parent = FiveUI.GO_DiamondBoomAni.transform.parent;
+        diamondBoom.transform.localPosition = aniVec;
+        diamondBoom.transform.localScale = Vector3.one;
+        diamondBoom.SetActive(true);
         // Unhides the newest record card that UpdateLotteryInfo hid. LotteryRecordList must not be
         // empty at this point.
         LotteryRecordList[LotteryRecordList.Count - 1].gameObject.SetActive(true);
         StartCoroutine("Cardfadein");
         yield return new WaitForSeconds(0.7f);
-        diamondBoo.SetActive(false);
-        DestroyImmediate(diamondBoo);
+        diamondBoom.SetActive(false);
+        DestroyImmediate(diamondBoom);
     }
 
     /// <summary>
