@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Which of the project's scripts each scene and each prefab starts with, and the inspector
-/// values a job needs. Scenes and prefabs themselves are engine files and are not written: their
+/// values the scripts need. Scenes and prefabs themselves are engine files and are not written: their
 /// objects are blank placeholders that grow the children and widgets the scripts look up.
 /// </summary>
 public static partial class Scenes

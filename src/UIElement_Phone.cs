@@ -1041,7 +1041,7 @@ public class UIElement_Phone
         /// </summary>
         public UILabel Label_VIPPrivilege;
 
-        #region 活动新需求：1.【C2237292 】【6512】【救急】【这周搞/严重】【优惠活动】【bug】 2.【C2237290 】【6513】【救急】【这周搞/严重】【大厅公告中活动页面需修改】
+        #region 活动新需求：优惠活动，大厅公告中的活动页面
         public GameObject Go_Activity_Bulletin_Panel;
         public GameObject Btn_CloseActivityPanel;
         public GameObject Go_Hongbao;
