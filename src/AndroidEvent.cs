@@ -347,9 +347,9 @@ public class AndroidEvent : MonoBehaviour
         GlobalClass.UserInfo.isguest = false;
         // A saved LanguageConfig overrides the code set earlier; only codes 1001 and 1002 map to a
         // LanguageType.
-        string lancu = PlayerPrefs.GetString("LanguageConfig");
-        if (!string.IsNullOrEmpty(lancu))
-            GlobalClass.GameInfoForConfig.LanguageCode = lancu;
+        string savedLanguageCode = PlayerPrefs.GetString("LanguageConfig");
+        if (!string.IsNullOrEmpty(savedLanguageCode))
+            GlobalClass.GameInfoForConfig.LanguageCode = savedLanguageCode;
         if (GlobalClass.GameInfoForConfig.LanguageCode == "1001")
         {
             GlobalClass.GameInfoForConfig.LanguageType = "简体中文";

@@ -160,16 +160,16 @@ public class GlobalPanel : MonoBehaviour
         {
             var panel =window.GetUIPanel<Panel_DialogBox>(SkinConfig.getInstance().GetDiceGameSkinPath()  +"Common/");
 
-            string languge = "您已断线，需要重新登录!";
+            string tipText = "您已断线，需要重新登录!";
             if (GlobalClass.GameInfoForConfig.LanguageType == "简体中文")
             {
-                languge = "您已断线，需要重新登录!";
+                tipText = "您已断线，需要重新登录!";
             }
             else if (GlobalClass.GameInfoForConfig.LanguageType == "繁体中文")
             {
-                languge = "您已斷線，需要重新登錄!";
+                tipText = "您已斷線，需要重新登錄!";
             }
-            panel.SetTipsPanel(null, languge, 0, 1, arg =>
+            panel.SetTipsPanel(null, tipText, 0, 1, arg =>
             {
 
                 SocketWork.PySocket.CloseSocket(0);

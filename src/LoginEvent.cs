@@ -19,17 +19,17 @@ public class LoginEvent : MonoBehaviour {
 
 		if (AndroidEvent.PanelList.Count != 0)
 		{
-			foreach (GameObject rob in AndroidEvent.PanelList)
+			foreach (GameObject panel in AndroidEvent.PanelList)
 			{
-				rob.SetActive(false);
+				panel.SetActive(false);
 			}
 		}
 
 		if (PropsPanel.BuyButtonList.Count != 0)
 		{
-			foreach (GameObject vholder in PropsPanel.BuyButtonList)
+			foreach (GameObject buyButton in PropsPanel.BuyButtonList)
 			{
-				Destroy(vholder);
+				Destroy(buyButton);
 			}
 			PropsPanel.BuyButtonList.Clear();
 		}

@@ -12,12 +12,12 @@ using LitJson;
 public class RegisterPanelOld : MonoBehaviour
 {
 
-	static RegisterPanelOld rold ;
+	static RegisterPanelOld instance ;
 
 	void Awake ()
 	{
 		// The instance is stored before hiding itself, so UseOld can find it later.
-		rold = this;
+		instance = this;
 		this.gameObject.SetActive (false);
 	}
 
@@ -29,10 +29,10 @@ public class RegisterPanelOld : MonoBehaviour
 	{
 		// The object is activated before wiring. StartOld then hides the inner RegisterPanel
 		// object again.
-		rold.gameObject.SetActive (true);
+		instance.gameObject.SetActive (true);
 		RegisterPanel.RegisterUI = new UIRegister();
-		rold.AwakeOld ();
-		rold.StartOld ();
+		instance.AwakeOld ();
+		instance.StartOld ();
 	}
 
 		void AwakeOld ()

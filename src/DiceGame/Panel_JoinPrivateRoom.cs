@@ -118,8 +118,8 @@ namespace DiceGame
 		}
 		void EnterBtnHandler()
 		{
-			string labelVav = uiInfo.Input.GetComponent<UIInput>().value;
-			if (string.IsNullOrEmpty(labelVav))
+			string roomNum = uiInfo.Input.GetComponent<UIInput>().value;
+			if (string.IsNullOrEmpty(roomNum))
 			{
 				ShowErrorTip(true, "房间密码不能为空!");
 			}
@@ -127,7 +127,7 @@ namespace DiceGame
 			{
 				// An empty code is rejected here and never sent. Any other text is sent as typed,
 				// with no format check.
-				JsonEvent.getInstance().SendJsonMsg("rid", "id", labelVav, GlobalClass.UserInfo.str_UserID, (int)CMD.JoinPrivateRoom);
+				JsonEvent.getInstance().SendJsonMsg("rid", "id", roomNum, GlobalClass.UserInfo.str_UserID, (int)CMD.JoinPrivateRoom);
 			}
 		}
 
