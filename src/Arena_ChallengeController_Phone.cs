@@ -4,8 +4,8 @@ public class Arena_ChallengeController_Phone : MonoBehaviour
 {
 	public int int_type;
 	public int int_index;
-	public string sssss;
-	public int iiii;
+	public string passwordFlag;
+	public int listIndex;
 	
 	void OnClick ()
 	{
@@ -15,8 +15,8 @@ public class Arena_ChallengeController_Phone : MonoBehaviour
 			Destroy (StoneController_Phone.ButtonList [i]);
 		}
 		StoneController_Phone.ButtonList.Clear ();
-		iiii = GlobalClass.StoneClass.int_listindex;
-		sssss = GlobalClass.StoneClass.str_listData [GlobalClass.StoneClass.int_listindex] [4];
+		listIndex = GlobalClass.StoneClass.int_listindex;
+		passwordFlag = GlobalClass.StoneClass.str_listData [GlobalClass.StoneClass.int_listindex] [4];
 
 		print ("type:" + int_type + " index:" + int_index + " int_listindex:" + GlobalClass.StoneClass.int_listindex + "__listData" + GlobalClass.StoneClass.str_listData [GlobalClass.StoneClass.int_listindex] [4]);
 		
