@@ -22,7 +22,7 @@ public class StoneController_Phone : MonoBehaviour,IEventListener {
 	List<GameObject> PanelList = new List<GameObject>();
 	
 	public static List<GameObject> ButtonList = new List<GameObject>();
-	public static List<GameObject> ArenaInfoLiat = new List<GameObject>();
+	public static List<GameObject> ArenaInfoList = new List<GameObject>();
 	public static List<GameObject> MyArenaInfo = new List<GameObject>();
 
 	public List<GameObject> LoudSpeakerList_Stone = new List<GameObject>();
@@ -481,11 +481,11 @@ public class StoneController_Phone : MonoBehaviour,IEventListener {
                         ButtonList.Clear();
 
                         //销毁已生成的擂台列表
-                        for (int i = 0; i < ArenaInfoLiat.Count; i++)
+                        for (int i = 0; i < ArenaInfoList.Count; i++)
                         {
-                            Object.Destroy(ArenaInfoLiat[i]);
+                            Object.Destroy(ArenaInfoList[i]);
                         }
-                        ArenaInfoLiat.Clear();
+                        ArenaInfoList.Clear();
 
                         StoneUI.Go_Arena_ChallengePanel[0].gameObject.SetActive(true);
                         // Re-reads the gesture toggles so int_GestureChoice matches what the
@@ -509,11 +509,11 @@ public class StoneController_Phone : MonoBehaviour,IEventListener {
                         ButtonList.Clear();
 
                         //销毁已生成的擂台列表
-                        for (int i = 0; i < ArenaInfoLiat.Count; i++)
+                        for (int i = 0; i < ArenaInfoList.Count; i++)
                         {
-                            Object.Destroy(ArenaInfoLiat[i]);
+                            Object.Destroy(ArenaInfoList[i]);
                         }
-                        ArenaInfoLiat.Clear();
+                        ArenaInfoList.Clear();
 
                         StoneUI.Go_Arena_ChallengePanel[2].gameObject.SetActive(true);
 
@@ -538,7 +538,7 @@ public class StoneController_Phone : MonoBehaviour,IEventListener {
                             for (int i = GlobalClass.StoneClass.int_currentPage * 8; i < (GlobalClass.StoneClass.int_currentPage * 8) + _length; i++)
                             {
                                 GameObject _go_arena_info = (GameObject)Object.Instantiate(StoneUI.Go_ArenaInfoItem, StoneUI.Go_ArenaInfoItem.transform.localPosition, Quaternion.identity);
-                                ArenaInfoLiat.Add(_go_arena_info);
+                                ArenaInfoList.Add(_go_arena_info);
                                 _go_arena_info.transform.parent = StoneUI.Go_Arena_ChallengePanel[2].transform;
                                 // Rows step 40 units down from y = 116. The row within the page,
                                 // not the list index, sets the position, so each page starts at
