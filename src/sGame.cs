@@ -618,7 +618,7 @@ public class sGame : MonoBehaviour {
     }
 
     /// <summary>
-    /// HTTP variant of the check with its own reply codes, handled in check2.
+    /// HTTP variant of the check with its own reply codes, handled in checkHttpReply.
     /// </summary>
     public IEnumerator serverCheck(int first , int second)
     {
@@ -659,7 +659,7 @@ public class sGame : MonoBehaviour {
         }
         try
         {
-            check2(ret.text);
+            checkHttpReply(ret.text);
         }
         catch (Exception)
         {
@@ -669,7 +669,7 @@ public class sGame : MonoBehaviour {
         }
     }
 
-    void check2(string str)
+    void checkHttpReply(string str)
     {
         JsonData _data = JsonMapper.ToObject(str);
         string back = _data["code"].ToString();

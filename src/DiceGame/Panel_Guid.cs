@@ -394,17 +394,17 @@ namespace DiceGame
         //第六步
         private void Guid_6()
         {
-            // The guide is hidden during the roll. SakeDiceAnimationCallBack turns it back on when
+            // The guide is hidden during the roll. ShakeDiceAnimationCallBack turns it back on when
             // the opponent animation ends.
             uiInfo.ReadyBtn.SetActive(false);
             uiInfo.NewGuide.SetActive(false);
-            int[] sakeDicePoint;
+            int[] shakeDicePoint;
             //持有人
-            sakeDicePoint = new int[] { 1, 2, 6, 6, 6 };
-            SetSakeDicePoint(sakeDicePoint, Position.LeftDown);
+            shakeDicePoint = new int[] { 1, 2, 6, 6, 6 };
+            SetShakeDicePoint(shakeDicePoint, Position.LeftDown);
             //挑战者
-            sakeDicePoint = new int[] { 1, 2, 4, 4, 4 };
-            SetSakeDicePoint(sakeDicePoint, Position.RightUp);
+            shakeDicePoint = new int[] { 1, 2, 4, 4, 4 };
+            SetShakeDicePoint(shakeDicePoint, Position.RightUp);
             ShakeDiceAnimation();
         }
 
@@ -555,7 +555,7 @@ namespace DiceGame
             dice = uiInfo.Opponent.transform.FindChild("Dice");
             if (dice != null)
             {
-                RunSpriteAnimation(dice.gameObject, 20, false, "dice_opponent", SakeDiceAnimationCallBack);
+                RunSpriteAnimation(dice.gameObject, 20, false, "dice_opponent", ShakeDiceAnimationCallBack);
             }
         }
 
@@ -569,7 +569,7 @@ namespace DiceGame
             anim.Play(argCallback);
         }
 
-        private void SakeDiceAnimationCallBack(System.Object go)
+        private void ShakeDiceAnimationCallBack(System.Object go)
         {
             ShowOrHideOwnerResultDices(true);
             uiInfo.NewGuide.SetActive(true);
@@ -609,7 +609,7 @@ namespace DiceGame
             }
         }
 
-        private void SetSakeDicePoint(int[] points, Position type)
+        private void SetShakeDicePoint(int[] points, Position type)
         {
             Transform result = null;
             if (type == Position.LeftDown)
