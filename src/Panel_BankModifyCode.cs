@@ -107,7 +107,7 @@ public class Panel_BankModifyCode : Client.UIScript.UIPanel
                 Panel_DialogBox dialogBoxPanel = Window.GetUIPanel<Panel_DialogBox>();
                 dialogBoxPanel.SetTipsPanel(null, "修改密码成功!", 1, 0);
                 Hide();
-                JsonEvent.getInstance().SendJsonMsg("userid", GlobalClass.UserInfo.str_UserID, 2001);
+                JsonEvent.getInstance().SendJsonMsg("userid", GlobalClass.UserInfo.str_UserID, (int)MainID_BankSvr.EnterBank);
             }
             else if (ret == "0")
             {

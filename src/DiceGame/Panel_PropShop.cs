@@ -137,8 +137,8 @@ namespace DiceGame
         private void Init()
         {
             uiInfo.Label_Props_NickName.text = GlobalClass.UserInfo.str_UserNickname;//道具商店nickname
-            JsonEvent.getInstance().SendJsonMsg("key", GlobalClass.GameInfoForConfig.UniqueSerial, 160);
-            JsonEvent.getInstance().SendJsonMsg("key", GlobalClass.GameInfoForConfig.UniqueSerial, 150);
+            JsonEvent.getInstance().SendJsonMsg("key", GlobalClass.GameInfoForConfig.UniqueSerial, (int)e_MessageName.DiamondExchange);
+            JsonEvent.getInstance().SendJsonMsg("key", GlobalClass.GameInfoForConfig.UniqueSerial, (int)e_MessageName.DiamondName);
             JsonEvent.SendJsonMsg((int)e_MessageName.LuckFakeGif);
         }
         #region override
@@ -708,7 +708,7 @@ namespace DiceGame
                 GlobalClass.GameClass.str_PropsIDindex = GlobalClass.GameClass.str_listData[gmData.int_index][0];
                 // Sends the prop id and count under message 152. The globals set just above hold
                 // the same values.
-                JsonEvent.getInstance().SendJsonMsg("PropsID", "Account", GlobalClass.GameClass.str_PropsIDindex, GlobalClass.GameClass.int_Accountindex.ToString(), 152);
+                JsonEvent.getInstance().SendJsonMsg("PropsID", "Account", GlobalClass.GameClass.str_PropsIDindex, GlobalClass.GameClass.int_Accountindex.ToString(), (int)e_MessageName.BuyFakeGif);
             }
             else
             {

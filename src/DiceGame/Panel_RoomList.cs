@@ -1110,7 +1110,7 @@ namespace DiceGame
             // The server setting is the inverse of the toggle: refusing invites sends "0", and
             // accepting them sends "1".
             string state = toggleState ? "0" : "1";
-            JsonEvent.getInstance().SendJsonMsg("userid", "inviteConfig", GlobalClass.UserInfo.str_UserID, state, 420);
+            JsonEvent.getInstance().SendJsonMsg("userid", "inviteConfig", GlobalClass.UserInfo.str_UserID, state, (int)SocketMsgEnum.DICE_ROOM_INVITE_SET);
         }
 
         private void Btn_CloseSetting_OnClick()
