@@ -613,7 +613,7 @@ public class sGame : MonoBehaviour {
             //失败处理
             currState = workState.fail;
             failAnimation();
-            TipsPanel.tipsPanel.SetTipsPanel((object)null, 1.0f, 0, jsonData["info"]["desc"].ToString(), null, null, null);
+            TipsPanel.tipsPanel.SetTipsPanel(null, 1.0f, 0, jsonData["info"]["desc"].ToString(), null, null, null);
         }
     }
 
