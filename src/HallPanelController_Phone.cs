@@ -200,8 +200,7 @@ public class HallPanelController_Phone : MonoBehaviour
         Transform item = ((GameObject)Instantiate(list.transform.GetChild(0).gameObject)).transform;
         item.parent = list.transform;
         item.gameObject.SetActive(true);
-        Btn_Activity_Bulletin btn = GameUtility.UItool.FindDeepChild<Btn_Activity_Bulletin>(item, name);
-        return btn;
+        return GameUtility.UItool.FindDeepChild<Btn_Activity_Bulletin>(item, name);
     }
 
     /// <summary>

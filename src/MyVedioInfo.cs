@@ -71,8 +71,7 @@ public class MyVedioInfo : MonoBehaviour
 		for (int i = 0; i < Input_str.Length; i++) {
 			string[] Ss = Input_str [i].Split (new char[] { ',' },
 			                                   System.StringSplitOptions.RemoveEmptyEntries);
-			string temp = Ss [3];
-			int_TotalCP += int.Parse (temp);
+			int_TotalCP += int.Parse (Ss [3]);
 		}
 		GamePanelController_Phone.gamepanelcontroller.UpLoadingUI.Input_VedioTitle.value = "获得" + int_TotalCP;
 	}

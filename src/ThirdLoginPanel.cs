@@ -66,8 +66,7 @@ public class ThirdLoginPanel : MonoBehaviour
 		ServerMsg.serverMsg.SetSDKType (GlobalClass.GameInfoForConfig.SDKType);
 		TextAsset ta = Resources.Load("JsonSetting/BtnLoginType") as TextAsset;
 		debug.Log("登录按钮=="+ta.ToString());
-		JsonData jd = JsonMapper.ToObject (ta.ToString());
-		JDataOut = jd;
+		JDataOut = JsonMapper.ToObject (ta.ToString());
 		ShowLoginButton (GlobalClass.GameInfoForConfig.LoginWay,GlobalClass.GameInfoForConfig.ButtonType);
 
 		ThirdLoginUI.Label_Custom.text = GlobalClass.GameInfoForConfig.QQ;

@@ -70,8 +70,7 @@ namespace DiceGame
                 }
 			});
 
-            string labelVav = GlobalClass.UserInfo.str_Hall_totalScore;
-            SetPlayerScore(labelVav);
+            SetPlayerScore(GlobalClass.UserInfo.str_Hall_totalScore);
 
             // Shop, bank and guild-grant buttons appear only when the SDK flags enable them.
             uiInfo.AddBtn.SetActive(GlobalClass.SDKType.bShowShop);
