@@ -1,4 +1,4 @@
-// GlobalClass_GameClassWrap's Register: binds GlobalClass.GameClass's wrapped fields (parts 1-4) into a LuaState.
+// GlobalClass_GameClassWrap's Register: binds GlobalClass.GameClass's wrapped fields (GlobalClass_GameClassWrap.cs, .GettersSetters.cs, .Setters.cs, .BoardSetters.cs) into a LuaState.
 public partial class GlobalClass_GameClassWrap
 {
 	public static void Register(LuaInterface.LuaState L)
