@@ -66,11 +66,16 @@ public class DiceTests
             Await(host, "Panel_Main/Opponent/Name/Label: label \"骰子机器人\"");
             host.Do("click Panel_Main/ReadyBtn");
             Await(host, "Panel_Main/Owner/Result");
-            host.Do("click Panel_Main/CallBtn", "click Panel_CallDice/NumBtn/2", "click Panel_CallDice/DicePoint/6");
-            Assert.True(host.Until(() => host.Show().Contains("Panel_Main/Win:") || host.Show().Contains("Panel_Main/Opponent/Piont"), 10));
-            if (!host.Show().Contains("Panel_Main/Win:")) host.Do("click Panel_Main/OpenBtn");
-            Await(host, "Panel_Main/Win: label \"共");
             GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O == dana);
+            room.CD = new[] { 6, 6, 6, 6, 6 };
+            host.Do("click Panel_Main/CallBtn", "click Panel_CallDice/NumBtn/2", "click Panel_CallDice/DicePoint/6");
+            // The bot raises to 3 x 6: the call picker preselects 4, the lowest count it shows, with every face.
+            Await(host, "Panel_Main/Opponent/Piont: label \"3 个 6\"");
+            host.Do("click Panel_Main/CallBtn");
+            Assert.Contains("NumBtn/4: button disabled", host.Shown("Panel_CallDice"));
+            host.Do("click Panel_CallDice/DicePoint/1");
+            Await(host, "Panel_Main/Win: label \"共");
+            Assert.Equal(41, room.Bid);
             Assert.Equal(10000 + 1000000, dana.Points + host.Server.DiceBot.Points);
             Assert.Equal(Math.Abs(dana.Points - 10000), room.Bet);
             host.Do("click Panel_Main/LogBtn");
@@ -153,6 +158,7 @@ public class DiceTests
         try
         {
             CreateRoomAndSkipTheGuide(host, "Room1");
+            dana.Points = host.Server.DiceBot.Points = 2000000100;
             host.Do("click Panel_Main/InviteFriendBtn");
             Await(host, "Panel_InviteFriends/Table/0/Label_UserID");
             host.Do("click Panel_InviteFriends/Table/0/InviteBtn");
@@ -170,7 +176,10 @@ public class DiceTests
             Assert.Contains("label \"1500\"", host.Shown("Panel_Main/InputRoomPoints"));
             GameServer.DiceRoom room = host.Server.DiceRooms.Find(r => r.O == dana);
             Assert.Equal(1500, room.Bet);
-            host.Do("click Panel_DialogBox/Btn_OK", "click Panel_Main/SettingBtn", "click Panel_RoomSetting/KickOpponent", "click Panel_DialogBox/Btn_OK");
+            // Max bet when both hold billions: whole-number text (not "2E+09") that confirm takes.
+            host.Do("click Panel_DialogBox/Btn_OK", "click Panel_Main/SettingBtn", "wait 0.5", "click Panel_RoomSetting/ModifyRoomBtn", "click Panel_PointSetting/AllInBtn", "click KeyBoard/12");
+            Assert.Contains("label \"2000000000\"", host.Shown("Panel_RoomSetting/Label_Point"));
+            host.Do("click Panel_RoomSetting/KickOpponent", "click Panel_DialogBox/Btn_OK");
             Await(host, "踢出成功!");
             Assert.Null(room.C);
             Assert.DoesNotContain("Panel_Main/Opponent/Name", host.Show());
