@@ -41,6 +41,20 @@ public class HallTests
     }
 
     [Fact]
+    public void J19_ClosingTheBindingPanelHidesItsPendingTip()
+    {
+        Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
+        try
+        {
+            host.Do("click HallPanel/Btn_Binding", "click BindingPanel/Btn_Sure", "wait 1");
+            Assert.Equal("手机号和验证码不能为空", HallPanelController_Phone.TipsUI.Label_Tips.text);
+            host.Do("click BindingPanel/Btn_Close", "wait 4");
+            Assert.False(HallPanelController_Phone.TipsUI.TipsPanel.activeSelf);
+        }
+        finally { host.Stop(); }
+    }
+
+    [Fact]
     public void J19_BindAndUnbindPhone()
     {
         Host host = Play.InHall("hally", "Hally", out GameServer.Account a);
