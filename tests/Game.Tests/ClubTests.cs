@@ -111,6 +111,26 @@ public class ClubTests
     }
 
     [Fact]
+    public void J42_GrantTimesStopAtTheMaximum()
+    {
+        var server = ClubOfTwo();
+        server.Clubs.Single().Level = server.ClubSetTimesLevel;
+        try
+        {
+            Play(server, "alice", h =>
+            {
+                h.Do("click Btn_Club", "wait 1", "click Btn_ClubDole", "wait 0.5", "click Btn_Jurisdiction");
+                h.Do(Enumerable.Repeat("click JurisdictionInfo(Clone)/Btn_Add#1", server.ClubMaxSetTimes - server.Clubs.Single().Times[0] + 1).ToArray());
+                Assert.Contains("Lb_Times: label \"" + server.ClubMaxSetTimes + "\"", h.Shown("JurisdictionInfo(Clone)"));
+                h.Do("click JurisdictionPanel/Btn_Setting", "wait 1");
+                Assert.Equal("救济金领取次数设置保存成功", ClubTipsPanel.ClubTipsUI.Lb_ClubTips.text);
+            });
+            Assert.Equal(server.ClubMaxSetTimes, server.Clubs.Single().Times[0]);
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
     public void J43_ClubChatSeenByTheOtherMember()
     {
         var server = ClubOfTwo();
