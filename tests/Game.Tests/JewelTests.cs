@@ -51,6 +51,11 @@ public class JewelTests
         try
         {
             Assert.Contains("Toggle_Count1", host.Shown("Btn_SuperBet"));
+            // Tapping the icon while the button still slides open sends it home, where it stays.
+            Transform superBet = Host.Objects().First(g => g.name == "Btn_SuperBet").transform;
+            float home = superBet.localPosition.x;
+            host.Do("click Btn_SuperBet", "wait 0.1", "click Btn_SuperBetSprite", "wait 2");
+            Assert.Equal(home, superBet.localPosition.x);
             host.Do("click Btn_SuperBet", "wait 2", "click Toggle_Count1", "click Btn_SuperBet", "wait 2", "click Btn_Trusteeship");
             Assert.True(host.Until(() => host.Server.Received.Count(r => r.Id == 102) >= 2, 40), host.Show());
             Assert.All(host.Server.Received.Where(r => r.Id == 102), r => Assert.Equal("1000", r.Fields["Count"]));
