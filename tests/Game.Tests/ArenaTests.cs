@@ -76,6 +76,16 @@ public class ArenaTests
 
             host.Do("click Btn_History", "wait 0.3");
             Assert.DoesNotContain(host.Server.Received, r => r.Id == 2500);
+
+            // The draw comes while the round's countdown still runs (no frames meanwhile): the
+            // countdown starts again from the draw's seconds and still drops one a second.
+            string Time() => host.Shown("Go_Time/Label_Time");
+            host.Server.FiveDrawSeconds = 5;
+            Assert.True(host.Until(() => host.Server.FiveBetting && Time().Contains("label \"3\""), 20), Time());
+            for (var end = System.DateTime.Now.AddSeconds(10); host.Server.FiveBetting && System.DateTime.Now < end; ) System.Threading.Thread.Sleep(10);
+            Assert.True(host.Until(() => Time().Contains("label \"5\""), 5), Time());
+            host.Do("wait 2.5");
+            Assert.Contains("label \"3\"", Time());
             host.Do("click Btn_QuitFive");
             Assert.True(host.Until(() => Application.loadedLevelName == "2_Hall", 10));
         }
