@@ -43,13 +43,13 @@ public class quickRegister : MonoBehaviour
         // is min, so min must be the lower-left corner or the size goes negative.
         Vector2 Minp = Camera.allCameras[0].WorldToScreenPoint(min.position);
         Vector2 Maxp = Camera.allCameras[0].WorldToScreenPoint(max.position);
-        StartCoroutine(CaptureScreenshot2(new Rect(Minp.x, Minp.y, Maxp.x - Minp.x, Maxp.y - Minp.y)));
+        StartCoroutine(CaptureScreenshot(new Rect(Minp.x, Minp.y, Maxp.x - Minp.x, Maxp.y - Minp.y)));
     }
     void OnBtn_OKClick(GameObject go)
     {
         closePic();
     }
-    IEnumerator CaptureScreenshot2(Rect rect)
+    IEnumerator CaptureScreenshot(Rect rect)
     {
         forSave.gameObject.SetActive(true);
         // Waits for the end of the frame so the newly shown card is drawn before its pixels are read.
