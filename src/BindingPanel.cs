@@ -82,14 +82,7 @@ public class BindingPanel : MonoBehaviour {
 		if(bTipsPending)
 		{
 			bTipsPending = false;
-			if(Application.loadedLevelName=="2_Hall")
-			{
-				HallPanelController_Phone.TipsUI.TipsPanel.SetActive(false);
-			}
-			else if(Application.loadedLevelName=="3_BSFB") 
-			{
-				GamePanelController_Phone.gamepanelcontroller.TipsUI.TipsPanel.SetActive(false);
-			}
+			HideTipsPanel();
 		}
 	}
 
@@ -428,6 +421,17 @@ public class BindingPanel : MonoBehaviour {
 			debug.Log("+++++++++++++++: ResetBankCode");
 			Singleton<EventMgr>.Instance.SendEvent("ResetBankCode",null);//重置商城绑定状态
 		}
+		HideTipsPanel();
+		if (bClosePanel) {
+			OnBtn_CloseClick(null);	
+		}
+	}
+
+	/// <summary>
+	/// Hides the tip of the scene the panel is in.
+	/// </summary>
+	void HideTipsPanel()
+	{
 		if(Application.loadedLevelName=="2_Hall")
 		{
 			HallPanelController_Phone.TipsUI.TipsPanel.SetActive(false);
@@ -435,9 +439,6 @@ public class BindingPanel : MonoBehaviour {
 		else if(Application.loadedLevelName=="3_BSFB") 
 		{
 			GamePanelController_Phone.gamepanelcontroller.TipsUI.TipsPanel.SetActive(false);
-		}
-		if (bClosePanel) {
-			OnBtn_CloseClick(null);	
 		}
 	}
 
