@@ -219,14 +219,13 @@ public class Panel_BankDrawMoney : Client.UIScript.UIPanel
 
     public override bool HandleEvent(string eventName, object eventData1 = null, object eventData2 = null, object eventData3 = null)
     {
-        if (eventName == "ResetBankCode" && IsShow)
-        {
-            BindingPanel.bindingPanel.BindingUI.Go_BindingPanel.SetActive(false);
-            Window.GetUIPanel<Panel_BankResetCode>().Show();
-            return false;
-        }
         if (eventName == "ResetBankCode")
         {
+            if (IsShow)
+            {
+                BindingPanel.bindingPanel.BindingUI.Go_BindingPanel.SetActive(false);
+                Window.GetUIPanel<Panel_BankResetCode>().Show();
+            }
             return false;
         }
 
