@@ -13,7 +13,7 @@ public class GlobalUpdate : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Static queue; any thread adding to it is unsynchronised with the removal here.
+    /// Static queue; whoever adds to it, on any thread, locks it, as the removal here does.
     /// </summary>
     public static List<System.Action> getForUIRun = new List<Action>();
 
@@ -25,6 +25,7 @@ public class GlobalUpdate : MonoBehaviour {
 
     private void getUIUpdate()
     {
+        lock (getForUIRun)
         if (getForUIRun.Count > 0)
         {
             // A throwing or null action is logged and still removed, so one bad entry never blocks
