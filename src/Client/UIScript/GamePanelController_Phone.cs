@@ -191,14 +191,15 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
         // The grid is enabled only after all rows exist, so that it positions the complete set.
         RanklistUI.Go_Panel_Ranklist[Type_Num].transform.Find("Grid").GetComponent<UIGrid>().enabled = true;
 
+        // An empty or null own rank (an unranked player) leaves myRank at 0.
+        int myRank;
+        int.TryParse(GlobalClass.Ranklist.str_Ranklist_MyRanklist, out myRank);
         //总榜前显示玩家自己的完整信息
         if (Type_Num == 0)
         {
-            // str_Ranklist_MyRanklist is parsed before the empty and null checks further down, so
-            // an empty or null rank throws in this first comparison and those later checks can
-            // never run. A rank above 100 or below 0 matches no branch and leaves the label
-            // unchanged.
-            if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) == 1)
+            // An empty or null rank reads as 0, the unranked branch. A rank above 100 or below 0
+            // matches no branch and leaves the label unchanged.
+            if (myRank == 1)
             {
                 if (GlobalClass.GameInfoForConfig.LanguageType == "简体中文")
                 {
@@ -211,7 +212,7 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
                                                                  + "[-]點數，排名[FF3030]" + GlobalClass.Ranklist.str_Ranklist_MyRanklist + "[-]";
                 }
             }
-            else if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) >= 2 && int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) <= 100)
+            else if (myRank >= 2 && myRank <= 100)
             {
                 if (GlobalClass.GameInfoForConfig.LanguageType == "简体中文")
                 {
@@ -226,7 +227,7 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
                                                          + "，與前一名相差[FF3030]" + GlobalClass.Ranklist.str_Ranklist_MyLessCount + "[-]點數";
                 }
             }
-            else if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) == 0 || 
+            else if (myRank == 0 || 
                      GlobalClass.Ranklist.str_Ranklist_MyRanklist == string.Empty ||
                      GlobalClass.Ranklist.str_Ranklist_MyRanklist == null)
             {
@@ -244,9 +245,8 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
         //金日信用星前显示玩家自己的完整信息
         else if (Type_Num == 1)
         {
-            // This follows the same rank bands as tab 0 (1, 2..100, 0), with today's wording. The
-            // same parse-before-null-check order applies.
-            if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) == 1)
+            // This follows the same rank bands as tab 0 (1, 2..100, 0), with today's wording.
+            if (myRank == 1)
             {
                 if (GlobalClass.GameInfoForConfig.LanguageType == "简体中文")
                 {
@@ -259,7 +259,7 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
                                                                  + "[-]點數，排名[FF3030]" + GlobalClass.Ranklist.str_Ranklist_MyRanklist + "[-]";
                 }
             }
-            else if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) >= 2 && int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) <= 100)
+            else if (myRank >= 2 && myRank <= 100)
             {
                 if (GlobalClass.GameInfoForConfig.LanguageType == "简体中文")
                 {
@@ -274,7 +274,7 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
                                                          + "，與前一名相差[FF3030]" + GlobalClass.Ranklist.str_Ranklist_MyLessCount + "[-]點數";
                 }
             }
-            else if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) == 0 || 
+            else if (myRank == 0 || 
                      GlobalClass.Ranklist.str_Ranklist_MyRanklist == string.Empty ||
                      GlobalClass.Ranklist.str_Ranklist_MyRanklist == null)
             {
@@ -294,7 +294,7 @@ public partial class GamePanelController_Phone : UnityEngine.MonoBehaviour, IEve
             // In the yesterday tab, only ranks 1..20 can have a reward. In this tab
             // str_Ranklist_MyLessCount holds yesterday's points and str_Ranklist_MyCP holds the
             // reward amount, which is the reverse of how tab 0 uses these fields.
-            if (int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) >= 1 && int.Parse(GlobalClass.Ranklist.str_Ranklist_MyRanklist) <= 20)
+            if (myRank >= 1 && myRank <= 20)
             {
                 // A reward of 0 means the rank carries no claimable amount, so the branch shows
                 // the plain rank and keeps the claim button disabled.
