@@ -13,9 +13,14 @@ public class GlobalUpdate : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Static queue; whoever adds to it, on any thread, locks it, as the removal here does.
+    /// Static queue; AddForUIRun adds to it from any thread under the lock the removal here takes.
     /// </summary>
     public static List<System.Action> getForUIRun = new List<Action>();
+
+    public static void AddForUIRun(System.Action action)
+    {
+        lock (getForUIRun) getForUIRun.Add(action);
+    }
 
 
     public static void InstantiateGo(UnityEngine.Object obj)

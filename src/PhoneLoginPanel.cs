@@ -706,7 +706,7 @@ public class PhoneLoginPanel : MonoBehaviour
 	public void RegCaptchaCall(string str)
 	{
 		JsonData jd = JsonMapper.ToObject(str);
-		lock (GlobalUpdate.getForUIRun) GlobalUpdate.getForUIRun.Add(delegate
+		GlobalUpdate.AddForUIRun(delegate
 		{
 			if (jd["ret"].ToString() == "1")
 			{
@@ -796,7 +796,7 @@ public class PhoneLoginPanel : MonoBehaviour
 			return;
 		}
 		JsonData jd = JsonMapper.ToObject(str);
-		lock (GlobalUpdate.getForUIRun) GlobalUpdate.getForUIRun.Add(delegate
+		GlobalUpdate.AddForUIRun(delegate
 		{
 			if (jd["ret"].ToString() == "1")
 			{

@@ -126,7 +126,7 @@ public class RegisterPanel : MonoBehaviour
 		JsonData jd = JsonMapper.ToObject(str);
 		// The reply may arrive off the main thread, so the UI changes are queued to
 		// GlobalUpdate.getForUIRun.
-		lock (GlobalUpdate.getForUIRun) GlobalUpdate.getForUIRun.Add(() =>
+		GlobalUpdate.AddForUIRun(() =>
 		{
 			if (jd["Code"].ToString() == "200")
 			{
@@ -180,7 +180,7 @@ public class RegisterPanel : MonoBehaviour
 		JsonData jd = JsonMapper.ToObject(str);
 		debug.Log(jd["Code"].ToString());
 		debug.Log(jd["Msg"].ToString());
-		lock (GlobalUpdate.getForUIRun) GlobalUpdate.getForUIRun.Add(() =>
+		GlobalUpdate.AddForUIRun(() =>
 		{
 			// On "200", Msg carries the account, which is stored along with the typed password.
 			if (jd["Code"].ToString() == "200")

@@ -108,7 +108,7 @@ public class RegisterPanelOld : MonoBehaviour
 		debug.Log (jd ["Data"].ToString ());
 
 		// Runs on the UI queue. It stores the typed account and shows Msg whatever Code is.
-		lock (GlobalUpdate.getForUIRun) GlobalUpdate.getForUIRun.Add(()=> {
+		GlobalUpdate.AddForUIRun(()=> {
 			RegisterPanel.RegisterUI.strAccount = RegisterPanel.RegisterUI.Input_Account.value;
 			TipsPanel.tipsPanel.SetTipsPanel (TipsPanel.TipsEnum.ID2009, 2, 0, jd ["Msg"].ToString ());
 		});
